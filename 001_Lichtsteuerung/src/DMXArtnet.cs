@@ -19,7 +19,7 @@ namespace Lichtsteuerung
 
         public string getComName()
         {
-            return "";        
+            return "Art-Net";
         }
 
         public string openPort() { 

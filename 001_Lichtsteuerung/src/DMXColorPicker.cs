@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Un4seen.Bass; 
 
 
 namespace Lichtsteuerung
@@ -314,11 +313,12 @@ namespace Lichtsteuerung
                 else if (instanz.master != null)
                 {
                     // aktiveKanaele is indexed in parallel with master.kanaele, so i has to
-                    // advance for every element, active or not.
+                    // advance for every element, active or not. An empty list (a control placed
+                    // at start, built before the master's channels were filled in) means all.
                     int i = 0;
                     foreach (DMXElement de in instanz.master.kanaele)
                     {
-                        if (instanz.aktiveKanaele[i].wert)
+                        if (instanz.aktiveKanaele.Count == 0 || instanz.aktiveKanaele[i].wert)
                         {
                             list.Add(new DMXBefehl(new int[1] { de.getKanal("1-1") }, r, Type.Befehlsart.normal));
                             list.Add(new DMXBefehl(new int[1] { de.getKanal("2-1") }, g, Type.Befehlsart.normal));

@@ -29,16 +29,17 @@ namespace Lichtsteuerung
 
         public bool SendData(List<DMXBefehl> kanalwerte)
         {
-            befehle = kanalwerte;
             EventHandler myHandler = new EventHandler(myName);
-            // Invoke needs the window handle, so before the form is created the values are not
-            // shown and false is returned.
-            if (!this.Created)
+            // BeginInvoke needs the window handle, so before the form is created the values are
+            // not shown and false is returned.
+            if (!this.IsHandleCreated)
             {
                 return false;
             }
             // Runs the label update on the UI thread, because the caller may be on another thread.
-            this.Invoke(myHandler);
+            // The caller holds the DMX lock, which the UI thread may be waiting for, so the update
+            // is queued rather than waited for, with its own copy of the list.
+            this.BeginInvoke(myHandler, new List<DMXBefehl>(kanalwerte), EventArgs.Empty);
             return true;
           
         }
@@ -69,7 +70,7 @@ namespace Lichtsteuerung
 
         public string getComName()
         {
-            return "DMXDummy";
+            return "dummy";
         }
 
         /// <summary>
@@ -82,6 +83,8 @@ namespace Lichtsteuerung
         private void myName(object Sender, EventArgs e)
         {
             int i;
+            if (Sender is List<DMXBefehl>)
+                befehle = (List<DMXBefehl>)Sender;
             foreach (DMXBefehl befehl in befehle)
             {
                 for (int t = 0; t < befehl.kanal.Length; t++)

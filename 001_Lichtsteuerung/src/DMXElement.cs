@@ -920,6 +920,24 @@ namespace Lichtsteuerung
         }
 
         /// <summary>
+        /// Counts each channel the default commands use and adds this element's name to the
+        /// channel's text. Channels outside the arrays are left out.
+        /// </summary>
+        public void getKanaele(int[] zaehler, string[] text)
+        {
+            foreach (DMXBefehl befehl in getDefaultCommand())
+            {
+                foreach (int k in befehl.kanal)
+                {
+                    if (k < 0 || k >= zaehler.Length)
+                        continue;
+                    zaehler[k]++;
+                    text[k] = text[k] == null ? this.ToString() : text[k] + ", " + this.ToString();
+                }
+            }
+        }
+
+        /// <summary>
         /// Parent must be set, which means the element must already be on a control, otherwise this
         /// throws.
         /// </summary>

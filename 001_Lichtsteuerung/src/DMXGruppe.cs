@@ -383,9 +383,9 @@ namespace Lichtsteuerung
 
             //---------------------toplevel-knoten mit textinhalt einlegen
             XmlNode toplevel = doc.CreateElement("DMXGeraet");
-            // The top-level text and the file name both come from Text, which includes the " K:n"
-            // suffix, so renaming or moving the channel changes the target file.
-            toplevel.InnerText = this.Text;
+            // The top-level text and the file name both come from gruppenname, the name without
+            // the " K:n" suffix, which Gerät laden offers as the device name.
+            toplevel.InnerText = this.gruppenname;
             doc.AppendChild(toplevel);
             //---------------------topknotenattribute einfügen
             this.getAttributes(toplevel, doc); 
@@ -404,7 +404,7 @@ namespace Lichtsteuerung
             }
             // The path is relative to the current working directory, and the folder "Geräte" must
             // already exist or Save throws.
-            doc.Save("Geräte\\" + this.Text.Replace(" ", "_").Replace("/", "") + ".xml");
+            doc.Save("Geräte\\" + this.gruppenname.Replace(" ", "_").Replace("/", "") + ".xml");
         }//--saveGeraet
 
         //----------------------------------------------------------------------------

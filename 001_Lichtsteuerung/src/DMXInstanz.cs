@@ -203,7 +203,7 @@ namespace Lichtsteuerung
             else if (obj.GetType().ToString() == "Lichtsteuerung.DMXState")
             {
                 state=(DMXState)obj;
-                instanzTyp = "State";
+                instanzTyp = "DMXState";
           
             }
             else if (obj.GetType().ToString() == "Lichtsteuerung.DMXGruppe")
@@ -608,11 +608,10 @@ namespace Lichtsteuerung
                 }
             }
 
-            // This attribute is never appended. The next line replaces attr, so the scene id is
-            // not saved.
             attr = project.CreateAttribute("DMXState");
             if (state == null) { attr.InnerText = "0"; }
             else { attr.InnerText = "" + state.id; }
+            node.Attributes.Append(attr);
            
             attr = project.CreateAttribute("Gruppe");
             if (gruppe == null) attr.InnerText = "0";
@@ -888,7 +887,7 @@ namespace Lichtsteuerung
             else
             {
                 if (farbenliste == null || farbenliste.Count == 0 || master.kanaele.Count == 0) return;
-                vorgangsTyp = "setzeWert";
+                vorgangsTyp = "setze Wert";
                 int startzeit = Left;
                 // zeit under 100 makes this step 0, and the for loop would never advance Left.
                 int zahl = zeit / 100;
@@ -1114,9 +1113,6 @@ namespace Lichtsteuerung
 
             switch (vorgangsTyp)
             {
-                // The case label is "setze Wert" with a space. setDMXCommandsMaster temporarily
-                // sets "setzeWert" without one, so a master in colour-matrix mode never reaches
-                // this branch.
                 case "setze Wert":
                     
                     foreach (Hilfsklasse kanal in kanalspez)

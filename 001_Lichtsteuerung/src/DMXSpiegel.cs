@@ -32,8 +32,8 @@ namespace Lichtsteuerung
         private CheckBox cbVar;
 
         /// <summary>
-        /// Refreshed on every drag move. tby_TextChanged uses whatever was seen last, which is
-        /// false before the first drag.
+        /// Taken from the element (or the master's first channel) when built, refreshed on every
+        /// drag move.
         /// </summary>
         private bool ist16bit = false;
 
@@ -52,6 +52,10 @@ namespace Lichtsteuerung
             instanzwerte = pinstanzwerte;
 
             label.Text = plabel;
+            if (instanz.element != null)
+                ist16bit = instanz.element.ist16bit;
+            else if (instanz.master != null && instanz.master.kanaele.Count > 0)
+                ist16bit = instanz.master.kanaele[0].ist16bit;
 
             if (gui)
             {
@@ -331,9 +335,9 @@ namespace Lichtsteuerung
                     foreach (DMXElement element in instanz.master.kanaele)
                     {
                         DMXElement kanal = (DMXElement)element;
-                        // The flags are always checked here, so aktiveKanaele needs an entry per
-                        // group channel.
-                        if (instanz.aktiveKanaele[iterator].wert)
+                        // An empty aktiveKanaele (a control placed at start, built before the
+                        // master's channels were filled in) means every group channel.
+                        if (instanz.aktiveKanaele.Count == 0 || instanz.aktiveKanaele[iterator].wert)
                         {
                             list.Add(new DMXBefehl(new int[] { kanal.getKanal("1-1") }, x, Type.Befehlsart.normal));
                             list.Add(new DMXBefehl(new int[] { kanal.getKanal("2-1") }, y, Type.Befehlsart.normal));

@@ -164,7 +164,7 @@ namespace Lichtsteuerung
             int width = 0;
             //nur Breite der Instanz ermitteln, nicht die Breite der Befehle
             foreach (DMXInstanz panel in instanzpanel)
-                if (panel.vorgangsTyp == "setzeWert" || panel.vorgangsTyp == "Fader")
+                if (panel.vorgangsTyp == "setze Wert" || panel.vorgangsTyp == "Fader")
                 {
                     //setzeWert und Fader breite ermitteln
                     if (width < panel.Right)
@@ -199,7 +199,7 @@ namespace Lichtsteuerung
             foreach (DMXInstanz panel in instanzpanel)
             {
                 bool pumpe = false;
-                if (panel.vorgangsTyp == "setzeWert" || panel.vorgangsTyp == "Fader")
+                if (panel.vorgangsTyp == "setze Wert" || panel.vorgangsTyp == "Fader")
                 {
                     //panel Commands zu commands1 können direkt zugewiesen werden
                     panel.setDMXCommands(commands1);

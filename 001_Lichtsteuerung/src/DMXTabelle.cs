@@ -11,7 +11,7 @@ namespace Lichtsteuerung
         {
             InitializeComponent();
         }
-        public DMXTabelle(Instanzwerte pinstanzwerte, DMXInstanz pinstanz, String plabel, Boolean gui, DMXObject pelement, MainForm mainform)
+        public DMXTabelle(Instanzwerte pinstanzwerte, DMXInstanz pinstanz, String plabel, bool gui, DMXObject pelement, MainForm mainform)
         {            
              
             InitializeComponent();
@@ -68,7 +68,7 @@ namespace Lichtsteuerung
         
         }
 
-        public void setVarVisible(Boolean visible)
+        public void setVarVisible(bool visible)
         {
             cbVar.Visible = visible;
         }

@@ -29,6 +29,7 @@ namespace Lichtsteuerung
                 visualkonfig = gruppe.visualkonfig; 
                 if (visualkonfig.geraetetyp == "Bar")
                 {
+                    visualkonfig.vks.Clear();
                     for (int i = 0; i < visualkonfig.anzahlAbschnitte; i++)
                     {
                         visualkonfigBar = visualkonfig.copy();
@@ -181,14 +182,14 @@ namespace Lichtsteuerung
                     {
                         case "pan":
                             int x = befehl.wert;                                
-                            // The full 16-bit range maps to 0 to pangrad: a value of 32768 with
+                            // The full 16-bit (8-bit) range maps to 0 to pangrad: a value of 32768 with
                             // pangrad 540 gives about 270.
-                            visualkonfig.x = x * visualkonfig.pangrad / 65535;
+                            visualkonfig.x = x * visualkonfig.pangrad / (visualkonfig.movekanal.ist16bit ? 65535 : 255);
                             BoxAppRun.changeDirection(visualkonfig.id, visualkonfig.x, visualkonfig.y);
                             break;
                         case "tilt":
                             int y = befehl.wert;
-                            visualkonfig.y = y * visualkonfig.tiltgrad / 65535;
+                            visualkonfig.y = y * visualkonfig.tiltgrad / (visualkonfig.movekanal.ist16bit ? 65535 : 255);
                             BoxAppRun.changeDirection(visualkonfig.id, visualkonfig.x, visualkonfig.y);
                             break;
                         case "farbe":
@@ -222,6 +223,7 @@ namespace Lichtsteuerung
                             {
                                 visualkonfig.shutterTimer.Enabled = false;
                                 visualkonfig.anzeigen = true;
+                                changeColor(visualkonfig.id, Color.FromArgb((int)(visualkonfig.dimmer * 100), visualkonfig.farbe.R, visualkonfig.farbe.G, visualkonfig.farbe.B));
                             }
                             else if(visualkonfig.shutterLangsam<=befehl.wert && befehl.wert<=visualkonfig.shutterSchnell)
                             {
@@ -334,6 +336,8 @@ namespace Lichtsteuerung
         {
             // Needs start to have run; thread is null otherwise.
             BoxAppRun.stop();
+            foreach (VisualKonfiguration visualkonfig in visualkonfigliste)
+                visualkonfig.shutterTimer.Enabled = false;
             this.thread.Abort();            
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using SOLSALIN;
 
 namespace Lichtsteuerung
 {
@@ -13,8 +14,8 @@ namespace Lichtsteuerung
         private MainForm mainform = null;
         private DMXVisual dmxVisual = null;
         private DMXGruppe gruppe = null;
-        private Boolean mousedown = false;
-        private Boolean mousedown2 = false;
+        private bool mousedown = false;
+        private bool mousedown2 = false;
 
         public DMXVisualKonfig(TreeNode node,MainForm mainform,DMXVisual dmxVisual)
         {
@@ -141,11 +142,11 @@ namespace Lichtsteuerung
             }
             farbenwert.wertvon = instanz.iwStart.wert;
             farbenwert.wertbis = instanz.iwStart.wert;
-            DMXWert wert_drop = (DMXWert)((DMXDropDown)instanz.start).comboBox.SelectedItem;
+            DMXWert wert_drop = element.gui == "Dropdown" ? (DMXWert)((DMXDropDown)instanz.start).comboBox.SelectedItem : null;
             // A dropdown channel takes the von..bis range of the chosen entry. Any other channel
             // uses the text boxes, and Convert.ToInt16 throws on text that is not a number or lies
             // outside -32768..32767.
-            if (element.gui == "Dropdown" && wert_drop != null)
+            if (wert_drop != null)
             {
                 farbenwert.wertvon = wert_drop.von;
                 farbenwert.wertbis = wert_drop.bis;
@@ -176,7 +177,7 @@ namespace Lichtsteuerung
             visualkonfig.farbekanal = (DMXElement)cbColorPickerKanal.SelectedItem;
             // A new DMXInstanz is built for the selected colour channel, and its start control is
             // placed 10 px below the channel combobox.
-            instanz = new DMXInstanz(mainform.dmx,(DMXElement)null, (DMXElement)visualkonfig.farbekanal, (DMXElement)null, (DMXElement)null, mainform,0);
+            instanz = new DMXInstanz(mainform.dmx,null, (DMXElement)visualkonfig.farbekanal, null, null, mainform,0);
             gbFarbe.Controls.Add((UserControl)instanz.start);
             ((UserControl)instanz.start).Left = cbColorPickerKanal.Left;
             ((UserControl)instanz.start).Top = cbColorPickerKanal.Top + cbColorPickerKanal.Height + 10;
@@ -399,9 +400,7 @@ namespace Lichtsteuerung
                     aktualisiereBarAbschnitte();
                 }
                 dmxVisual.loescheLichtquellen();
-                // The rebuild goes through the preview's add button, so whatever its click handler
-                // does runs here as well.
-                dmxVisual.bAddLights.PerformClick();
+                dmxVisual.addLights();
             }
             
         }
@@ -417,7 +416,7 @@ namespace Lichtsteuerung
                     aktualisiereBarAbschnitte();
                 }
                 dmxVisual.loescheLichtquellen();
-                dmxVisual.bAddLights.PerformClick();
+                dmxVisual.addLights();
             }
             
         }

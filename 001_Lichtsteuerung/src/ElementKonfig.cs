@@ -151,6 +151,7 @@ namespace Lichtsteuerung
             DMXBild bild = new DMXBild();
             bild.von = von;
             bild.bis = bis;
+            bild.name = tbBildname.Text;
             // The image path is relative to the working directory; a missing file throws here
             // uncaught.
             bild.bild = Image.FromFile("Bilder//" + tbBildname.Text);

@@ -50,7 +50,7 @@ namespace Lichtsteuerung
                 // The first chosen fixture is the template, giving the group its name and one
                 // master element per channel.
                 DMXGruppe dg = getGruppe(lbGewaehlt.Items[0].ToString());
-                mk2.Text = dg.Text;
+                mk2.Text = dg.gruppenname;
                 int nummer = 0;
                 foreach (DMXElement element in dg.Nodes)
                 {

@@ -78,7 +78,7 @@ namespace Lichtsteuerung
             DMXInstanz instanz = new DMXInstanz(dmx, main.fvariablen.pVariablen.Controls, element, pbSzenen.Controls, main.fablauf.linstanzpos, main, main.projektinstanzcounter);
             main.projektinstanzcounter++;
             instanz.Text = element.Text;
-            instanz.vorgangsTyp = "setzeWert";
+            instanz.vorgangsTyp = "setze Wert";
             instanz.Width = 100;
             instanz.Visible = true;
             pbSzenen.Controls.Add(instanz);
@@ -113,7 +113,7 @@ namespace Lichtsteuerung
                 instanz.Text = "Master:" + master.Text;
             }
             main.projektinstanzcounter++;
-            instanz.vorgangsTyp = "setzeWert";
+            instanz.vorgangsTyp = "setze Wert";
             // e.X and e.Y are screen coordinates. Subtracting the horizontal scroll offset keeps
             // the drop point on the grid when the panel is scrolled sideways.
             instanz.Location = pSzeneDetails.PointToClient(new Point(e.X - pSzeneDetails.AutoScrollPosition.X, e.Y));

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using SOLSALINLib;
 
 namespace Lichtsteuerung
 {

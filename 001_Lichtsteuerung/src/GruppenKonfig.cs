@@ -10,7 +10,7 @@ namespace Lichtsteuerung
             : base(pgruppe, pDMXElemente)
         {
             gruppe = (DMXGruppe)pgruppe;
-            tbName.Text = gruppe.Text;
+            tbName.Text = gruppe.gruppenname;
             tbKanal.Text = "" + gruppe.kanal;
             lName.Visible = true;
             tbName.Visible = true;

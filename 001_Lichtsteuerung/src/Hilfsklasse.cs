@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using rbdmx;
-using Bass.Net;
-using VSTSchnittstelle;
 using System.Windows.Forms.VisualStyles;
 
 namespace Lichtsteuerung

@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Type;
 
 namespace Lichtsteuerung
 {
@@ -294,7 +293,7 @@ namespace Lichtsteuerung
 
 			if (instanz.vorgangsTyp == "Muster")
 			{
-				foreach (Type.Muster item in lbMuster.Items) 
+				foreach (Muster item in lbMuster.Items) 
 				{
 					if (item.ToString()==instanz.selectedMuster)
 					{
@@ -492,7 +491,7 @@ namespace Lichtsteuerung
 							// Groups take their pattern list from the first channel only.
 							liste=instanz.master.kanaele[0].muster;
 						}
-						foreach (Type.Muster item in liste) 
+						foreach (Muster item in liste) 
 						{
 							lbMuster.Items.Add(item);
 						}
@@ -635,7 +634,7 @@ namespace Lichtsteuerung
 			
 			int i=0;
 			int durcheinander =0;
-			List<Type.DMXBefehl> dmxb = new List<Type.DMXBefehl>();
+			List<DMXBefehl> dmxb = new List<DMXBefehl>();
 			// Stops once the table has wrapped to its first row four times.
 			while (durcheinander<4)
 			{
@@ -1460,8 +1459,6 @@ namespace Lichtsteuerung
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.AutoSize = true;
-			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.ClientSize = new System.Drawing.Size(782, 909);
 			this.Controls.Add(this.panel3);
 			this.Margin = new System.Windows.Forms.Padding(4);

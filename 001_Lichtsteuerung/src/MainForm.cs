@@ -12,9 +12,9 @@ namespace Lichtsteuerung {
 
 	public class MainForm : Form {
 		public Object dragedObject;
-		public Boolean droped = false;
-		public Boolean konfigChanged = false;
-		public Boolean projectChanged = false;
+		public bool droped = false;
+		public bool konfigChanged = false;
+		public bool projectChanged = false;
 		public int idcounter = 0;
 		public int stateIdCount = 0;
 		public int projektinstanzcounter = 1;
@@ -76,12 +76,12 @@ namespace Lichtsteuerung {
 		private ToolStripMenuItem masterelementÄndern;
 		private ToolStripMenuItem videoToolStripMenuItem;
 		private ToolStripMenuItem monitorToolStripMenuItem;
-		private ToolStripMenuItem tsmMonitor1;
+		public ToolStripMenuItem tsmMonitor1;
 		private ToolStripSeparator toolStripSeparator2;
 		private ToolStripMenuItem xPositionToolStripMenuItem;
-		private ToolStripTextBox tbPositionX;
+		public ToolStripTextBox tbPositionX;
 		private ToolStripMenuItem yPositionToolStripMenuItem;
-		private ToolStripTextBox tbPositionY;
+		public ToolStripTextBox tbPositionY;
 		private ToolStripSeparator toolStripSeparator5;
 		private ToolStripMenuItem speichernUnterToolStripMenuItem;
 		private ToolStripMenuItem positionierungspanelToolStripMenuItem;
@@ -961,6 +961,28 @@ namespace Lichtsteuerung {
 		}
 
 		/// <summary>
+		/// With one screen, monitor 2 is hidden and monitor 1 forced on; the two items stay
+		/// mutually exclusive.
+		/// </summary>
+		private void videoToolStripMenuItem_DropDownOpened(object sender, EventArgs e) {
+			tsmMonitor2.Visible = Screen.AllScreens.Length >= 2;
+			if (!tsmMonitor2.Visible) {
+				tsmMonitor1.Checked = true;
+			}
+			tsmMonitor2.Checked = !tsmMonitor1.Checked;
+		}
+
+		private void tsmMonitor1_Click(object sender, EventArgs e) {
+			tsmMonitor1.Checked = true;
+			tsmMonitor2.Checked = false;
+		}
+
+		private void tsmMonitor2_Click(object sender, EventArgs e) {
+			tsmMonitor2.Checked = true;
+			tsmMonitor1.Checked = false;
+		}
+
+		/// <summary>
 		/// Maps a display name to an element name. Example: "Rot &amp; Blau" becomes "Rot_*_Blau".
 		/// </summary>
 		private String kompatibel(String p) {
@@ -1370,6 +1392,8 @@ namespace Lichtsteuerung {
 				dmx.setComName(((ToolStripMenuItem)sender).Text);
 				dmx.openPort();
 			}
+			// An interface with DMX input (DMX FX5) needs the input timer, which stops itself without.
+			tDMXInValues.Enabled = dmx.inoutwerte != null;
 			// Unchecks every entry, so only the clicked interface stays checked.
 			foreach (ToolStripMenuItem i in dmxmenu.DropDownItems) {
 				i.Checked = false;
@@ -1628,7 +1652,7 @@ namespace Lichtsteuerung {
 			foreach (TreeNode elemente in tvElements.Nodes) {
 				foreach (TreeNode gruppe in elemente.Nodes) {
 					foreach (TreeNode gruppe2 in gruppe.Nodes) {
-						List<DMXBefehl> ld = ((DMXObject)gruppe2).getDefaultCommand();
+						IEnumerable<DMXBefehl> ld = ((DMXObject)gruppe2).getDefaultCommand();
 						foreach (DMXBefehl ob in ld) {
 							dmxdefault.Add(ob);
 						}
@@ -1646,13 +1670,13 @@ namespace Lichtsteuerung {
 				return;
 			}
 			if (tvElements.SelectedNode.GetType().ToString() == "Lichtsteuerung.DMXGruppe" ||
-				tvElements.SelectedNode.GetType().ToString() == "Lichtsteuerung.DMXMaster") {
+				tvElements.SelectedNode.GetType().ToString() == "Lichtsteuerung.Mastergruppe") {
 				DialogResult a = MessageBox.Show("Achtung - Gruppe wird gelöscht ...", "Achtung", MessageBoxButtons.OKCancel);
 				if (a == DialogResult.Cancel) {
 					return;
 				}
 			}
-			tvElements.Nodes.Remove(tvElements.SelectedNode);
+			tvElements.SelectedNode.Remove();
 			konfigChanged = true;
 			updateDMXDefault();
 		}
@@ -1802,9 +1826,8 @@ namespace Lichtsteuerung {
 				gruppenknoten.Nodes.Add(gruppe);
 				//lade alle Kinder.
 				foreach (XmlNode wert in rootNode) {
-					// Compares each child's Value, which is null for elements, with the group
-					// text. For element nodes it does not skip anything.
-					if (wert.Value != gruppe.Text) {
+					// The group's text node and its visualkonfig are no channels.
+					if (wert.Name != "#text" && wert.Name != "visualkonfig") {
 						dmxel = new DMXElement(wert.Name.Replace("_", " "), fdirekt.tabControl1, dmx, 0, this);
 						dmxel.setWerte(wert, gruppe);
 						// Ids from the file are replaced with fresh ones, so loading the same
@@ -1815,12 +1838,12 @@ namespace Lichtsteuerung {
 				}
 				//ändere den Namen der Gruppe und aller anderen Texte und Kürzel
 				StringKlasse sk = new StringKlasse();
-				sk.Text = gruppe.Text;
+				sk.Text = gruppe.gruppenname;
 				InputBox ib = new InputBox(sk);
 				ib.Text = "Bitte Gerätenamen eingeben";
 				ib.label1.Text ="Bitte neuen Gerätenamen eingeben";
 				ib.ShowDialog();
-				gruppe.Text = sk.Text;
+				gruppe.gruppenname = sk.Text;
 				sk.Text = gruppe.kuerzel;
 				ib = new InputBox(sk);
 				ib.Text = "Bitte Gerätekürzel eingeben";
@@ -1845,6 +1868,8 @@ namespace Lichtsteuerung {
 						MessageBox.Show("Der eingegebene Kanal ist ungültig, bitte erneut eingeben.\n" + ex);
 					}
 				}
+				// Shown the way the loader builds it at the next start.
+				gruppe.Text = gruppe.gruppenname + " K:" + ((gruppe.relativ ? gruppe.kanal : 0) + 1);
 			}
 		}
 
@@ -1881,14 +1906,14 @@ namespace Lichtsteuerung {
 
 			}
 			this.fOutput.rtbOutput.Clear();
-			for (int i = 1; i < 511; i++) {
-				if (text[i + 1] != null) {
-					if (zaehler[i + 1] > 1) {
+			for (int i = 1; i < 512; i++) {
+				if (text[i] != null) {
+					if (zaehler[i] > 1) {
 						this.fOutput.rtbOutput.SelectionColor = Color.Red;
 					} else {
 						fOutput.rtbOutput.SelectionColor = Color.Black;
 					}
-					fOutput.rtbOutput.AppendText("" + i + ":" + text[i + 1] + "\r\n");
+					fOutput.rtbOutput.AppendText("" + i + ":" + text[i] + "\r\n");
 				} else {
 					fOutput.rtbOutput.AppendText("" + i + ":" + "\r\n");
 				}
@@ -1901,7 +1926,8 @@ namespace Lichtsteuerung {
 		}
 
 		private void aktualisiereComPortsToolStripMenuItem_Click(object sender, EventArgs e) {
-			dmxports("");
+			// The active interface is passed, so its entry stays the checked one.
+			dmxports(dmx.getComName() ?? "");
 		}
 
 		private void werteAufKanäleSchreibenToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -1926,12 +1952,27 @@ namespace Lichtsteuerung {
 		/// The window bounds read in the constructor are applied here, once the form is loading.
 		/// </summary>
 		private void MainForm_Load(object sender, EventArgs e) {
+			// Mono places MDI children anew when the main window appears, unless they are placed
+			// manually; the positions come from the config.
+			foreach (Form f in MdiChildren) f.StartPosition = FormStartPosition.Manual;
 			this.Top = top;
 			this.Left = left;
 			this.Width = width;
 			this.Height = height;
 			this.fablauf.Visible = mucAblaufVisible;
 			this.ablaufToolStripMenuItem.Checked = mucAblaufVisible;
+		}
+
+		/// <summary>
+		/// Mono shows every MDI child that was shown once when the main window appears, so the
+		/// visibility read from the config is set again once it is shown.
+		/// </summary>
+		private void MainForm_Shown(object sender, EventArgs e) {
+			fdirekt.Visible = direkteSteuerungToolStripMenuItem.Checked;
+			fszenen.Visible = szenenToolStripMenuItem.Checked;
+			fvariablen.Visible = variablenToolStripMenuItem.Checked;
+			fsound.Visible = soundgesteuertToolStripMenuItem.Checked;
+			fablauf.Visible = mucAblaufVisible;
 		}
 
 		private void variablenImportierenToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -2051,7 +2092,8 @@ namespace Lichtsteuerung {
 
 		/// <summary>
 		/// Stops itself if there is no input buffer. Otherwise it sends the program value for every
-		/// channel whose input differs from the startup snapshot. Channel numbers are 1-based:
+		/// channel whose input differs from the last tick (at first from the startup snapshot), so
+		/// DMX sends a mapped input's new value on its output channels. Channel numbers are 1-based:
 		/// index 0 is channel 1.
 		/// </summary>
 		private void timer2_Tick(object sender, EventArgs e) {
@@ -2062,6 +2104,7 @@ namespace Lichtsteuerung {
 			List<DMXBefehl> befehle = new List<DMXBefehl>();
 			for (int i = 0; i < 512; i++) {
 				if (alteInWerte[i] != dmx.inoutwerte[i]) {
+					alteInWerte[i] = dmx.inoutwerte[i];
 					befehle.Add(new DMXBefehl(new int[1] { i + 1 }, dmx.getWertProg(i + 1), Type.Befehlsart.normal));
 				}
 			}
@@ -2519,11 +2562,13 @@ namespace Lichtsteuerung {
 			this.videoToolStripMenuItem.Name = "videoToolStripMenuItem";
 			this.videoToolStripMenuItem.Size = new Size(60, 24);
 			this.videoToolStripMenuItem.Text = "Video";
+			this.videoToolStripMenuItem.DropDownOpened += new EventHandler(this.videoToolStripMenuItem_DropDownOpened);
 			// 
 			// inOberflächeToolStripMenuItem
 			// 
 			this.inOberflächeToolStripMenuItem.Checked = true;
 			this.inOberflächeToolStripMenuItem.CheckState = CheckState.Checked;
+			this.inOberflächeToolStripMenuItem.CheckOnClick = true;
 			this.inOberflächeToolStripMenuItem.Name = "inOberflächeToolStripMenuItem";
 			this.inOberflächeToolStripMenuItem.Size = new Size(167, 24);
 			this.inOberflächeToolStripMenuItem.Text = "in Oberfläche";
@@ -2544,12 +2589,14 @@ namespace Lichtsteuerung {
 			this.tsmMonitor1.Name = "tsmMonitor1";
 			this.tsmMonitor1.Size = new Size(146, 24);
 			this.tsmMonitor1.Text = "1. Monitor";
+			this.tsmMonitor1.Click += new EventHandler(this.tsmMonitor1_Click);
 			// 
 			// tsmMonitor2
 			// 
 			this.tsmMonitor2.Name = "tsmMonitor2";
 			this.tsmMonitor2.Size = new Size(146, 24);
 			this.tsmMonitor2.Text = "2. Monitor";
+			this.tsmMonitor2.Click += new EventHandler(this.tsmMonitor2_Click);
 			// 
 			// toolStripSeparator2
 			// 
@@ -2590,6 +2637,7 @@ namespace Lichtsteuerung {
 			this.cbFullscreen.Name = "cbFullscreen";
 			this.cbFullscreen.Size = new Size(167, 24);
 			this.cbFullscreen.Text = "Fullscreen";
+			this.cbFullscreen.CheckOnClick = true;
 			// 
 			// toolStripMenuItem1
 			// 
@@ -2838,6 +2886,7 @@ namespace Lichtsteuerung {
 			this.Text = "Licht-Caldera";
 			this.FormClosing += new FormClosingEventHandler(this.MainForm_FormClosing);
 			this.Load += new EventHandler(this.MainForm_Load);
+			this.Shown += new EventHandler(this.MainForm_Shown);
 			this.KeyDown += new KeyEventHandler(this.Mainform_Key);
 			this.KeyUp += new KeyEventHandler(this.Mainform_Key);
 			this.menuStrip1.ResumeLayout(false);

@@ -187,9 +187,9 @@ namespace Lichtsteuerung
                         break;
                     case "ButtonAppearance":
                         if (att.Value == "Normal")
-                            this.ButtonAppearance = Appearance.Button;
-                        else
                             this.ButtonAppearance = Appearance.Normal;
+                        else
+                            this.ButtonAppearance = Appearance.Button;
                         break;
                 }
             }

@@ -27,8 +27,8 @@ namespace Lichtsteuerung
         }
 
         /// <summary>
-        /// These overrides stay empty: the value, picture, table and channel buttons and the
-        /// channel fields do nothing for a group.
+        /// These overrides stay empty, except the short name: the value, picture, table and
+        /// channel buttons and the channel fields do nothing for a group.
         /// </summary>
         public override void BhinzufuegenClick(object sender, EventArgs e)
         {
@@ -45,6 +45,7 @@ namespace Lichtsteuerung
         }
         protected override void tbKuerzel_TextChanged(object sender, EventArgs e)
         {
+            master.kuerzel = tbKuerzel.Text;
         }
         protected override void TbKanalTextChanged(object sender, EventArgs e)
         {

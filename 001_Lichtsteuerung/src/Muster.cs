@@ -59,7 +59,7 @@ namespace Lichtsteuerung
         {
             this.dmxBefehle = new List<List<DMXBefehl>>();
             Punkt vorher=null;
-            Boolean first = true;
+            bool first = true;
             foreach (Punkt punkt in this.punkte)
             {
                 if (first)

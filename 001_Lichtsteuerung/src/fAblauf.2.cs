@@ -218,6 +218,9 @@ namespace Lichtsteuerung
             // 
             // menuStrip1
             // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.bearbeitenToolStripMenuItem,
+            this.videoToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(320, 24);
@@ -233,6 +236,7 @@ namespace Lichtsteuerung
             this.pTimeline.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
             this.pTimeline.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.pTimeline.ContextMenuStrip = this.contextMenuAblauf;
+            this.pTimeline.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pTimeline.Controls.Add(this.pictureBox1);
             this.pTimeline.Location = new System.Drawing.Point(0, 0);
             this.pTimeline.Margin = new System.Windows.Forms.Padding(4);
@@ -458,6 +462,8 @@ namespace Lichtsteuerung
             // 
             // statusStrip1
             // 
+            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.linstanzpos});
             this.statusStrip1.Location = new System.Drawing.Point(0, 432);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(1356, 22);

@@ -132,6 +132,8 @@ namespace Lichtsteuerung
             this.dmx = main.dmx;
             bPlay.Image = this.play;
             bStop.Image = this.stop;
+            this.tbPositionX.TextChanged += (s, e) => this.main.tbPositionX.Text = this.tbPositionX.Text;
+            this.tbPositionY.TextChanged += (s, e) => this.main.tbPositionY.Text = this.tbPositionY.Text;
 
             // The first Ablauf is built here by hand, and neuerAblaufToolStripMenuItem_Click
             // repeats the same setup; both must stay in line or new Abläufe will paint or react
@@ -176,8 +178,12 @@ namespace Lichtsteuerung
                 }
             }
             timer1.Enabled = false;
-            // Runs again when umbenennen removes and re-adds the item; it can also run after the
-            // selected item is removed, so this path depends on SelectedItem.
+            // Runs again when umbenennen removes and re-adds the item; under Mono it also runs after
+            // the selected item is removed, with no selection, and then ablauf stays as it is.
+            if (cbAblaeufe.SelectedItem == null)
+            {
+                return;
+            }
             ablauf = (Ablauf) cbAblaeufe.SelectedItem;
             cbdefaultWerteAblauf.Checked = ablauf.defaultset;
             cbEndwerteSetzen.Checked = ablauf.endeset;
@@ -197,6 +203,13 @@ namespace Lichtsteuerung
             // Adds another MouseClick handler on every selection; choosing the same Ablauf again
             // makes one click run the handler several times.
             ablauf.pbAblauf.MouseClick += pbAblauf_MouseClick;
+            // The marker drag handlers, joined once per timeline.
+            ablauf.pbAblauf.MouseDown -= PbAblaufMouseDown;
+            ablauf.pbAblauf.MouseDown += PbAblaufMouseDown;
+            ablauf.pbAblauf.MouseMove -= PbAblaufMouseMove;
+            ablauf.pbAblauf.MouseMove += PbAblaufMouseMove;
+            ablauf.pbAblauf.MouseUp -= PbAblaufMouseUp;
+            ablauf.pbAblauf.MouseUp += PbAblaufMouseUp;
         }
 
         private void pbAblauf_MouseClick(object sender, MouseEventArgs e)
@@ -307,6 +320,12 @@ namespace Lichtsteuerung
         public void PbAblaufMouseDown(object sender, MouseEventArgs e)
         {
             this.TimelineMouseMove = true;
+            // MouseClick comes before MouseUp and ignores the click, so a left click sets the
+            // green marker here; the right one is set when the timeline menu opens.
+            if (e.Button == MouseButtons.Left)
+            {
+                this.PbAblaufMouseMove(sender, e);
+            }
         }
 
         /// <summary>
@@ -507,8 +526,8 @@ namespace Lichtsteuerung
                 {
                     // The "0" prefix turns an empty box into 0; other non-numeric text throws a
                     // FormatException.
-                    this.videoform.Top = screens[monitor].Bounds.Location.Y + Convert.ToInt32("0" + this.tbPositionY.Text);
-                    this.videoform.Left = screens[monitor].Bounds.Location.X + Convert.ToInt32("0" + this.tbPositionX.Text);
+                    this.videoform.Top = screens[monitor].Bounds.Location.Y + Convert.ToInt32("0" + this.main.tbPositionY.Text);
+                    this.videoform.Left = screens[monitor].Bounds.Location.X + Convert.ToInt32("0" + this.main.tbPositionX.Text);
                     this.videoform.Width = 400;
                     this.videoform.Height = 300;
                 }
@@ -560,7 +579,7 @@ namespace Lichtsteuerung
                         {
                             foreach (var ende in this.main.endeBefehle)
                             {
-                                if (ende.kanal == DMXBefehl.kanal)
+                                if (System.Linq.Enumerable.SequenceEqual(ende.kanal, DMXBefehl.kanal))
                                 {
                                     // Removing inside the foreach is allowed only because break
                                     // leaves the loop at once.
@@ -706,6 +725,12 @@ namespace Lichtsteuerung
 
         private void videoToolStripMenuItem_DropDownOpened(object sender, EventArgs e)
         {
+            // Shows the main window's choices, which playback and the project file read.
+            this.inOberflächeToolStripMenuItem.Checked = this.main.inOberflächeToolStripMenuItem.Checked;
+            this.tsmMonitor1.Checked = this.main.tsmMonitor1.Checked;
+            this.tbPositionX.Text = this.main.tbPositionX.Text;
+            this.tbPositionY.Text = this.main.tbPositionY.Text;
+            this.cbFullscreen.Checked = this.main.cbFullscreen.Checked;
             var screens = Screen.AllScreens;
             // With one screen, monitor 2 is hidden and monitor 1 forced on; the two items stay
             // mutually exclusive.
@@ -723,24 +748,24 @@ namespace Lichtsteuerung
 
         private void fullscreenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.cbFullscreen.Checked = !this.cbFullscreen.Checked;
+            this.main.cbFullscreen.Checked = this.cbFullscreen.Checked = !this.cbFullscreen.Checked;
         }
 
         private void inOberflächeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.inOberflächeToolStripMenuItem.Checked = !this.inOberflächeToolStripMenuItem.Checked;
+            this.main.inOberflächeToolStripMenuItem.Checked = this.inOberflächeToolStripMenuItem.Checked = !this.inOberflächeToolStripMenuItem.Checked;
         }
 
         private void tsmMonitor1_Click(object sender, EventArgs e)
         {
-            this.tsmMonitor1.Checked = true;
-            this.tsmMonitor2.Checked = !this.tsmMonitor1.Checked;
+            this.main.tsmMonitor1.Checked = this.tsmMonitor1.Checked = true;
+            this.main.tsmMonitor2.Checked = this.tsmMonitor2.Checked = !this.tsmMonitor1.Checked;
         }
 
         private void tsmMonitor2_Click(object sender, EventArgs e)
         {
-            this.tsmMonitor2.Checked = true;
-            this.tsmMonitor1.Checked = !this.tsmMonitor2.Checked;
+            this.main.tsmMonitor2.Checked = this.tsmMonitor2.Checked = true;
+            this.main.tsmMonitor1.Checked = this.tsmMonitor1.Checked = !this.tsmMonitor2.Checked;
         }
 
         /// <summary>
@@ -794,7 +819,7 @@ namespace Lichtsteuerung
                 var exists = false;
                 foreach (var command in commandsreversed)
                 {
-                    if (command.kanal == b.kanal)
+                    if (System.Linq.Enumerable.SequenceEqual(command.kanal, b.kanal))
                     {
                         exists = true;
                         break;
@@ -853,7 +878,7 @@ namespace Lichtsteuerung
                     var masterelement = (Masterelement) element;
                     instanz.Text = "Master:" + masterelement.Text;
                 }
-                instanz.vorgangsTyp = "setzeWert";
+                instanz.vorgangsTyp = "setze Wert";
                 // Subtracting AutoScrollPosition.X, which is 0 or negative, turns a screen point
                 // into a timeline position when scrolled.
                 instanz.Location = this.pTimeline.PointToClient(new Point(e.X - this.pTimeline.AutoScrollPosition.X, e.Y));
@@ -991,6 +1016,11 @@ namespace Lichtsteuerung
         private void ablaufLöschenToolStripMenuItem_Click(object sender, EventArgs e)
         {
             cbAblaeufe.Items.Remove(cbAblaeufe.SelectedItem);
+            this.mci.Close(ablauf.MusikVideodatei);
+            if (cbAblaeufe.Items.Count > 0)
+            {
+                cbAblaeufe.SelectedIndex = 0;
+            }
         }
 
         /// <summary>
@@ -1006,7 +1036,7 @@ namespace Lichtsteuerung
             dialog.ShowDialog(this);
             this.mci.Close(gewaehlterAblauf.MusikVideodatei);
             gewaehlterAblauf.Name = dialog.tText.Text;
-            // Reopens the media after renaming, which throws if the Ablauf has no music file.
+            // Reopens the media under the new name; without a music file nothing is opened.
             this.mci.Open(gewaehlterAblauf.musik, "mpegvideo", this.main.pbVideo, gewaehlterAblauf.MusikVideodatei);
             this.mci.SetTimeFormat("ms", gewaehlterAblauf.MusikVideodatei);
             dialog.Dispose();
@@ -1113,7 +1143,7 @@ namespace Lichtsteuerung
                 this.main.projektinstanzcounter++;
                 kopien.Add(kopie);
                 kopie.BackColor = Color.Violet;
-                kopie.vorgangsTyp = "setzeWert";
+                kopie.vorgangsTyp = "setze Wert";
                 kopie.Location = new Point(this.pbAblaufPositionX - this.pTimeline.AutoScrollPosition.X + instanz.Left - links,
                                            instanz.Top);
                 kopie.Visible = true;

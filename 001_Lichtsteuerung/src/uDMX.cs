@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using Un4seen.Bass;
-using Un4seen.Bass.AddOn.Fx;
 
 
 

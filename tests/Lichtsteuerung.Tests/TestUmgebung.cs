@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Lichtsteuerung.Tests
+{
+    /// <summary>
+    /// Starts the main window on the shipped configuration, as Program.Main does.
+    /// </summary>
+    static class TestUmgebung
+    {
+        public static string Konfigdatei
+        {
+            get { return Path.Combine(Application.StartupPath, "Lichttroymekonfig.xml"); }
+        }
+
+        public static MainForm Hauptfenster()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Vorlage", "Lichttroymekonfig.xml"), Konfigdatei, true);
+            return Neustart();
+        }
+
+        /// <summary>
+        /// Builds the main window on the configuration file as it is now.
+        /// </summary>
+        public static MainForm Neustart()
+        {
+            MainForm main = new MainForm();
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        /// <summary>
+        /// The main window's menu item under the given path, e.g. ("Ansicht", "Szenen").
+        /// </summary>
+        public static ToolStripMenuItem Menue(MainForm main, params string[] pfad)
+        {
+            ToolStripItemCollection items = main.MainMenuStrip.Items;
+            ToolStripMenuItem item = null;
+            foreach (string text in pfad)
+            {
+                item = null;
+                foreach (ToolStripItem i in items)
+                    if (i.Text == text && i is ToolStripMenuItem) item = (ToolStripMenuItem)i;
+                items = item.DropDownItems;
+            }
+            return item;
+        }
+
+        /// <summary>
+        /// Runs the action; each modal window it opens (a message box, a dialog) is handed to
+        /// antwort, which fills it in and closes it. Gives the texts of the windows, with the texts
+        /// of their controls.
+        /// </summary>
+        public static List<string> MitDialog(Action aktion, Action<Form> antwort)
+        {
+            List<string> texte = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 300;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.Modal || !f.Visible) continue;
+                    string text = f.Text;
+                    // Mono's message box draws its text itself and keeps it in this field.
+                    var feld = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    if (feld != null) text += "\n" + feld.GetValue(f);
+                    foreach (Control c in alleControls(f)) text += "\n" + c.Text;
+                    texte.Add(text);
+                    antwort(f);
+                    break;
+                }
+            };
+            timer.Start();
+            try { aktion(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texte;
+        }
+
+        /// <summary>
+        /// Closes every modal window the action opens with the given answer.
+        /// </summary>
+        public static List<string> MitDialog(Action aktion, DialogResult ergebnis = DialogResult.OK)
+        {
+            return MitDialog(aktion, f => { f.DialogResult = ergebnis; f.Close(); });
+        }
+
+        public static IEnumerable<Control> alleControls(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (Control u in alleControls(k)) yield return u;
+            }
+        }
+
+        public static void Schliessen(MainForm main)
+        {
+            main.konfigChanged = false;
+            main.projectChanged = false;
+            main.Close();
+            main.Dispose();
+            Application.DoEvents();
+        }
+    }
+}
