@@ -390,6 +390,7 @@ namespace Lichtsteuerung
             // tbKuerzel
             // 
             this.tbKuerzel.Location = new System.Drawing.Point(110, 64);
+            this.tbKuerzel.MaxLength = 5;
             this.tbKuerzel.Name = "tbKuerzel";
             this.tbKuerzel.Size = new System.Drawing.Size(60, 20);
             this.tbKuerzel.TabIndex = 6;

@@ -84,7 +84,7 @@ namespace Lichtsteuerung
             // 
             this.bNeu.Location = new System.Drawing.Point(266, 129);
             this.bNeu.Name = "bNeu";
-            this.bNeu.Size = new System.Drawing.Size(75, 23);
+            this.bNeu.Size = new System.Drawing.Size(75, 26);
             this.bNeu.TabIndex = 5;
             this.bNeu.Text = "Neu";
             this.bNeu.UseVisualStyleBackColor = true;
@@ -92,9 +92,9 @@ namespace Lichtsteuerung
             // 
             // bLoeschen
             // 
-            this.bLoeschen.Location = new System.Drawing.Point(266, 158);
+            this.bLoeschen.Location = new System.Drawing.Point(266, 160);
             this.bLoeschen.Name = "bLoeschen";
-            this.bLoeschen.Size = new System.Drawing.Size(75, 23);
+            this.bLoeschen.Size = new System.Drawing.Size(75, 26);
             this.bLoeschen.TabIndex = 6;
             this.bLoeschen.Text = "Löschen";
             this.bLoeschen.UseVisualStyleBackColor = true;

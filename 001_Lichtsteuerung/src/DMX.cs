@@ -135,14 +135,16 @@ namespace Lichtsteuerung
                     int anzahl = befehle.Count;
                     // MappingForm edits the list on the UI thread under the same lock.
                     lock (mappings)
-                    foreach (INOUTMapping mapping in mappings)
                     {
-                        if (mapping.inKanal < 1 || mapping.inKanal > 512)
-                            continue;
-                        if (befehle.FindIndex(0, anzahl, b => b.kanal[0] == mapping.inKanal) >= 0)
+                        foreach (INOUTMapping mapping in mappings)
                         {
-                            foreach (int kanal in mapping.getOutKanaele())
-                                befehle.Add(new DMXBefehl(new int[1] { kanal }, eingang[mapping.inKanal - 1]));
+                            if (mapping.inKanal < 1 || mapping.inKanal > 512)
+                                continue;
+                            if (befehle.FindIndex(0, anzahl, b => b.kanal[0] == mapping.inKanal) >= 0)
+                            {
+                                foreach (int kanal in mapping.getOutKanaele())
+                                    befehle.Add(new DMXBefehl(new int[1] { kanal }, eingang[mapping.inKanal - 1]));
+                            }
                         }
                     }
                 }

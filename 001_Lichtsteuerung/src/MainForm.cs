@@ -1821,8 +1821,10 @@ namespace Lichtsteuerung {
 				TreeNode gruppenknoten = tvElements.Nodes[0];
 				// erstelle die Gruppe
 				DMXElement dmxel;
-				DMXGruppe gruppe = new DMXGruppe(rootNode.InnerText.Replace("_", " ").Replace("*", "\\"),this.gruppenIdcounter++);
+				DMXGruppe gruppe = new DMXGruppe(rootNode.InnerText.Replace("_", " ").Replace("*", "\\"),0);
 				gruppe.setAttributes(rootNode);
+				// The id from the file would duplicate the saved group's id.
+				gruppe.id = this.gruppenIdcounter++;
 				gruppenknoten.Nodes.Add(gruppe);
 				//lade alle Kinder.
 				foreach (XmlNode wert in rootNode) {

@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace Lichtsteuerung.Tests
+{
+    /// <summary>
+    /// The jobs of the DMX output (issue 3), each through the main window's menus on the shipped
+    /// configuration, checked at the stand-in of the interface (stubs/uDMX.c, stubs/DMXFX5.c, a UDP
+    /// listener for Art-Net, the Dummy window).
+    /// </summary>
+    public class DMXTests : IDisposable
+    {
+        private readonly string ordner = Path.Combine(Path.GetTempPath(), "dmxtests_" + Guid.NewGuid().ToString("N"));
+        private MainForm main;
+
+        public DMXTests()
+        {
+            Directory.CreateDirectory(ordner);
+            // The stand-ins read these at every call.
+            Environment.SetEnvironmentVariable("UDMX_OUT", Path.Combine(ordner, "udmx_out.bin"));
+            Environment.SetEnvironmentVariable("UDMX_LOG", Path.Combine(ordner, "udmx.log"));
+            Environment.SetEnvironmentVariable("FX5_OUT", Path.Combine(ordner, "fx5_out.bin"));
+            Environment.SetEnvironmentVariable("FX5_IN", Path.Combine(ordner, "fx5_in.txt"));
+        }
+
+        public void Dispose()
+        {
+            if (main != null)
+                TestUmgebung.Schliessen(main);
+            Directory.Delete(ordner, true);
+        }
+
+        private static ToolStripMenuItem Menue(MainForm form, params string[] pfad)
+        {
+            ToolStripItemCollection items = form.Controls.OfType<MenuStrip>().First().Items;
+            ToolStripMenuItem item = null;
+            foreach (string text in pfad)
+            {
+                item = items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
+                items = item.DropDownItems;
+            }
+            return item;
+        }
+
+        private static void Warte(int ms)
+        {
+            DateTime ende = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < ende)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        private byte[] Ausgabe(string datei)
+        {
+            return File.ReadAllBytes(Path.Combine(ordner, datei));
+        }
+
+        private static T Fenster<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        private static Control Feld(Control form, string name)
+        {
+            return form.Controls.Find(name, true)[0];
+        }
+
+        private static object Privat(object objekt, string name, params object[] argumente)
+        {
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            if (argumente.Length == 0 && objekt.GetType().GetField(name, flags) != null)
+                return objekt.GetType().GetField(name, flags).GetValue(objekt);
+            return objekt.GetType().GetMethod(name, flags).Invoke(objekt, argumente);
+        }
+
+        /// <summary>
+        /// Answers Mono's file dialogs with the given file and closes message boxes, from a timer
+        /// that keeps ticking inside their modal loops.
+        /// </summary>
+        private static Timer Dialoge(string datei)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (f.GetType().DeclaringType == typeof(MessageBox))
+                        f.Close();
+                    else if (f.GetType().DeclaringType == typeof(CommonDialog))
+                    {
+                        f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = datei;
+                        f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private void ProjektSpeichernUndLaden()
+        {
+            string datei = Path.Combine(ordner, "projekt.xml");
+            using (Timer t = Dialoge(datei))
+            {
+                Menue(main, "Datei", "Speichern unter").PerformClick();
+                Menue(main, "Datei", "Öffnen").PerformClick();
+            }
+        }
+
+        [Fact]
+        public void Schnittstellenauswahl_sendet_an_uDMX_und_wird_beim_Neustart_wiederhergestellt()
+        {
+            main = TestUmgebung.Hauptfenster();
+            Menue(main, "Datei", "DMX Schnittstellenauswahl", "uDMX").PerformClick();
+            main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 7 }, 99), new DMXBefehl(new int[] { 8, 9 }, 1000) });
+            Warte(200);
+            byte[] werte = Ausgabe("udmx_out.bin");
+            Assert.Equal(new byte[] { 99, 3, 232 }, werte.Skip(6).Take(3).ToArray());
+
+            // "aktualisiere Com Ports" keeps the active interface checked.
+            Menue(main, "Datei", "aktualisiere Com Ports").PerformClick();
+            Assert.True(Menue(main, "Datei", "DMX Schnittstellenauswahl", "uDMX").Checked);
+
+            Menue(main, "Datei", "Konfiguration speichern").PerformClick();
+            TestUmgebung.Schliessen(main);
+            main = TestUmgebung.Neustart();
+            Assert.Equal("uDMX", main.dmx.getComName());
+            Assert.True(Menue(main, "Datei", "DMX Schnittstellenauswahl", "uDMX").Checked);
+            Assert.False(Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX Dummy").Checked);
+        }
+
+        [Fact]
+        public void Dummyfenster_zeigt_gesendete_Werte()
+        {
+            main = TestUmgebung.Hauptfenster();
+            Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX Dummy").PerformClick();
+            main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 12 }, 77), new DMXBefehl(new int[] { 20, 21 }, 300) });
+            Warte(100);
+            DMXDummy dummy = Fenster<DMXDummy>();
+            Assert.True(dummy.Visible);
+            Control.ControlCollection labels = dummy.Controls[0].Controls;
+            Assert.Equal("12:77", labels[12].Text);
+            Assert.Equal("20:1", labels[20].Text);
+            Assert.Equal("21:44", labels[21].Text);
+        }
+
+        [Fact]
+        public void ArtNet_Knoten_neu_empfaengt_ArtDmx_und_geloescht_nicht_mehr()
+        {
+            main = TestUmgebung.Hauptfenster();
+            using (UdpClient empfaenger = new UdpClient(new IPEndPoint(IPAddress.Loopback, 6454)))
+            {
+                empfaenger.Client.ReceiveTimeout = 2000;
+                Menue(main, "Datei", "Art-Net konfigurieren").PerformClick();
+                ArtNetKonfig konfig = Fenster<ArtNetKonfig>();
+                Feld(konfig, "tbIP").Text = "127.0.0.1";
+                Feld(konfig, "tbUniverse").Text = "3";
+                ((Button)Feld(konfig, "bNeu")).PerformClick();
+                Menue(main, "Datei", "DMX Schnittstellenauswahl", "Art-Net").PerformClick();
+                main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 1 }, 200), new DMXBefehl(new int[] { 512 }, 5) });
+
+                IPEndPoint absender = null;
+                byte[] paket = empfaenger.Receive(ref absender);
+                Assert.Equal(530, paket.Length);
+                Assert.Equal("Art-Net\0", System.Text.Encoding.ASCII.GetString(paket, 0, 8));
+                Assert.Equal(0x5000, paket[8] + paket[9] * 256);
+                Assert.Equal(3, paket[14]);
+                Assert.Equal(200, paket[18]);
+                Assert.Equal(5, paket[529]);
+
+                ListBox liste = (ListBox)Feld(konfig, "lbClients");
+                liste.SelectedIndex = 0;
+                ((Button)Feld(konfig, "bLoeschen")).PerformClick();
+                main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 1 }, 100) });
+                Assert.Equal(0, liste.Items.Count);
+                Assert.Throws<SocketException>(() => empfaenger.Receive(ref absender));
+                konfig.Close();
+            }
+        }
+
+        [Fact]
+        public void uDMX_Konfiguration_ruft_Configure_auf()
+        {
+            main = TestUmgebung.Hauptfenster();
+            Menue(main, "Datei", "uDMX Konfiguration").PerformClick();
+            Assert.Contains("Configure", File.ReadAllLines(Path.Combine(ordner, "udmx.log")));
+        }
+
+        [Fact]
+        public void Werte_auf_Kanaele_schreiben_schaltet_Kanal_2_um()
+        {
+            main = TestUmgebung.Hauptfenster();
+            Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX FX5").PerformClick();
+            ToolStripMenuItem schreiben = Menue(main, "Extra", "Werte auf Kanäle schreiben");
+            schreiben.PerformClick();
+            Assert.Equal(255, Ausgabe("fx5_out.bin")[1]);
+            schreiben.PerformClick();
+            Assert.Equal(0, Ausgabe("fx5_out.bin")[1]);
+        }
+
+        [Fact]
+        public void Mapping_gibt_DMX_FX5_Eingang_auf_Ausgangskanaele_und_wird_im_Projekt_gespeichert()
+        {
+            main = TestUmgebung.Hauptfenster();
+            Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX FX5").PerformClick();
+            Menue(main, "Bearbeiten", "DMXIN - Out", "Mapping eingeben").PerformClick();
+            MappingForm form = Fenster<MappingForm>();
+            Feld(form, "tbInKanal").Text = "5";
+            Feld(form, "tbOutKanal").Text = "30";
+            ((Button)Feld(form, "bHinzufuegen")).PerformClick();
+            Feld(form, "tbOutKanal").Text = "31";
+            ((Button)Feld(form, "bHinzufuegen")).PerformClick();
+            form.Close();
+            Menue(main, "Bearbeiten", "DMXIN - Out", "Mapping verwenden").PerformClick();
+
+            File.WriteAllText(Path.Combine(ordner, "fx5_in.txt"), "5 200\n");
+            Warte(400);
+            Assert.Equal(new byte[] { 200, 200 }, Ausgabe("fx5_out.bin").Skip(29).Take(2).ToArray());
+
+            // Saved in the project and loaded back, the mapping still works.
+            ProjektSpeichernUndLaden();
+            File.WriteAllText(Path.Combine(ordner, "fx5_in.txt"), "5 17\n");
+            Warte(400);
+            Assert.Equal(new byte[] { 17, 17 }, Ausgabe("fx5_out.bin").Skip(29).Take(2).ToArray());
+        }
+
+        [Fact]
+        public void Szene_speichert_aktuelle_Werte_und_sendet_sie_beim_Klick_wieder()
+        {
+            main = TestUmgebung.Hauptfenster();
+            main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 7 }, 42), new DMXBefehl(new int[] { 8, 9 }, 1000) });
+            main.stateIdCount++;
+            DMXState szene = new DMXState("Probe", main.fszenen.stateMenu, main, main.fszenen.pbSzenen, main.stateIdCount, main.dmx);
+            main.fszenen.pButton.Controls.Add(szene);
+            main.fszenen.stateContextMenu = szene;
+            ToolStripItem setzen = main.fszenen.stateMenu.Items.Cast<ToolStripItem>().First(i => i.Text == "aktuelle Einstellungen als Zustand setzen");
+            Privat(main.fszenen, "stateMenuItemClicked", main.fszenen.stateMenu, new ToolStripItemClickedEventArgs(setzen));
+
+            ProjektSpeichernUndLaden();
+            main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 7 }, 0), new DMXBefehl(new int[] { 8, 9 }, 0) });
+            szene = main.fszenen.pButton.Controls.OfType<DMXState>().Single(s => s.Text == "Probe");
+            Privat(szene, "mouseClick", szene, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Equal(42, main.dmx.getWertOut(7));
+            Assert.Equal(1000, main.dmx.getWertOut(8));
+            Assert.Equal(232, main.dmx.getWertOut(9));
+        }
+    }
+}
