@@ -1,0 +1,327 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Lichtsteuerung.Tests
+{
+    /// <summary>
+    /// The jobs of issue 6 (scenes, variables, sequences with music, the video window, the project
+    /// file) through the windows' own handlers on the shipped configuration, read back from what
+    /// DMX sent. The PAR dimmer is DMX channel 4.
+    /// </summary>
+    public class AblaufTests : IDisposable
+    {
+        private readonly string ordner = Path.Combine(Path.GetTempPath(), "ablauftests_" + Guid.NewGuid().ToString("N"));
+        private readonly MainForm main;
+        private readonly DMXElement dimmer;
+
+        public AblaufTests()
+        {
+            Directory.CreateDirectory(ordner);
+            main = TestUmgebung.Hauptfenster();
+            dimmer = (DMXElement)main.tvElements.Nodes[0].Nodes[0].Nodes[1];
+        }
+
+        public void Dispose()
+        {
+            main.fablauf.timer1.Enabled = false;
+            foreach (DMXState szene in main.fszenen.pButton.Controls)
+                szene.run = false;
+            // MCI aliases belong to the process, so the next test's window could not reuse them.
+            foreach (Ablauf ablauf in main.fablauf.cbAblaeufe.Items)
+                main.fablauf.mci.Close(ablauf.MusikVideodatei);
+            TestUmgebung.Schliessen(main);
+            Directory.Delete(ordner, true);
+        }
+
+        private static object Privat(object objekt, string name, params object[] argumente)
+        {
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            if (argumente.Length == 0 && objekt.GetType().GetField(name, flags) != null)
+                return objekt.GetType().GetField(name, flags).GetValue(objekt);
+            return objekt.GetType().GetMethod(name, flags).Invoke(objekt, argumente);
+        }
+
+        private static void Warte(int ms)
+        {
+            DateTime ende = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < ende)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        private static void Menuepunkt(ContextMenuStrip menue, string text)
+        {
+            ToolStripItem item = menue.Items.Cast<ToolStripItem>().First(i => i.Text == text);
+            typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(menue, new object[] { new ToolStripItemClickedEventArgs(item) });
+        }
+
+        private void Klick(string feld)
+        {
+            ((ToolStripMenuItem)Privat(main.fablauf, feld)).PerformClick();
+        }
+
+        /// <summary>
+        /// Answers the newest modal window from a timer that ticks inside the modal loops: a file
+        /// dialog with the file, the name dialog with the name, a message box and the import
+        /// question with Yes ("Ja").
+        /// </summary>
+        private static void MitDialogen(Action aktion, string datei = null, string name = null)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal && o.Visible);
+                if (f == null) return;
+                if (f.GetType().DeclaringType == typeof(CommonDialog))
+                {
+                    f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = datei;
+                    // Clicked after this tick, so that a question to overwrite is answered too.
+                    Button knopf = f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
+                    f.BeginInvoke((Action)knopf.PerformClick);
+                    return;
+                }
+                if (f is InputDialog && name != null)
+                    ((InputDialog)f).tText.Text = name;
+                f.DialogResult = f.GetType().DeclaringType == typeof(MessageBox) || f is Variablenanlage ? DialogResult.Yes : DialogResult.OK;
+                f.Close();
+            };
+            timer.Start();
+            try { aktion(); }
+            finally { timer.Dispose(); }
+        }
+
+        /// <summary>
+        /// A WAV file of the given length: 8 kHz, 8 bit, mono.
+        /// </summary>
+        private string Wav(int ms)
+        {
+            string datei = Path.Combine(ordner, "musik.wav");
+            int daten = ms * 8;
+            using (BinaryWriter w = new BinaryWriter(File.Create(datei)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + daten); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000);
+                w.Write((short)1); w.Write((short)8); w.Write("data".ToCharArray()); w.Write(daten);
+                w.Write(new byte[daten]);
+            }
+            return datei;
+        }
+
+        /// <summary>
+        /// Szenen → neue Szene named in the InputBox, Ändern, the dimmer dropped on the grid with
+        /// the given start value at time 0, Abschließen.
+        /// </summary>
+        private DMXState Szene(string name, int wert)
+        {
+            Timer antwort = new Timer();
+            antwort.Interval = 50;
+            antwort.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "InputBox");
+                if (box == null) return;
+                antwort.Stop();
+                box.Controls.OfType<TextBox>().First().Text = name;
+                box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            };
+            antwort.Start();
+            Privat(main.fszenen, "NeuerStatusButtonToolStripMenuItemClick", null, EventArgs.Empty);
+            Warte(300);
+            antwort.Dispose();
+            DMXState szene = main.fszenen.pButton.Controls.OfType<DMXState>().Last();
+            main.fszenen.stateContextMenu = szene;
+            Menuepunkt(main.fszenen.stateMenu, "Ändern");
+            main.dragedObject = dimmer;
+            Privat(main.fszenen, "PSzeneDetailsDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            DMXInstanz block = main.fszenen.pbSzenen.Controls.OfType<DMXInstanz>().Last();
+            block.Left = 0;
+            block.iwStart.wert = wert;
+            Menuepunkt(main.fszenen.stateMenu, "Abschließen");
+            return szene;
+        }
+
+        private void Spielen(DMXState szene)
+        {
+            Privat(szene, "mouseClick", szene, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Warte(400);
+        }
+
+        /// <summary>
+        /// The dimmer dropped on the timeline of the shown sequence, moved to the given step.
+        /// </summary>
+        private DMXInstanz Block(int links, int wert)
+        {
+            main.dragedObject = dimmer;
+            Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            DMXInstanz block = main.fablauf.ablauf.pbAblauf.Controls.OfType<DMXInstanz>().Last();
+            block.Left = links;
+            block.Width = 20;
+            block.iwStart.wert = wert;
+            return block;
+        }
+
+        [Fact]
+        public void Szene_aus_setzeWert_Block_sendet_beim_Klick()
+        {
+            DMXState szene = Szene("Hell", 150);
+            Assert.Equal("Hell", szene.Text);
+
+            Spielen(szene);
+
+            Assert.Equal(150, main.dmx.getWertProg(4));
+        }
+
+        [Fact]
+        public void Variable_aus_dem_Blockeditor_bekommt_einen_Knopf_und_ihr_Wert_gilt_in_der_Szene()
+        {
+            DMXState szene = Szene("Hell", 150);
+            DMXInstanz block = (DMXInstanz)szene.instanzpanel[0];
+            block.iwStart.wertboolvar = true;
+            block.iwStart.wertvar = "Stufe";
+            TestUmgebung.MitDialog(() => block.sysDoubleClick(block, EventArgs.Empty));
+            DMXVariable variable = main.fvariablen.pVariablen.Controls.OfType<DMXVariable>().Single();
+            Assert.Equal("Stufe", variable.Text);
+
+            // The variable's button opens the editor of its value; the scenes are rebuilt after it.
+            TestUmgebung.MitDialog(() => variable.PerformClick(), f =>
+            {
+                TestUmgebung.alleControls(f).OfType<DMXSlider>().First().Controls.OfType<TextBox>().First().Text = "77";
+                f.Close();
+            });
+            Spielen(szene);
+
+            Assert.Equal(77, main.dmx.getWertProg(4));
+        }
+
+        [Fact]
+        public void Variablen_importieren_legt_nach_Ja_die_Variable_des_anderen_Projekts_an()
+        {
+            main.fvariablen.pVariablen.Controls.Add(new DMXVariable("Stufe", dimmer, main.dmx, main.fvariablen.pVariablen.Controls, main) { Wert = 33 });
+            string datei = Path.Combine(ordner, "anderes.xml");
+            MitDialogen(() => TestUmgebung.Menue(main, "Datei", "Speichern unter").PerformClick(), datei);
+            main.fvariablen.pVariablen.Controls.Clear();
+
+            MitDialogen(() => TestUmgebung.Menue(main, "Datei", "Variablen importieren").PerformClick(), datei);
+
+            DMXVariable variable = main.fvariablen.pVariablen.Controls.OfType<DMXVariable>().Single();
+            Assert.Equal("Stufe", variable.Text);
+            Assert.Equal(33, ((DMXInstanz)Privat(variable, "instanz")).iwStart.wert);
+        }
+
+        [Fact]
+        public void Ablauf_Neu_Umbenennen_Loeschen_und_Abspielen_mit_Endwerten()
+        {
+            MitDialogen(() => Klick("neuToolStripMenuItem"), name: "Zwei");
+            Assert.Equal("Zwei", main.fablauf.ablauf.Name);
+            MitDialogen(() => Klick("umbenennenToolStripMenuItem"), name: "B-Teil");
+            Assert.Equal("B-Teil", main.fablauf.cbAblaeufe.SelectedItem.ToString());
+            Klick("löschenToolStripMenuItem1");
+            Assert.Equal(new[] { "1. Ablauf" }, main.fablauf.cbAblaeufe.Items.Cast<Ablauf>().Select(a => a.Name));
+            Assert.Equal("1. Ablauf", main.fablauf.ablauf.Name);
+
+            Block(0, 40);
+            Block(5, 90);
+            Privat(Privat(main.fablauf, "cbEndwerteSetzen"), "OnClick", EventArgs.Empty);
+            Button play = (Button)Privat(main.fablauf, "bPlay");
+            play.PerformClick();
+            Warte(1500);
+            Assert.Equal(90, main.dmx.getWertProg(4));
+
+            // Stop sends each channel's last value of the sequence, kept once per channel.
+            ((Button)Privat(main.fablauf, "bStop")).PerformClick();
+            play.PerformClick();
+            ((Button)Privat(main.fablauf, "bStop")).PerformClick();
+            main.dmx.SendData(new System.Collections.Generic.List<DMXBefehl> { new DMXBefehl(new[] { 4 }, 7) });
+            ((Button)Privat(main.fablauf, "bStop")).PerformClick();
+            Assert.Equal(90, main.dmx.getWertProg(4));
+            Assert.Single(main.endeBefehle, b => b.kanal[0] == 4);
+        }
+
+        [Fact]
+        public void Spiele_von_bis_setzt_zuerst_den_letzten_Wert_vor_dem_gruenen_Marker()
+        {
+            Block(0, 40);
+            Block(5, 90);
+            PictureBox zeitleiste = main.fablauf.ablauf.pbAblauf;
+            // A drag of the green marker with the left button.
+            MouseEventArgs unten = new MouseEventArgs(MouseButtons.Left, 1, 3, 5, 0);
+            Privat(zeitleiste, "OnMouseDown", unten);
+            Privat(zeitleiste, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 10, 5, 0));
+            Privat(zeitleiste, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0));
+            Assert.Equal(10, (int)Privat(main.fablauf, "timelinestart"));
+
+            ((Button)Privat(main.fablauf, "bPlay2")).PerformClick();
+
+            Assert.Equal(90, main.dmx.getWertProg(4));
+        }
+
+        [Fact]
+        public void Musik_laden_gibt_die_Zeit_vor_und_der_Ablauf_endet_mit_ihr()
+        {
+            MitDialogen(() => Klick("musikLadenToolStripMenuItem"), Wav(1500));
+            Ablauf ablauf = main.fablauf.ablauf;
+            Assert.Equal(Path.Combine(ordner, "musik.wav"), ablauf.musik);
+            Assert.Equal("Musik löschen", ((ToolStripMenuItem)Privat(main.fablauf, "musikLadenToolStripMenuItem")).Text);
+            Block(10, 60);
+
+            ((Button)Privat(main.fablauf, "bPlay")).PerformClick();
+            Warte(2200);
+
+            Assert.Equal(60, main.dmx.getWertProg(4));
+            Assert.False(main.fablauf.timer1.Enabled);
+            Assert.Equal("1500", main.fablauf.mci.GetCurrentPosition(ablauf.MusikVideodatei));
+        }
+
+        [Fact]
+        public void Videomenue_des_Hauptfensters_bestimmt_wo_das_Video_erscheint()
+        {
+            ToolStripMenuItem inOberflaeche = TestUmgebung.Menue(main, "Video", "in Oberfläche");
+            inOberflaeche.PerformClick();
+            Assert.False(inOberflaeche.Checked);
+            main.tbPositionX.Text = "120";
+            main.tbPositionY.Text = "40";
+
+            ((Button)Privat(main.fablauf, "bPlay")).PerformClick();
+
+            VideoForm video = (VideoForm)Privat(main.fablauf, "videoform");
+            Assert.True(video.Visible);
+            Assert.Equal(new System.Drawing.Point(120, 40), video.Location);
+            Assert.Same(video, main.pbVideo.Parent);
+        }
+
+        [Fact]
+        public void Projekt_speichern_unter_und_oeffnen_bringt_Szenen_Ablaeufe_Musik_und_Variablen_zurueck()
+        {
+            DMXState szene = Szene("Hell", 150);
+            MitDialogen(() => Klick("musikLadenToolStripMenuItem"), Wav(1500));
+            Block(10, 60);
+            main.fszenen.stateContextMenu = szene;
+            Menuepunkt(main.fszenen.stateMenu, "Dem Ablauf hinzufügen");
+            main.fvariablen.pVariablen.Controls.Add(new DMXVariable("Stufe", dimmer, main.dmx, main.fvariablen.pVariablen.Controls, main) { Wert = 33 });
+            string datei = Path.Combine(ordner, "show.xml");
+            MitDialogen(() => TestUmgebung.Menue(main, "Datei", "Speichern unter").PerformClick(), datei);
+            MitDialogen(() => TestUmgebung.Menue(main, "Datei", "Speichern unter").PerformClick(), datei);
+            Assert.True(File.Exists(Path.Combine(ordner, "show_1.xml")));
+
+            MitDialogen(() => TestUmgebung.Menue(main, "Datei", "Öffnen").PerformClick(), datei);
+
+            Ablauf ablauf = main.fablauf.cbAblaeufe.Items.Cast<Ablauf>().Single();
+            Assert.Equal(Path.Combine(ordner, "musik.wav"), ablauf.musik);
+            Assert.Equal("1500", main.fablauf.mci.GetLength(ablauf.MusikVideodatei));
+            DMXInstanz[] bloecke = ablauf.pbAblauf.Controls.OfType<DMXInstanz>().ToArray();
+            Assert.Equal(new[] { "Element", "DMXState" }, bloecke.Select(b => b.instanzTyp));
+            Assert.Same(main.fszenen.getState(szene.id), bloecke[1].state);
+            Assert.Equal(60, bloecke[0].iwStart.wert);
+            Assert.Equal("Stufe", main.fvariablen.pVariablen.Controls.OfType<DMXVariable>().Single().Text);
+            Spielen(main.fszenen.pButton.Controls.OfType<DMXState>().Single(s => s.Text == "Hell"));
+            Assert.Equal(150, main.dmx.getWertProg(4));
+        }
+    }
+}
