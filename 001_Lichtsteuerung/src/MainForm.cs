@@ -1550,6 +1550,7 @@ namespace Lichtsteuerung {
 						konfig.ShowDialog(this);
 						konfigChanged = true;
 						updateDMXDefault();
+						dmx.SendData(dmxdefault);
 						break;
 					}
 				case "neuer Kanal": {
@@ -1562,6 +1563,7 @@ namespace Lichtsteuerung {
 						konfig.ShowDialog(this);
 						konfigChanged = true;
 						updateDMXDefault();
+						dmx.SendData(dmxdefault);
 						break;
 					}
 				case "Vorgang ändern": {//findet keine Verwendung mehr
