@@ -173,6 +173,7 @@ namespace Lichtsteuerung.Tests
             });
             Baummenue(Knoten("DMXElemente", "PAR K:1"), "neuer Kanal");
             Assert.Contains(main.dmxdefault, b => b.kanal.SequenceEqual(new[] { 6, 8 }) && b.wert == 17);
+            Assert.Equal(17, main.dmx.getWertOut(6));
             Neustart();
             DMXElement e = (DMXElement)Knoten("DMXElemente", "PAR K:1", "Strobe");
             Assert.Equal(new[] { 6, 7, 8, 9 }, new[] { e.kanal, e.kanal2, e.kanal116, e.kanal216 });
