@@ -1546,10 +1546,11 @@ namespace Lichtsteuerung
                         
                     }
                     break;
+                case "Kreis":
                 case "Acht":
-                    // Figure path with 32 points on a circle around the start position. The radius
-                    // is the distance from start to end in the x/y plane of channels "1-1" and
-                    // "2-1".
+                    // Figure path with 32 points around the start position: a circle, or for Acht a
+                    // figure eight (y turns twice per round). The radius is the distance from start
+                    // to end in the x/y plane of channels "1-1" and "2-1".
                     int anzMuster = 32;
                     int[,] musterpunkte = new int[anzMuster, 2];
                     double hilfsx = iwEnde.getDMXWert(variablen, "1-1") - iwStart.getDMXWert(variablen, "1-1");
@@ -1561,7 +1562,7 @@ namespace Lichtsteuerung
                     for (double winkel = 0; winkel < 2 * Math.PI; winkel = winkel + Math.PI * 2 / anzMuster)
                     {
                         musterpunkte[counter, 0] = (int)(hilfsx + (radius * Math.Cos(winkel)));
-                        musterpunkte[counter, 1] = (int)(hilfsy + (radius * Math.Sin(winkel)));
+                        musterpunkte[counter, 1] = (int)(hilfsy + (radius * Math.Sin(vorgangsTyp == "Acht" ? 2 * winkel : winkel)));
                         counter++;
                     }
                     // Time steps per point, so one full round takes zeit/100 steps. Example: zeit
@@ -1582,9 +1583,6 @@ namespace Lichtsteuerung
                         }
                         counter++;
                     }
-                    break;
-
-                case "Kreis":
                     break;
 
 

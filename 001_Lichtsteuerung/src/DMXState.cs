@@ -212,6 +212,10 @@ namespace Lichtsteuerung
                     // second, with startaktuell and zeitanpassen off, gives the repeat pass.
                     int breite = panel.Width;
                     int left = panel.Left;
+                    // Each complex instance is rendered into arrays of its own, so its phase
+                    // offset below moves only its own commands.
+                    commands[0] = new List<DMXBefehl>[commands3.Length];
+                    commands[1] = new List<DMXBefehl>[commands3.Length];
                     panel.Width = commands3.Length - 1;
                     panel.Left = 0;
                     panel.setDMXCommands(commands[0]);
@@ -223,17 +227,22 @@ namespace Lichtsteuerung
                     panel.startaktuell = itemstart;
                     panel.zeitanpassen = itemzeit;
                     // The instance's own Left is the phase offset into the loop. Indices past the
-                    // end wrap to 0; after the wrap, commands2 is not overwritten, but commands3
-                    // still receives every tick.
+                    // end wrap to 0; after the wrap, commands2 gets nothing more, but commands3
+                    // still receives every tick. Commands of other instances at a tick are kept.
                     int i = left;
                     if (i < 0) i = 0;
                     for (int y = 0; y < commands[0].Length; y++)
                     {
-                        if (!pumpe)
+                        if (!pumpe && commands[0][y] != null)
                         {
-                            this.commands2[i] = commands[0][y];
+                            if (this.commands2[i] == null) this.commands2[i] = new List<DMXBefehl>();
+                            this.commands2[i].AddRange(commands[0][y]);
                         }
-                        this.commands3[i] = commands[1][y];
+                        if (commands[1][y] != null)
+                        {
+                            if (this.commands3[i] == null) this.commands3[i] = new List<DMXBefehl>();
+                            this.commands3[i].AddRange(commands[1][y]);
+                        }
                         i++;
                         if (i >= this.commands2.Length)
                         {

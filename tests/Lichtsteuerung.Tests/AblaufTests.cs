@@ -167,6 +167,119 @@ namespace Lichtsteuerung.Tests
             return block;
         }
 
+        /// <summary>
+        /// The values a command table gives the channel at the given steps, "-" where it gives none.
+        /// </summary>
+        private static string Verlauf(System.Collections.Generic.List<DMXBefehl>[] befehle, int kanal, params int[] schritte)
+        {
+            return string.Join(" ", schritte.Select(s => befehle[s] == null || !befehle[s].Any(b => b.kanal[0] == kanal)
+                ? "-" : befehle[s].Last(b => b.kanal[0] == kanal).wert.ToString()));
+        }
+
+        /// <summary>
+        /// Opens the block's editor (Instanzkonfig) and chooses the kind, the time and the first pattern.
+        /// </summary>
+        private static void Art(DMXInstanz block, string art, int zeit)
+        {
+            TestUmgebung.MitDialog(() => block.sysDoubleClick(block, EventArgs.Empty), f =>
+            {
+                Control[] controls = TestUmgebung.alleControls(f).ToArray();
+                ((ComboBox)controls.Single(c => c.Name == "cbVorgangstyp")).SelectedItem = art;
+                controls.Single(c => c.Name == "tbZeit").Text = zeit.ToString();
+                ListBox muster = (ListBox)controls.Single(c => c.Name == "lbMuster");
+                if (muster.Items.Count > 0) muster.SelectedIndex = 0;
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void Jede_Blockart_aus_der_Instanzkonfig_gibt_im_Ablauf_ihren_Verlauf()
+        {
+            DMXInstanz dim = Block(0, 10);
+            main.dragedObject = main.tvElements.Nodes[0].Nodes[1].Nodes[0];
+            Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            DMXInstanz spiegel = main.fablauf.ablauf.pbAblauf.Controls.OfType<DMXInstanz>().Last();
+            // Dimmer (channel 4) from 10 to 110; mirror x/y (11/12) from 128/128 to 228/128, radius 100.
+            // Kreis and Acht take one step per point at 3200 ms a round; their y is read off the round.
+            var arten = new[]
+            {
+                Tuple.Create("Fader", dim, 4, new[] { 0, 10, 20 }, "10 60 110"),
+                Tuple.Create("Swap", dim, 4, new[] { 0, 5, 10 }, "10 110 10"),
+                Tuple.Create("Tick Tack", dim, 4, new[] { 0, 5, 11 }, "10 110 10"),
+                Tuple.Create("Zufall", dim, 4, new[] { 1, 4 }, "- -"),
+                Tuple.Create("Muster", spiegel, 11, new[] { 0, 6, 10, 15 }, "0 51 255 0"),
+                Tuple.Create("Kreis", spiegel, 12, new[] { 2, 6, 10, 14 }, "166 220 220 166"),
+                Tuple.Create("Acht", spiegel, 12, new[] { 2, 6, 10, 14 }, "198 198 57 57"),
+            };
+            foreach (var a in arten)
+            {
+                DMXInstanz block = a.Item2;
+                Art(block, a.Item1, a.Item1 == "Kreis" || a.Item1 == "Acht" ? 3200 : 500);
+                block.Left = 0;
+                block.Width = 20;
+                block.iwStart.wert = block == dim ? 10 : 128;
+                block.iwStart.wert2 = block.iwEnde.wert2 = 128;
+                block.iwEnde.wert = block == dim ? 110 : 228;
+
+                Privat(main.fablauf, "ablaufBerechnen");
+
+                Assert.Equal(a.Item1 + ": " + a.Item5, a.Item1 + ": " + Verlauf(main.fablauf.ablauf.dmxwerte, a.Item3, a.Item4));
+            }
+            // Zufall draws a new value every 500 ms, from the start value up to the end value.
+            Art(dim, "Zufall", 500);
+            Privat(main.fablauf, "ablaufBerechnen");
+            Assert.All(Verlauf(main.fablauf.ablauf.dmxwerte, 4, 0, 5, 10, 15, 20).Split(' '), w => Assert.InRange(int.Parse(w), 10, 109));
+        }
+
+        [Fact]
+        public void Gruppenblock_spielt_jedes_Element_ueber_die_Zeit_aus_der_Gruppeninstanzkonfig()
+        {
+            main.dragedObject = main.tvElements.Nodes[0].Nodes[1];
+            Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            DMXInstanz gruppe = main.fablauf.ablauf.pbAblauf.Controls.OfType<DMXInstanz>().Last();
+            TestUmgebung.MitDialog(() => gruppe.sysDoubleClick(gruppe, EventArgs.Empty), f =>
+            {
+                Control[] controls = TestUmgebung.alleControls(f).ToArray();
+                controls.Single(c => c.Name == "tbAnfangszeitpunkt").Text = "1";
+                controls.Single(c => c.Name == "tbLaenge").Text = "2";
+                f.Close();
+            });
+            // The scanner's mirror fades, its gobo (channel 14) is set.
+            DMXInstanz spiegel = gruppe.gruppeninstanzen[0], gobo = gruppe.gruppeninstanzen[2];
+            spiegel.vorgangsTyp = "Fader";
+            spiegel.iwEnde.wert = 200;
+            gobo.vorgangsTyp = "setze Wert";
+            gobo.iwStart.wert = 16;
+
+            Privat(main.fablauf, "ablaufBerechnen");
+
+            Assert.Equal("- 0 100 200 -", Verlauf(main.fablauf.ablauf.dmxwerte, 11, 9, 10, 20, 30, 31));
+            Assert.Equal("16", Verlauf(main.fablauf.ablauf.dmxwerte, 14, 10));
+        }
+
+        [Fact]
+        public void Zwei_Schleifenbloecke_einer_Szene_laufen_jeder_mit_seinem_Versatz()
+        {
+            DMXState szene = Szene("Zwei", 10);
+            main.fszenen.stateContextMenu = szene;
+            Menuepunkt(main.fszenen.stateMenu, "Ändern");
+            main.dragedObject = main.tvElements.Nodes[0].Nodes[1].Nodes[1];
+            Privat(main.fszenen, "PSzeneDetailsDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            foreach (DMXInstanz block in main.fszenen.pbSzenen.Controls)
+            {
+                block.vorgangsTyp = "Swap";
+                block.Zeit = 1000;
+                block.Width = 20;
+                block.iwEnde.wert = 110;
+            }
+            // The shutter (channel 13) starts half a second after the dimmer.
+            main.fszenen.pbSzenen.Controls.OfType<DMXInstanz>().Last().Left = 5;
+            Menuepunkt(main.fszenen.stateMenu, "Abschließen");
+
+            Assert.Equal("10 - 110 -", Verlauf(szene.commands2, 4, 0, 5, 10, 15));
+            Assert.Equal("- 0 - 110", Verlauf(szene.commands2, 13, 0, 5, 10, 15));
+        }
+
         [Fact]
         public void Szene_aus_setzeWert_Block_sendet_beim_Klick()
         {
