@@ -37,24 +37,6 @@ namespace Lichtsteuerung.Tests
             Directory.Delete(ordner, true);
         }
 
-        private static object Privat(object objekt, string name, params object[] argumente)
-        {
-            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            if (argumente.Length == 0 && objekt.GetType().GetField(name, flags) != null)
-                return objekt.GetType().GetField(name, flags).GetValue(objekt);
-            return objekt.GetType().GetMethod(name, flags).Invoke(objekt, argumente);
-        }
-
-        private static void Warte(int ms)
-        {
-            DateTime ende = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < ende)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
-
         private static void Menuepunkt(ContextMenuStrip menue, string text)
         {
             ToolStripItem item = menue.Items.Cast<ToolStripItem>().First(i => i.Text == text);
@@ -64,7 +46,7 @@ namespace Lichtsteuerung.Tests
 
         private void Klick(string feld)
         {
-            ((ToolStripMenuItem)Privat(main.fablauf, feld)).PerformClick();
+            ((ToolStripMenuItem)TestUmgebung.Privat(main.fablauf, feld)).PerformClick();
         }
 
         /// <summary>
@@ -132,14 +114,14 @@ namespace Lichtsteuerung.Tests
                 box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
             };
             antwort.Start();
-            Privat(main.fszenen, "NeuerStatusButtonToolStripMenuItemClick", null, EventArgs.Empty);
-            Warte(300);
+            TestUmgebung.Privat(main.fszenen, "NeuerStatusButtonToolStripMenuItemClick", null, EventArgs.Empty);
+            TestUmgebung.Warte(300);
             antwort.Dispose();
             DMXState szene = main.fszenen.pButton.Controls.OfType<DMXState>().Last();
             main.fszenen.stateContextMenu = szene;
             Menuepunkt(main.fszenen.stateMenu, "Ändern");
             main.dragedObject = dimmer;
-            Privat(main.fszenen, "PSzeneDetailsDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            TestUmgebung.Privat(main.fszenen, "PSzeneDetailsDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             DMXInstanz block = main.fszenen.pbSzenen.Controls.OfType<DMXInstanz>().Last();
             block.Left = 0;
             block.iwStart.wert = wert;
@@ -149,8 +131,8 @@ namespace Lichtsteuerung.Tests
 
         private void Spielen(DMXState szene)
         {
-            Privat(szene, "mouseClick", szene, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-            Warte(400);
+            TestUmgebung.Privat(szene, "mouseClick", szene, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            TestUmgebung.Warte(400);
         }
 
         /// <summary>
@@ -159,7 +141,7 @@ namespace Lichtsteuerung.Tests
         private DMXInstanz Block(int links, int wert)
         {
             main.dragedObject = dimmer;
-            Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            TestUmgebung.Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             DMXInstanz block = main.fablauf.ablauf.pbAblauf.Controls.OfType<DMXInstanz>().Last();
             block.Left = links;
             block.Width = 20;
@@ -197,7 +179,7 @@ namespace Lichtsteuerung.Tests
         {
             DMXInstanz dim = Block(0, 10);
             main.dragedObject = main.tvElements.Nodes[0].Nodes[1].Nodes[0];
-            Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            TestUmgebung.Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             DMXInstanz spiegel = main.fablauf.ablauf.pbAblauf.Controls.OfType<DMXInstanz>().Last();
             // Dimmer (channel 4) from 10 to 110; mirror x/y (11/12) from 128/128 to 228/128, radius 100.
             // Kreis and Acht take one step per point at 3200 ms a round; their y is read off the round.
@@ -221,13 +203,13 @@ namespace Lichtsteuerung.Tests
                 block.iwStart.wert2 = block.iwEnde.wert2 = 128;
                 block.iwEnde.wert = block == dim ? 110 : 228;
 
-                Privat(main.fablauf, "ablaufBerechnen");
+                TestUmgebung.Privat(main.fablauf, "ablaufBerechnen");
 
                 Assert.Equal(a.Item1 + ": " + a.Item5, a.Item1 + ": " + Verlauf(main.fablauf.ablauf.dmxwerte, a.Item3, a.Item4));
             }
             // Zufall draws a new value every 500 ms, from the start value up to the end value.
             Art(dim, "Zufall", 500);
-            Privat(main.fablauf, "ablaufBerechnen");
+            TestUmgebung.Privat(main.fablauf, "ablaufBerechnen");
             Assert.All(Verlauf(main.fablauf.ablauf.dmxwerte, 4, 0, 5, 10, 15, 20).Split(' '), w => Assert.InRange(int.Parse(w), 10, 109));
         }
 
@@ -235,7 +217,7 @@ namespace Lichtsteuerung.Tests
         public void Gruppenblock_spielt_jedes_Element_ueber_die_Zeit_aus_der_Gruppeninstanzkonfig()
         {
             main.dragedObject = main.tvElements.Nodes[0].Nodes[1];
-            Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            TestUmgebung.Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             DMXInstanz gruppe = main.fablauf.ablauf.pbAblauf.Controls.OfType<DMXInstanz>().Last();
             TestUmgebung.MitDialog(() => gruppe.sysDoubleClick(gruppe, EventArgs.Empty), f =>
             {
@@ -251,7 +233,7 @@ namespace Lichtsteuerung.Tests
             gobo.vorgangsTyp = "setze Wert";
             gobo.iwStart.wert = 16;
 
-            Privat(main.fablauf, "ablaufBerechnen");
+            TestUmgebung.Privat(main.fablauf, "ablaufBerechnen");
 
             Assert.Equal("- 0 100 200 -", Verlauf(main.fablauf.ablauf.dmxwerte, 11, 9, 10, 20, 30, 31));
             Assert.Equal("16", Verlauf(main.fablauf.ablauf.dmxwerte, 14, 10));
@@ -264,7 +246,7 @@ namespace Lichtsteuerung.Tests
             main.fszenen.stateContextMenu = szene;
             Menuepunkt(main.fszenen.stateMenu, "Ändern");
             main.dragedObject = main.tvElements.Nodes[0].Nodes[1].Nodes[1];
-            Privat(main.fszenen, "PSzeneDetailsDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            TestUmgebung.Privat(main.fszenen, "PSzeneDetailsDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             foreach (DMXInstanz block in main.fszenen.pbSzenen.Controls)
             {
                 block.vorgangsTyp = "Swap";
@@ -325,7 +307,7 @@ namespace Lichtsteuerung.Tests
 
             DMXVariable variable = main.fvariablen.pVariablen.Controls.OfType<DMXVariable>().Single();
             Assert.Equal("Stufe", variable.Text);
-            Assert.Equal(33, ((DMXInstanz)Privat(variable, "instanz")).iwStart.wert);
+            Assert.Equal(33, ((DMXInstanz)TestUmgebung.Privat(variable, "instanz")).iwStart.wert);
         }
 
         [Fact]
@@ -341,18 +323,18 @@ namespace Lichtsteuerung.Tests
 
             Block(0, 40);
             Block(5, 90);
-            Privat(Privat(main.fablauf, "cbEndwerteSetzen"), "OnClick", EventArgs.Empty);
-            Button play = (Button)Privat(main.fablauf, "bPlay");
+            TestUmgebung.Privat(TestUmgebung.Privat(main.fablauf, "cbEndwerteSetzen"), "OnClick", EventArgs.Empty);
+            Button play = (Button)TestUmgebung.Privat(main.fablauf, "bPlay");
             play.PerformClick();
-            Warte(1500);
+            TestUmgebung.Warte(1500);
             Assert.Equal(90, main.dmx.getWertProg(4));
 
             // Stop sends each channel's last value of the sequence, kept once per channel.
-            ((Button)Privat(main.fablauf, "bStop")).PerformClick();
+            ((Button)TestUmgebung.Privat(main.fablauf, "bStop")).PerformClick();
             play.PerformClick();
-            ((Button)Privat(main.fablauf, "bStop")).PerformClick();
+            ((Button)TestUmgebung.Privat(main.fablauf, "bStop")).PerformClick();
             main.dmx.SendData(new System.Collections.Generic.List<DMXBefehl> { new DMXBefehl(new[] { 4 }, 7) });
-            ((Button)Privat(main.fablauf, "bStop")).PerformClick();
+            ((Button)TestUmgebung.Privat(main.fablauf, "bStop")).PerformClick();
             Assert.Equal(90, main.dmx.getWertProg(4));
             Assert.Single(main.endeBefehle, b => b.kanal[0] == 4);
         }
@@ -365,12 +347,12 @@ namespace Lichtsteuerung.Tests
             PictureBox zeitleiste = main.fablauf.ablauf.pbAblauf;
             // A drag of the green marker with the left button.
             MouseEventArgs unten = new MouseEventArgs(MouseButtons.Left, 1, 3, 5, 0);
-            Privat(zeitleiste, "OnMouseDown", unten);
-            Privat(zeitleiste, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 10, 5, 0));
-            Privat(zeitleiste, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0));
-            Assert.Equal(10, (int)Privat(main.fablauf, "timelinestart"));
+            TestUmgebung.Privat(zeitleiste, "OnMouseDown", unten);
+            TestUmgebung.Privat(zeitleiste, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 10, 5, 0));
+            TestUmgebung.Privat(zeitleiste, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0));
+            Assert.Equal(10, (int)TestUmgebung.Privat(main.fablauf, "timelinestart"));
 
-            ((Button)Privat(main.fablauf, "bPlay2")).PerformClick();
+            ((Button)TestUmgebung.Privat(main.fablauf, "bPlay2")).PerformClick();
 
             Assert.Equal(90, main.dmx.getWertProg(4));
         }
@@ -381,11 +363,11 @@ namespace Lichtsteuerung.Tests
             MitDialogen(() => Klick("musikLadenToolStripMenuItem"), Wav(1500));
             Ablauf ablauf = main.fablauf.ablauf;
             Assert.Equal(Path.Combine(ordner, "musik.wav"), ablauf.musik);
-            Assert.Equal("Musik löschen", ((ToolStripMenuItem)Privat(main.fablauf, "musikLadenToolStripMenuItem")).Text);
+            Assert.Equal("Musik löschen", ((ToolStripMenuItem)TestUmgebung.Privat(main.fablauf, "musikLadenToolStripMenuItem")).Text);
             Block(10, 60);
 
-            ((Button)Privat(main.fablauf, "bPlay")).PerformClick();
-            Warte(2200);
+            ((Button)TestUmgebung.Privat(main.fablauf, "bPlay")).PerformClick();
+            TestUmgebung.Warte(2200);
 
             Assert.Equal(60, main.dmx.getWertProg(4));
             Assert.False(main.fablauf.timer1.Enabled);
@@ -401,9 +383,9 @@ namespace Lichtsteuerung.Tests
             main.tbPositionX.Text = "120";
             main.tbPositionY.Text = "40";
 
-            ((Button)Privat(main.fablauf, "bPlay")).PerformClick();
+            ((Button)TestUmgebung.Privat(main.fablauf, "bPlay")).PerformClick();
 
-            VideoForm video = (VideoForm)Privat(main.fablauf, "videoform");
+            VideoForm video = (VideoForm)TestUmgebung.Privat(main.fablauf, "videoform");
             Assert.True(video.Visible);
             Assert.Equal(new System.Drawing.Point(120, 40), video.Location);
             Assert.Same(video, main.pbVideo.Parent);

@@ -90,21 +90,9 @@ namespace Lichtsteuerung.Tests
             Assert.Empty(dialoge);
         }
 
-        private void Menue(params string[] pfad)
-        {
-            ToolStripItemCollection items = main.Controls.OfType<MenuStrip>().First().Items;
-            ToolStripMenuItem item = null;
-            foreach (string text in pfad)
-            {
-                item = items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
-                items = item.DropDownItems;
-            }
-            item.PerformClick();
-        }
-
         private void Neustart()
         {
-            Menue("Datei", "Konfiguration speichern");
+            TestUmgebung.Menue(main, "Datei", "Konfiguration speichern").PerformClick();
             TestUmgebung.Schliessen(main);
             main = TestUmgebung.Neustart();
         }
@@ -121,22 +109,17 @@ namespace Lichtsteuerung.Tests
             return knoten;
         }
 
-        private static Control Feld(Form form, string name)
-        {
-            return form.Controls.Find(name, true)[0];
-        }
-
         private static void Eingabe(Form form, params string[] namenUndTexte)
         {
             for (int i = 0; i < namenUndTexte.Length; i += 2)
-                Feld(form, namenUndTexte[i]).Text = namenUndTexte[i + 1];
+                TestUmgebung.Feld(form, namenUndTexte[i]).Text = namenUndTexte[i + 1];
         }
 
         private static void Anklicken(Form form, params string[] namen)
         {
             foreach (string name in namen)
             {
-                Control c = Feld(form, name);
+                Control c = TestUmgebung.Feld(form, name);
                 if (c is RadioButton) ((RadioButton)c).Checked = true;
                 else if (c is CheckBox) ((CheckBox)c).Checked = !((CheckBox)c).Checked;
                 else ((Button)c).PerformClick();
@@ -208,7 +191,7 @@ namespace Lichtsteuerung.Tests
             });
             Dialog("Kanalauswahl", f =>
             {
-                TreeView baum = (TreeView)Feld(f, "tvDMXElemente");
+                TreeView baum = (TreeView)TestUmgebung.Feld(f, "tvDMXElemente");
                 baum.SelectedNode = baum.Nodes[0].Nodes[0].Nodes[1];
                 f.GetType().GetMethod("tvDMXElemente_DoubleClick", privat).Invoke(f, new object[] { null, null });
                 f.Close();
@@ -227,7 +210,7 @@ namespace Lichtsteuerung.Tests
         {
             Dialog("ErstelleMastergruppe", f =>
             {
-                ((ListBox)Feld(f, "lbGeraete")).SelectedIndex = 0;
+                ((ListBox)TestUmgebung.Feld(f, "lbGeraete")).SelectedIndex = 0;
                 f.GetType().GetMethod("lbGeraete_DoubleClick", privat).Invoke(f, new object[] { null, null });
                 f.Close();
             });
@@ -280,7 +263,7 @@ namespace Lichtsteuerung.Tests
         {
             Dialog("GruppenKonfig", f => { Eingabe(f, "tbKanal", "2"); f.Close(); });
             Baummenue(Knoten("DMXElemente", "Scanner K:11"), "Gruppe ändern");
-            Menue("Extra", "Kanalbelegung ausgeben");
+            TestUmgebung.Menue(main, "Extra", "Kanalbelegung ausgeben").PerformClick();
             RichTextBox rtb = ((Textausgabe)typeof(MainForm).GetField("fOutput", privat).GetValue(main)).rtbOutput;
             Assert.Equal("1:PAR K:1-Farbe", rtb.Lines[0]);
             Assert.Equal("3:PAR K:1-Farbe, Scanner K:3-Spiegel", rtb.Lines[2]);
@@ -289,7 +272,7 @@ namespace Lichtsteuerung.Tests
             Assert.Equal(Color.Red, rtb.SelectionColor);
             rtb.Select(rtb.GetFirstCharIndexFromLine(0), 1);
             Assert.NotEqual(Color.Red, rtb.SelectionColor);
-            Menue("Bearbeiten", "Textausgabe löschen");
+            TestUmgebung.Menue(main, "Bearbeiten", "Textausgabe löschen").PerformClick();
             Assert.Equal("", rtb.Text);
         }
     }

@@ -38,28 +38,6 @@ namespace Lichtsteuerung.Tests
             Directory.Delete(ordner, true);
         }
 
-        private static ToolStripMenuItem Menue(MainForm form, params string[] pfad)
-        {
-            ToolStripItemCollection items = form.Controls.OfType<MenuStrip>().First().Items;
-            ToolStripMenuItem item = null;
-            foreach (string text in pfad)
-            {
-                item = items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
-                items = item.DropDownItems;
-            }
-            return item;
-        }
-
-        private static void Warte(int ms)
-        {
-            DateTime ende = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < ende)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
-
         private byte[] Ausgabe(string datei)
         {
             return File.ReadAllBytes(Path.Combine(ordner, datei));
@@ -68,19 +46,6 @@ namespace Lichtsteuerung.Tests
         private static T Fenster<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Last();
-        }
-
-        private static Control Feld(Control form, string name)
-        {
-            return form.Controls.Find(name, true)[0];
-        }
-
-        private static object Privat(object objekt, string name, params object[] argumente)
-        {
-            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            if (argumente.Length == 0 && objekt.GetType().GetField(name, flags) != null)
-                return objekt.GetType().GetField(name, flags).GetValue(objekt);
-            return objekt.GetType().GetMethod(name, flags).Invoke(objekt, argumente);
         }
 
         /// <summary>
@@ -113,8 +78,8 @@ namespace Lichtsteuerung.Tests
             string datei = Path.Combine(ordner, "projekt.xml");
             using (Timer t = Dialoge(datei))
             {
-                Menue(main, "Datei", "Speichern unter").PerformClick();
-                Menue(main, "Datei", "Öffnen").PerformClick();
+                TestUmgebung.Menue(main, "Datei", "Speichern unter").PerformClick();
+                TestUmgebung.Menue(main, "Datei", "Öffnen").PerformClick();
             }
         }
 
@@ -122,31 +87,31 @@ namespace Lichtsteuerung.Tests
         public void Schnittstellenauswahl_sendet_an_uDMX_und_wird_beim_Neustart_wiederhergestellt()
         {
             main = TestUmgebung.Hauptfenster();
-            Menue(main, "Datei", "DMX Schnittstellenauswahl", "uDMX").PerformClick();
+            TestUmgebung.Menue(main, "Datei", "DMX Schnittstellenauswahl", "uDMX").PerformClick();
             main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 7 }, 99), new DMXBefehl(new int[] { 8, 9 }, 1000) });
-            Warte(200);
+            TestUmgebung.Warte(200);
             byte[] werte = Ausgabe("udmx_out.bin");
             Assert.Equal(new byte[] { 99, 3, 232 }, werte.Skip(6).Take(3).ToArray());
 
             // "aktualisiere Com Ports" keeps the active interface checked.
-            Menue(main, "Datei", "aktualisiere Com Ports").PerformClick();
-            Assert.True(Menue(main, "Datei", "DMX Schnittstellenauswahl", "uDMX").Checked);
+            TestUmgebung.Menue(main, "Datei", "aktualisiere Com Ports").PerformClick();
+            Assert.True(TestUmgebung.Menue(main, "Datei", "DMX Schnittstellenauswahl", "uDMX").Checked);
 
-            Menue(main, "Datei", "Konfiguration speichern").PerformClick();
+            TestUmgebung.Menue(main, "Datei", "Konfiguration speichern").PerformClick();
             TestUmgebung.Schliessen(main);
             main = TestUmgebung.Neustart();
             Assert.Equal("uDMX", main.dmx.getComName());
-            Assert.True(Menue(main, "Datei", "DMX Schnittstellenauswahl", "uDMX").Checked);
-            Assert.False(Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX Dummy").Checked);
+            Assert.True(TestUmgebung.Menue(main, "Datei", "DMX Schnittstellenauswahl", "uDMX").Checked);
+            Assert.False(TestUmgebung.Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX Dummy").Checked);
         }
 
         [Fact]
         public void Dummyfenster_zeigt_gesendete_Werte()
         {
             main = TestUmgebung.Hauptfenster();
-            Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX Dummy").PerformClick();
+            TestUmgebung.Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX Dummy").PerformClick();
             main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 12 }, 77), new DMXBefehl(new int[] { 20, 21 }, 300) });
-            Warte(100);
+            TestUmgebung.Warte(100);
             DMXDummy dummy = Fenster<DMXDummy>();
             Assert.True(dummy.Visible);
             Control.ControlCollection labels = dummy.Controls[0].Controls;
@@ -162,12 +127,12 @@ namespace Lichtsteuerung.Tests
             using (UdpClient empfaenger = new UdpClient(new IPEndPoint(IPAddress.Loopback, 6454)))
             {
                 empfaenger.Client.ReceiveTimeout = 2000;
-                Menue(main, "Datei", "Art-Net konfigurieren").PerformClick();
+                TestUmgebung.Menue(main, "Datei", "Art-Net konfigurieren").PerformClick();
                 ArtNetKonfig konfig = Fenster<ArtNetKonfig>();
-                Feld(konfig, "tbIP").Text = "127.0.0.1";
-                Feld(konfig, "tbUniverse").Text = "3";
-                ((Button)Feld(konfig, "bNeu")).PerformClick();
-                Menue(main, "Datei", "DMX Schnittstellenauswahl", "Art-Net").PerformClick();
+                TestUmgebung.Feld(konfig, "tbIP").Text = "127.0.0.1";
+                TestUmgebung.Feld(konfig, "tbUniverse").Text = "3";
+                ((Button)TestUmgebung.Feld(konfig, "bNeu")).PerformClick();
+                TestUmgebung.Menue(main, "Datei", "DMX Schnittstellenauswahl", "Art-Net").PerformClick();
                 main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 1 }, 200), new DMXBefehl(new int[] { 512 }, 5) });
 
                 IPEndPoint absender = null;
@@ -179,9 +144,9 @@ namespace Lichtsteuerung.Tests
                 Assert.Equal(200, paket[18]);
                 Assert.Equal(5, paket[529]);
 
-                ListBox liste = (ListBox)Feld(konfig, "lbClients");
+                ListBox liste = (ListBox)TestUmgebung.Feld(konfig, "lbClients");
                 liste.SelectedIndex = 0;
-                ((Button)Feld(konfig, "bLoeschen")).PerformClick();
+                ((Button)TestUmgebung.Feld(konfig, "bLoeschen")).PerformClick();
                 main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 1 }, 100) });
                 Assert.Equal(0, liste.Items.Count);
                 Assert.Throws<SocketException>(() => empfaenger.Receive(ref absender));
@@ -193,7 +158,7 @@ namespace Lichtsteuerung.Tests
         public void uDMX_Konfiguration_ruft_Configure_auf()
         {
             main = TestUmgebung.Hauptfenster();
-            Menue(main, "Datei", "uDMX Konfiguration").PerformClick();
+            TestUmgebung.Menue(main, "Datei", "uDMX Konfiguration").PerformClick();
             Assert.Contains("Configure", File.ReadAllLines(Path.Combine(ordner, "udmx.log")));
         }
 
@@ -201,8 +166,8 @@ namespace Lichtsteuerung.Tests
         public void Werte_auf_Kanaele_schreiben_schaltet_Kanal_2_um()
         {
             main = TestUmgebung.Hauptfenster();
-            Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX FX5").PerformClick();
-            ToolStripMenuItem schreiben = Menue(main, "Extra", "Werte auf Kanäle schreiben");
+            TestUmgebung.Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX FX5").PerformClick();
+            ToolStripMenuItem schreiben = TestUmgebung.Menue(main, "Extra", "Werte auf Kanäle schreiben");
             schreiben.PerformClick();
             Assert.Equal(255, Ausgabe("fx5_out.bin")[1]);
             schreiben.PerformClick();
@@ -213,25 +178,25 @@ namespace Lichtsteuerung.Tests
         public void Mapping_gibt_DMX_FX5_Eingang_auf_Ausgangskanaele_und_wird_im_Projekt_gespeichert()
         {
             main = TestUmgebung.Hauptfenster();
-            Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX FX5").PerformClick();
-            Menue(main, "Bearbeiten", "DMXIN - Out", "Mapping eingeben").PerformClick();
+            TestUmgebung.Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX FX5").PerformClick();
+            TestUmgebung.Menue(main, "Bearbeiten", "DMXIN - Out", "Mapping eingeben").PerformClick();
             MappingForm form = Fenster<MappingForm>();
-            Feld(form, "tbInKanal").Text = "5";
-            Feld(form, "tbOutKanal").Text = "30";
-            ((Button)Feld(form, "bHinzufuegen")).PerformClick();
-            Feld(form, "tbOutKanal").Text = "31";
-            ((Button)Feld(form, "bHinzufuegen")).PerformClick();
+            TestUmgebung.Feld(form, "tbInKanal").Text = "5";
+            TestUmgebung.Feld(form, "tbOutKanal").Text = "30";
+            ((Button)TestUmgebung.Feld(form, "bHinzufuegen")).PerformClick();
+            TestUmgebung.Feld(form, "tbOutKanal").Text = "31";
+            ((Button)TestUmgebung.Feld(form, "bHinzufuegen")).PerformClick();
             form.Close();
-            Menue(main, "Bearbeiten", "DMXIN - Out", "Mapping verwenden").PerformClick();
+            TestUmgebung.Menue(main, "Bearbeiten", "DMXIN - Out", "Mapping verwenden").PerformClick();
 
             File.WriteAllText(Path.Combine(ordner, "fx5_in.txt"), "5 200\n");
-            Warte(400);
+            TestUmgebung.Warte(400);
             Assert.Equal(new byte[] { 200, 200 }, Ausgabe("fx5_out.bin").Skip(29).Take(2).ToArray());
 
             // Saved in the project and loaded back, the mapping still works.
             ProjektSpeichernUndLaden();
             File.WriteAllText(Path.Combine(ordner, "fx5_in.txt"), "5 17\n");
-            Warte(400);
+            TestUmgebung.Warte(400);
             Assert.Equal(new byte[] { 17, 17 }, Ausgabe("fx5_out.bin").Skip(29).Take(2).ToArray());
         }
 
@@ -245,12 +210,12 @@ namespace Lichtsteuerung.Tests
             main.fszenen.pButton.Controls.Add(szene);
             main.fszenen.stateContextMenu = szene;
             ToolStripItem setzen = main.fszenen.stateMenu.Items.Cast<ToolStripItem>().First(i => i.Text == "aktuelle Einstellungen als Zustand setzen");
-            Privat(main.fszenen, "stateMenuItemClicked", main.fszenen.stateMenu, new ToolStripItemClickedEventArgs(setzen));
+            TestUmgebung.Privat(main.fszenen, "stateMenuItemClicked", main.fszenen.stateMenu, new ToolStripItemClickedEventArgs(setzen));
 
             ProjektSpeichernUndLaden();
             main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 7 }, 0), new DMXBefehl(new int[] { 8, 9 }, 0) });
             szene = main.fszenen.pButton.Controls.OfType<DMXState>().Single(s => s.Text == "Probe");
-            Privat(szene, "mouseClick", szene, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            TestUmgebung.Privat(szene, "mouseClick", szene, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             Assert.Equal(42, main.dmx.getWertOut(7));
             Assert.Equal(1000, main.dmx.getWertOut(8));
             Assert.Equal(232, main.dmx.getWertOut(9));

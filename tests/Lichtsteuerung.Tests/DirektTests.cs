@@ -30,18 +30,6 @@ namespace Lichtsteuerung.Tests
                 TestUmgebung.Schliessen(main);
         }
 
-        private static ToolStripMenuItem Menue(MainForm form, params string[] pfad)
-        {
-            ToolStripItemCollection items = form.Controls.OfType<MenuStrip>().First().Items;
-            ToolStripMenuItem item = null;
-            foreach (string text in pfad)
-            {
-                item = items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
-                items = item.DropDownItems;
-            }
-            return item;
-        }
-
         private static void Maus(Control control, string ereignis, int x, int y)
         {
             typeof(Control).GetMethod("On" + ereignis, BindingFlags.NonPublic | BindingFlags.Instance)
@@ -81,7 +69,7 @@ namespace Lichtsteuerung.Tests
 
         private void SpeichernUndNeustart()
         {
-            Menue(main, "Datei", "Konfiguration speichern").PerformClick();
+            TestUmgebung.Menue(main, "Datei", "Konfiguration speichern").PerformClick();
             TestUmgebung.Schliessen(main);
             main = TestUmgebung.Neustart();
         }
@@ -97,9 +85,9 @@ namespace Lichtsteuerung.Tests
             Assert.Single(panel.Controls.OfType<DMXSpiegelControl>());
             Assert.Single(panel.Controls.OfType<DMXColorPicker>());
 
-            Menue(main, "Ansicht", "Direkte Steuerung").PerformClick();
+            TestUmgebung.Menue(main, "Ansicht", "Direkte Steuerung").PerformClick();
             Assert.False(main.fdirekt.Visible);
-            Menue(main, "Ansicht", "Direkte Steuerung").PerformClick();
+            TestUmgebung.Menue(main, "Ansicht", "Direkte Steuerung").PerformClick();
             Assert.True(main.fdirekt.Visible);
         }
 
@@ -211,7 +199,7 @@ namespace Lichtsteuerung.Tests
         [Fact]
         public void Positionierungspanel_ZiehenAufDemPadSendetDieKanaeleDesSpiegels()
         {
-            Menue(main, "Extra", "Positionierungspanel").PerformClick();
+            TestUmgebung.Menue(main, "Extra", "Positionierungspanel").PerformClick();
             PosPanel fenster = Application.OpenForms.OfType<PosPanel>().Single();
             DMXSpiegel pad = fenster.Controls[0].Controls.OfType<DMXSpiegel>().Single();
             Control flaeche = pad.Controls["panel"];
@@ -228,7 +216,7 @@ namespace Lichtsteuerung.Tests
         [Fact]
         public void Soundgesteuert_MenueZeigtUndVerbirgtDasFenster()
         {
-            ToolStripMenuItem item = Menue(main, "Ansicht", "Soundgesteuert");
+            ToolStripMenuItem item = TestUmgebung.Menue(main, "Ansicht", "Soundgesteuert");
             item.PerformClick();
             bool sichtbar = main.fsound.Visible;
             Assert.Equal(item.Checked, sichtbar);

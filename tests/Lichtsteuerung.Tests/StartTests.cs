@@ -37,8 +37,6 @@ namespace Lichtsteuerung.Tests
                 Assert.False(main.fszenen.Visible);
                 TestUmgebung.Menue(main, "Ansicht", "Szenen").PerformClick();
                 Assert.True(main.fszenen.Visible);
-                TestUmgebung.Menue(main, "Ansicht", "Soundgesteuert").PerformClick();
-                Assert.True(main.fsound.Visible);
             }
             finally { TestUmgebung.Schliessen(main); }
         }

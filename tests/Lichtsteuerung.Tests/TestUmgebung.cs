@@ -91,6 +91,38 @@ namespace Lichtsteuerung.Tests
             return MitDialog(aktion, f => { f.DialogResult = ergebnis; f.Close(); });
         }
 
+        /// <summary>
+        /// Lets the program's timers and queued calls run for the given time.
+        /// </summary>
+        public static void Warte(int ms)
+        {
+            DateTime ende = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < ende)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// The control of that name anywhere inside the window.
+        /// </summary>
+        public static Control Feld(Control fenster, string name)
+        {
+            return fenster.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Reads a private field (no arguments) or calls a private method, e.g. a menu handler.
+        /// </summary>
+        public static object Privat(object objekt, string name, params object[] argumente)
+        {
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            if (argumente.Length == 0 && objekt.GetType().GetField(name, flags) != null)
+                return objekt.GetType().GetField(name, flags).GetValue(objekt);
+            return objekt.GetType().GetMethod(name, flags).Invoke(objekt, argumente);
+        }
+
         public static IEnumerable<Control> alleControls(Control c)
         {
             foreach (Control k in c.Controls)
