@@ -920,7 +920,7 @@ namespace Lichtsteuerung {
 				DMXInstanz ins;
 				foreach (Object d in ablauf.pbAblauf.Controls) {
 					ins = (DMXInstanz)d;
-					instanz = xmlspeicher.CreateElement(ins.Text.Replace(" ", "_"));
+					instanz = xmlspeicher.CreateElement(XmlConvert.EncodeLocalName(ins.Text.Replace(" ", "_")));
 					ins.makeXML(instanz, xmlspeicher);
 					instanzenNode.AppendChild(instanz);
 				}
@@ -1466,6 +1466,7 @@ namespace Lichtsteuerung {
 		}
 
 		private void ContextMenuStrip1ItemClicked(object sender, ToolStripItemClickedEventArgs e) {
+			contextMenuStrip1.Close();
 			String menu = e.ClickedItem.Text;
 			TreeNode node = null;
 			DMXObject temp = null;
@@ -1538,7 +1539,6 @@ namespace Lichtsteuerung {
 				case "Gerät laden": {
 					contextMenuStrip1.Visible = false;
 					this.ladeGeraet();
-					contextMenuStrip1.Visible = true;
 						break;
 					}
 				case "Gerät speichern": {

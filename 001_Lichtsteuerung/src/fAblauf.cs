@@ -958,6 +958,7 @@ namespace Lichtsteuerung
                 if (ablauf != null)
                 {
                     this.mci.Close(ablauf.MusikVideodatei);
+                    ablauf.musik = "";
                 }
                 ablauf.pbAblauf.Invalidate();
                 return;

@@ -358,7 +358,7 @@ namespace Lichtsteuerung.Tests
         }
 
         [Fact]
-        public void Musik_laden_gibt_die_Zeit_vor_und_der_Ablauf_endet_mit_ihr()
+        public void Musik_laden_gibt_die_Zeit_vor_der_Ablauf_endet_mit_ihr_und_Musik_loeschen_nimmt_sie_weg()
         {
             MitDialogen(() => Klick("musikLadenToolStripMenuItem"), Wav(1500));
             Ablauf ablauf = main.fablauf.ablauf;
@@ -372,6 +372,12 @@ namespace Lichtsteuerung.Tests
             Assert.Equal(60, main.dmx.getWertProg(4));
             Assert.False(main.fablauf.timer1.Enabled);
             Assert.Equal("1500", main.fablauf.mci.GetCurrentPosition(ablauf.MusikVideodatei));
+
+            // Musik löschen takes the music from the sequence and from the saved project.
+            Klick("musikLadenToolStripMenuItem");
+            string datei = Path.Combine(ordner, "show.xml");
+            MitDialogen(() => TestUmgebung.Menue(main, "Datei", "Speichern unter").PerformClick(), datei);
+            Assert.Contains("Musik=\"\"", File.ReadAllText(datei));
         }
 
         [Fact]
@@ -392,11 +398,13 @@ namespace Lichtsteuerung.Tests
         }
 
         [Fact]
-        public void Projekt_speichern_unter_und_oeffnen_bringt_Szenen_Ablaeufe_Musik_und_Variablen_zurueck()
+        public void Projekt_speichern_unter_und_oeffnen_bringt_Szenen_Ablaeufe_mit_Gruppenblock_Musik_und_Variablen_zurueck()
         {
             DMXState szene = Szene("Hell", 150);
             MitDialogen(() => Klick("musikLadenToolStripMenuItem"), Wav(1500));
             Block(10, 60);
+            main.dragedObject = main.tvElements.Nodes[0].Nodes[0];
+            TestUmgebung.Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             main.fszenen.stateContextMenu = szene;
             Menuepunkt(main.fszenen.stateMenu, "Dem Ablauf hinzufügen");
             main.fvariablen.pVariablen.Controls.Add(new DMXVariable("Stufe", dimmer, main.dmx, main.fvariablen.pVariablen.Controls, main) { Wert = 33 });
@@ -411,8 +419,9 @@ namespace Lichtsteuerung.Tests
             Assert.Equal(Path.Combine(ordner, "musik.wav"), ablauf.musik);
             Assert.Equal("1500", main.fablauf.mci.GetLength(ablauf.MusikVideodatei));
             DMXInstanz[] bloecke = ablauf.pbAblauf.Controls.OfType<DMXInstanz>().ToArray();
-            Assert.Equal(new[] { "Element", "DMXState" }, bloecke.Select(b => b.instanzTyp));
-            Assert.Same(main.fszenen.getState(szene.id), bloecke[1].state);
+            Assert.Equal(new[] { "Element", "Gruppe", "DMXState" }, bloecke.Select(b => b.instanzTyp));
+            Assert.Equal(3, bloecke[1].gruppeninstanzen.Count);
+            Assert.Same(main.fszenen.getState(szene.id), bloecke[2].state);
             Assert.Equal(60, bloecke[0].iwStart.wert);
             Assert.Equal("Stufe", main.fvariablen.pVariablen.Controls.OfType<DMXVariable>().Single().Text);
             Spielen(main.fszenen.pButton.Controls.OfType<DMXState>().Single(s => s.Text == "Hell"));

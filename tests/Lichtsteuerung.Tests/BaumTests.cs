@@ -18,7 +18,8 @@ namespace Lichtsteuerung.Tests
     public class BaumTests : IDisposable
     {
         private const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
-        private readonly string ordner = Path.Combine(Path.GetTempPath(), "baumtests_" + Guid.NewGuid().ToString("N"));
+        // The output folder, where the build makes Bilder/ and Geräte/.
+        private readonly string ordner = AppDomain.CurrentDomain.BaseDirectory;
         private readonly string vorher = Environment.CurrentDirectory;
         private readonly Queue<KeyValuePair<string, Action<Form>>> dialoge = new Queue<KeyValuePair<string, Action<Form>>>();
         private readonly Timer timer = new Timer();
@@ -29,8 +30,6 @@ namespace Lichtsteuerung.Tests
         public BaumTests()
         {
             // Pictures and device files are read relative to the working directory.
-            Directory.CreateDirectory(Path.Combine(ordner, "Bilder"));
-            Directory.CreateDirectory(Path.Combine(ordner, "Geräte"));
             using (Bitmap bild = new Bitmap(4, 4))
                 bild.Save(Path.Combine(ordner, "Bilder", "rot.png"));
             Environment.CurrentDirectory = ordner;
@@ -45,7 +44,8 @@ namespace Lichtsteuerung.Tests
             timer.Dispose();
             TestUmgebung.Schliessen(main);
             Environment.CurrentDirectory = vorher;
-            Directory.Delete(ordner, true);
+            File.Delete(Path.Combine(ordner, "Bilder", "rot.png"));
+            File.Delete(Path.Combine(ordner, "Geräte", "PAR.xml"));
         }
 
         /// <summary>
@@ -127,10 +127,13 @@ namespace Lichtsteuerung.Tests
         }
 
         [Fact]
-        public void Neue_Gruppe_und_Gruppe_aendern_bleiben_nach_Neustart()
+        public void Neue_Gruppe_und_Gruppe_aendern_bleiben_nach_Neustart_und_das_Menue_schliesst_vor_dem_Dialog()
         {
-            Dialog("GruppenKonfig", f => { Eingabe(f, "tbName", "Bar", "tbKanal", "20", "tbKuerzel", "BA"); Anklicken(f, "cbRelativ", "cbInaktiv"); f.Close(); });
+            main.contextMenuStrip1.Show(main.tvElements, new Point(20, 20));
+            bool menueOffen = true;
+            Dialog("GruppenKonfig", f => { menueOffen = main.contextMenuStrip1.Visible; Eingabe(f, "tbName", "Bar", "tbKanal", "20", "tbKuerzel", "BA"); Anklicken(f, "cbRelativ", "cbInaktiv"); f.Close(); });
             Baummenue(Knoten("DMXElemente"), "neue Gruppe");
+            Assert.False(menueOffen);
             Dialog("GruppenKonfig", f => { Eingabe(f, "tbName", "Bar Zwei"); f.Close(); });
             Baummenue(Knoten("DMXElemente", "Bar K:21"), "Gruppe ändern");
             Neustart();
@@ -251,6 +254,7 @@ namespace Lichtsteuerung.Tests
             foreach (string antwort in new[] { "PAR2", "P2", "30" })
                 Dialog("InputBox", f => { Eingabe(f, "tbEingabe", antwort); Anklicken(f, "bOK"); });
             Baummenue(Knoten("DMXElemente"), "Gerät laden");
+            Assert.False(main.contextMenuStrip1.Visible);
             Neustart();
             DMXGruppe gruppe = (DMXGruppe)Knoten("DMXElemente", "PAR2 K:31");
             Assert.Equal("P2", gruppe.kuerzel);

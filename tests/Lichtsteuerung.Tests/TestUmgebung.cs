@@ -13,6 +13,13 @@ namespace Lichtsteuerung.Tests
     /// </summary>
     static class TestUmgebung
     {
+        static TestUmgebung()
+        {
+            // Mono's file dialog falls back to the desktop folder once its last folder is gone and
+            // loops on a message where the home has none; the temp folder stands in for it.
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.GetTempPath());
+        }
+
         public static string Konfigdatei
         {
             get { return Path.Combine(Application.StartupPath, "Lichttroymekonfig.xml"); }
