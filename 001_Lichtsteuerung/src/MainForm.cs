@@ -1537,7 +1537,6 @@ namespace Lichtsteuerung {
 						break;
 					}
 				case "Gerät laden": {
-					contextMenuStrip1.Visible = false;
 					this.ladeGeraet();
 						break;
 					}
