@@ -136,13 +136,22 @@ namespace Lichtsteuerung.Tests
         }
 
         /// <summary>
+        /// The tree node (channel, group or master element) dropped on the timeline of the shown
+        /// sequence; gives its new block.
+        /// </summary>
+        private DMXInstanz Ablegen(object knoten)
+        {
+            main.dragedObject = knoten;
+            TestUmgebung.Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            return main.fablauf.ablauf.pbAblauf.Controls.OfType<DMXInstanz>().Last();
+        }
+
+        /// <summary>
         /// The dimmer dropped on the timeline of the shown sequence, moved to the given step.
         /// </summary>
         private DMXInstanz Block(int links, int wert)
         {
-            main.dragedObject = dimmer;
-            TestUmgebung.Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
-            DMXInstanz block = main.fablauf.ablauf.pbAblauf.Controls.OfType<DMXInstanz>().Last();
+            DMXInstanz block = Ablegen(dimmer);
             block.Left = links;
             block.Width = 20;
             block.iwStart.wert = wert;
@@ -178,9 +187,7 @@ namespace Lichtsteuerung.Tests
         public void Jede_Blockart_aus_der_Instanzkonfig_gibt_im_Ablauf_ihren_Verlauf()
         {
             DMXInstanz dim = Block(0, 10);
-            main.dragedObject = main.tvElements.Nodes[0].Nodes[1].Nodes[0];
-            TestUmgebung.Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
-            DMXInstanz spiegel = main.fablauf.ablauf.pbAblauf.Controls.OfType<DMXInstanz>().Last();
+            DMXInstanz spiegel = Ablegen(main.tvElements.Nodes[0].Nodes[1].Nodes[0]);
             // Dimmer (channel 4) from 10 to 110; mirror x/y (11/12) from 128/128 to 228/128, radius 100.
             // Kreis and Acht take one step per point at 3200 ms a round; their y is read off the round.
             var arten = new[]
@@ -216,9 +223,7 @@ namespace Lichtsteuerung.Tests
         [Fact]
         public void Gruppenblock_spielt_jedes_Element_ueber_die_Zeit_aus_der_Gruppeninstanzkonfig()
         {
-            main.dragedObject = main.tvElements.Nodes[0].Nodes[1];
-            TestUmgebung.Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
-            DMXInstanz gruppe = main.fablauf.ablauf.pbAblauf.Controls.OfType<DMXInstanz>().Last();
+            DMXInstanz gruppe = Ablegen(main.tvElements.Nodes[0].Nodes[1]);
             TestUmgebung.MitDialog(() => gruppe.sysDoubleClick(gruppe, EventArgs.Empty), f =>
             {
                 Control[] controls = TestUmgebung.alleControls(f).ToArray();
@@ -403,8 +408,7 @@ namespace Lichtsteuerung.Tests
             DMXState szene = Szene("Hell", 150);
             MitDialogen(() => Klick("musikLadenToolStripMenuItem"), Wav(1500));
             Block(10, 60);
-            main.dragedObject = main.tvElements.Nodes[0].Nodes[0];
-            TestUmgebung.Privat(main.fablauf, "PTimelineDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Ablegen(main.tvElements.Nodes[0].Nodes[0]);
             main.fszenen.stateContextMenu = szene;
             Menuepunkt(main.fszenen.stateMenu, "Dem Ablauf hinzufügen");
             main.fvariablen.pVariablen.Controls.Add(new DMXVariable("Stufe", dimmer, main.dmx, main.fvariablen.pVariablen.Controls, main) { Wert = 33 });
