@@ -291,7 +291,6 @@ namespace Lichtsteuerung
                     //Einlesen der Bildliste
                     foreach (XmlNode xmlWert in endknoten)
                     {
-                        MessageBox.Show("Tabellenbilder 1 ");
                         Tabellenbild tabellenbild = new Tabellenbild();
                         try
                         {
@@ -445,7 +444,6 @@ namespace Lichtsteuerung
                         gui = new DMXSlider(new Instanzwerte(), instanz, dmxGruppe.kuerzel + " " + this.Text, true,this,main);
                         break;
                     case "SchieberMitBild":
-						MessageBox.Show("Schieber mit Bild ");
                         gui = new DMXSliderPicture(new Instanzwerte(), instanz, dmxGruppe.kuerzel + " " + this.Text, true,this,main);
                         break;
                     case "Dropdown":
@@ -665,9 +663,7 @@ namespace Lichtsteuerung
                     wert = (DMXWert)o;
                     Element = doc.CreateElement("Wert");
                     attribut = doc.CreateAttribute("Name");
-                    // Spaces become underscores in names. This is the reverse of the replacement
-                    // done when guiPanelName is read.
-                    attribut.InnerText = wert.name.Replace(" ", "_");
+                    attribut.InnerText = wert.name;
                     Element.Attributes.Append(attribut);
                     attribut = doc.CreateAttribute("von");
                     attribut.InnerText = Convert.ToString(wert.von);
@@ -686,7 +682,7 @@ namespace Lichtsteuerung
 
                     Element = doc.CreateElement("Bild");
                     attribut = doc.CreateAttribute("Name");
-                    attribut.InnerText = dmxbild.name.Replace(" ", "_");
+                    attribut.InnerText = dmxbild.name;
                     Element.Attributes.Append(attribut);
                     attribut = doc.CreateAttribute("von");
                     attribut.InnerText = Convert.ToString(dmxbild.von);
@@ -713,7 +709,7 @@ namespace Lichtsteuerung
 
                     Element = doc.CreateElement("Tabellenbild");
                     attribut = doc.CreateAttribute("Name");
-                    attribut.InnerText = tabellenbild.name.Replace(" ", "_");
+                    attribut.InnerText = tabellenbild.name;
                     Element.Attributes.Append(attribut);
                     attribut = doc.CreateAttribute("zeile");
                     attribut.InnerText = Convert.ToString(tabellenbild.zeile);
@@ -755,7 +751,7 @@ namespace Lichtsteuerung
                         wert = (DMXWert)o;
                         Element = doc.CreateElement("Wert");
                         attribut = doc.CreateAttribute("Name");
-                        attribut.InnerText = wert.name.Replace(" ", "_");
+                        attribut.InnerText = wert.name;
                         Element.Attributes.Append(attribut);
                         attribut = doc.CreateAttribute("von");
                         attribut.InnerText = Convert.ToString(wert.von);

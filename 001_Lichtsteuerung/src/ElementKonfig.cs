@@ -114,14 +114,14 @@ namespace Lichtsteuerung
             byte bis = 0;
             try
             {
-                // Values outside 0..255 or non-numbers show an error. The entry is still added,
-                // with the values parsed so far and 0 for the rest.
+                // Values outside 0..255 or non-numbers show an error, and no entry is added.
                 von = System.Convert.ToByte(tbKanalvon.Text);
                 bis = System.Convert.ToByte(tbKanalbis.Text);
             }
             catch (Exception exp)
             {
                 MessageBox.Show("Fehler in Werten von, bis. " + exp.Message);
+                return;
             }
             DMXWert dmxw = new DMXWert(tbDropDownName.Text, von, bis);
             lbWerte.Items.Add(dmxw);
@@ -152,9 +152,17 @@ namespace Lichtsteuerung
             bild.von = von;
             bild.bis = bis;
             bild.name = tbBildname.Text;
-            // The image path is relative to the working directory; a missing file throws here
-            // uncaught.
-            bild.bild = Image.FromFile("Bilder//" + tbBildname.Text);
+            // The image path is relative to the working directory; a missing file is reported and
+            // no picture is added.
+            try
+            {
+                bild.bild = Image.FromFile("Bilder//" + tbBildname.Text);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Bild nicht vorhanden ...");
+                return;
+            }
             element.bilder.Add(bild);
         }
 

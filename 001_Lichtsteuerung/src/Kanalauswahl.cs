@@ -38,7 +38,7 @@ namespace Lichtsteuerung
         {
             // Rejects double-clicks on the master and object levels; only element nodes may be
             // chosen.
-            if ((tvDMXElemente.SelectedNode.Parent != null) && ((tvDMXElemente.SelectedNode.Parent == tvDMXElemente.TopNode) || (tvDMXElemente.SelectedNode == tvDMXElemente.TopNode) || tvDMXElemente.SelectedNode.Parent.Text == "DMXMaster"))
+            if ((tvDMXElemente.SelectedNode.Parent != null) && ((tvDMXElemente.SelectedNode.Parent == tvDMXElemente.Nodes[0]) || (tvDMXElemente.SelectedNode == tvDMXElemente.Nodes[0]) || tvDMXElemente.SelectedNode.Parent.Text == "DMXMaster"))
                 MessageBox.Show("Nicht die untere Ebene!");
             else
             {

@@ -120,8 +120,7 @@ namespace Lichtsteuerung
                     XmlNode wd = doc.CreateElement("Wert");
 
                     att = doc.CreateAttribute("Name");
-                    // Spaces in value names are stored as underscores.
-                    att.InnerText = w.name.Replace(" ", "_");
+                    att.InnerText = w.name;
                     wd.Attributes.Append(att);
 
                     att = doc.CreateAttribute("von");
@@ -166,6 +165,12 @@ namespace Lichtsteuerung
                 {
                     case "ID":
                         this.id = Convert.ToInt32(att.Value);
+                        break;
+                    case "Relativ":
+                        this.relativ = (att.Value == "True");
+                        break;
+                    case "ist16Bit":
+                        this.ist16bit = (att.Value == "True");
                         break;
                     case "XY":
                         this.xy = (att.Value == "True");

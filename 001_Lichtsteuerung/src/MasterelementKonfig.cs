@@ -108,7 +108,7 @@ namespace Lichtsteuerung
         public override void BhinzufuegenClick(object sender, EventArgs e)
         {
             byte von = 0, bis = 0;
-            // If parsing fails, any value not yet parsed stays 0, and the entry is still added.
+            // If parsing fails, the error is shown and no entry is added.
             try
             {
                 von = Convert.ToByte(this.tbKanalvon.Text);
@@ -117,6 +117,7 @@ namespace Lichtsteuerung
             catch (Exception ex)
             {
                 MessageBox.Show("Fehler in Werten von, bis. " + ex.Message);
+                return;
             }
             DMXWert wert = new DMXWert(tbDropDownName.Text, von, bis);
             lbWerte.Items.Add(wert);
@@ -155,6 +156,7 @@ namespace Lichtsteuerung
                 lbClientKanaele.Items.Add(d);
                 this.masterelement.kanaele.Add(d);
             }
+            kanaele.Dispose();
 
         }
         /// <summary>

@@ -31,7 +31,7 @@ namespace Lichtsteuerung.Tests
         {
             // Pictures and device files are read relative to the working directory.
             using (Bitmap bild = new Bitmap(4, 4))
-                bild.Save(Path.Combine(ordner, "Bilder", "rot.png"));
+                bild.Save(Path.Combine(ordner, "Bilder", "rot 2.png"));
             Environment.CurrentDirectory = ordner;
             timer.Interval = 50;
             timer.Tick += Bedienen;
@@ -44,7 +44,7 @@ namespace Lichtsteuerung.Tests
             timer.Dispose();
             TestUmgebung.Schliessen(main);
             Environment.CurrentDirectory = vorher;
-            File.Delete(Path.Combine(ordner, "Bilder", "rot.png"));
+            File.Delete(Path.Combine(ordner, "Bilder", "rot 2.png"));
             File.Delete(Path.Combine(ordner, "Geräte", "PAR.xml"));
         }
 
@@ -95,6 +95,7 @@ namespace Lichtsteuerung.Tests
             TestUmgebung.Menue(main, "Datei", "Konfiguration speichern").PerformClick();
             TestUmgebung.Schliessen(main);
             main = TestUmgebung.Neustart();
+            if (fehler != null) throw fehler;
         }
 
         private TreeNode Knoten(params string[] pfad)
@@ -152,7 +153,15 @@ namespace Lichtsteuerung.Tests
                 Anklicken(f, "rbDropdown");
                 Eingabe(f, "tbDropDownName", "an", "tbKanalvon", "1", "tbKanalbis", "9");
                 Anklicken(f, "bHinzufuegen", "rbSchieberMitBild");
-                Eingabe(f, "tbVon", "0", "tbBis", "255", "tbBildname", "rot.png");
+                // A missing picture is only reported.
+                Eingabe(f, "tbVon", "0", "tbBis", "255", "tbBildname", "fehlt.png");
+                f.BeginInvoke((Action)(() => Anklicken(f, "bAddPicture")));
+            });
+            Dialog("MessageBox", f => f.Close());
+            Dialog("ElementKonfig", f =>
+            {
+                Eingabe(f, "tbBildname", "rot 2.png", "tbTabellenbildname", "rot 2.png");
+                ((ElementKonfig)f).bTabellenwertHinzufuegen_Click(null, null);
                 Anklicken(f, "bAddPicture", "rbSpiegel", "cb16Bit", "rbHorizontal");
                 Eingabe(f, "tbKanal2", "7", "tbKanal116bitlow", "8", "tbKanal216bitlow", "9");
                 f.Close();
@@ -166,7 +175,8 @@ namespace Lichtsteuerung.Tests
             Assert.True(e.ist16bit);
             Assert.Equal("Spiegel Horizontal 17", e.gui + " " + e.ausrichtung + " " + e.dmxdefault);
             Assert.Equal("an 1 bis 9", e.dropdownwerte[0].ToString());
-            Assert.Equal("rot.png", e.bilder[0].name);
+            Assert.Equal("rot 2.png", e.bilder.Single().name);
+            Assert.Equal("rot 2.png", e.tabellenbilder.Single().name);
         }
 
         [Fact]
@@ -196,9 +206,13 @@ namespace Lichtsteuerung.Tests
             {
                 TreeView baum = (TreeView)TestUmgebung.Feld(f, "tvDMXElemente");
                 baum.SelectedNode = baum.Nodes[0].Nodes[0].Nodes[1];
-                f.GetType().GetMethod("tvDMXElemente_DoubleClick", privat).Invoke(f, new object[] { null, null });
-                f.Close();
+                // Scrolled so that the device node is the first visible one.
+                baum.Height = 40;
+                baum.TopNode = baum.Nodes[0].Nodes[0];
+                Assert.Same(baum.Nodes[0].Nodes[0], baum.TopNode);
+                f.BeginInvoke((Action)(() => f.GetType().GetMethod("tvDMXElemente_DoubleClick", privat).Invoke(f, new object[] { null, null })));
             });
+            Dialog("Kanalauswahl", f => f.Close());
             Dialog("MasterelementKonfig", f => f.Close());
             Baummenue(Knoten("DMXMaster", "Front"), "neues Masterelement");
             Neustart();
