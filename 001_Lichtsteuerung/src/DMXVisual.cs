@@ -229,11 +229,16 @@ namespace Lichtsteuerung
                             {
                                 visualkonfig.dmxVisual = this;
                                 // The interval is 1000 divided by the strobe frequency.
-                                // Frequencies 1 and 10, range 10 to 250 and value 130 give 1 + 130
-                                // × 9 / 240 = 5.875 Hz, about 170 ms.
-                                visualkonfig.shutterTimer.Interval = (int)(1000D / (visualkonfig.shutterFrequenzLangsam + (double)befehl.wert * (visualkonfig.shutterFrequenzSchnell - visualkonfig.shutterFrequenzLangsam) / (visualkonfig.shutterSchnell - visualkonfig.shutterLangsam)));
-                                visualkonfig.shutterZeit = visualkonfig.shutterTimer.Interval;
-                                visualkonfig.shutterTimer.Enabled = true;
+                                // Frequencies 1 and 10, range 10 to 250 and value 130 give 1 + (130
+                                // − 10) × 9 / 240 = 5.5 Hz, about 181 ms. A frequency of 0 Hz gives
+                                // no interval and leaves the strobe as it is.
+                                double frequenz = visualkonfig.shutterFrequenzLangsam + (double)(befehl.wert - visualkonfig.shutterLangsam) * (visualkonfig.shutterFrequenzSchnell - visualkonfig.shutterFrequenzLangsam) / (visualkonfig.shutterSchnell - visualkonfig.shutterLangsam);
+                                if (frequenz > 0)
+                                {
+                                    visualkonfig.shutterTimer.Interval = (int)(1000D / frequenz);
+                                    visualkonfig.shutterZeit = visualkonfig.shutterTimer.Interval;
+                                    visualkonfig.shutterTimer.Enabled = true;
+                                }
                             }
                             break;
                         case "rot":
@@ -305,10 +310,13 @@ namespace Lichtsteuerung
                         }
                         break;
                     case "Farbe":
-                        if (element.getKanal("1-1") == kanal || element.getKanal("2-1") == kanal || element.getKanal("3-1") == kanal)
-                        {
-                            return "farbeRGB";
-                        }
+                        // Red, green and blue on the channels "1-1", "2-1" and "3-1".
+                        if (element.getKanal("1-1") == kanal)
+                            return "rot";
+                        if (element.getKanal("2-1") == kanal)
+                            return "gruen";
+                        if (element.getKanal("3-1") == kanal)
+                            return "blau";
                         break;
                     default:
                         // Other elements match on their first channel only.

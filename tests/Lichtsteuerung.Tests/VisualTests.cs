@@ -176,6 +176,13 @@ namespace Lichtsteuerung.Tests
                 alpha.Add(Licht(scanner).farbe.A);
             }
             Assert.Equal(new HashSet<int> { 0, 100 }, alpha);
+            // the slow end of the range 10..250 flashes at the slow frequency, 5 Hz
+            SendeAusSzene(13, 10);
+            Assert.Equal(200d, scanner.shutterZeit);
+            // frequencies left at 0 Hz give no interval: the strobe stays as it is
+            scanner.shutterFrequenzLangsam = scanner.shutterFrequenzSchnell = 0;
+            main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 13 }, 100) });
+            Assert.Equal(200d, scanner.shutterZeit);
             SendeAusSzene(13, 0);
             Warte(400);
             Assert.Equal(100, Licht(scanner).farbe.A);
