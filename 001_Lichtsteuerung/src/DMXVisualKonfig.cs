@@ -139,13 +139,14 @@ namespace Lichtsteuerung
             if (element == null)
             {
                 MessageBox.Show("Bitte zuerst den zugehörigen Kanal auswählen.");
+                return;
             }
             farbenwert.wertvon = instanz.iwStart.wert;
             farbenwert.wertbis = instanz.iwStart.wert;
             DMXWert wert_drop = element.gui == "Dropdown" ? (DMXWert)((DMXDropDown)instanz.start).comboBox.SelectedItem : null;
             // A dropdown channel takes the von..bis range of the chosen entry. Any other channel
-            // uses the text boxes, and Convert.ToInt16 throws on text that is not a number or lies
-            // outside -32768..32767.
+            // uses the text boxes; text that is not a number or lies outside -32768..32767 shows a
+            // message and adds nothing.
             if (wert_drop != null)
             {
                 farbenwert.wertvon = wert_drop.von;
@@ -154,8 +155,16 @@ namespace Lichtsteuerung
             else
             {
 
-                farbenwert.wertvon = Convert.ToInt16(tbVon.Text);
-                farbenwert.wertbis = Convert.ToInt16(tbBis.Text);
+                try
+                {
+                    farbenwert.wertvon = Convert.ToInt16(tbVon.Text);
+                    farbenwert.wertbis = Convert.ToInt16(tbBis.Text);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Die Eingabe kann nicht in eine Zahl umgewandelt werden.");
+                    return;
+                }
             }
             // Alpha 100 out of 255 makes the stored filter colour partly transparent.
             farbenwert.farbe = Color.FromArgb(100, cp.farbe);
@@ -176,7 +185,11 @@ namespace Lichtsteuerung
             }
             visualkonfig.farbekanal = (DMXElement)cbColorPickerKanal.SelectedItem;
             // A new DMXInstanz is built for the selected colour channel, and its start control is
-            // placed 10 px below the channel combobox.
+            // placed 10 px below the channel combobox; the control of the previous channel goes.
+            if (instanz != null)
+            {
+                ((UserControl)instanz.start).Dispose();
+            }
             instanz = new DMXInstanz(mainform.dmx,null, (DMXElement)visualkonfig.farbekanal, null, null, mainform,0);
             gbFarbe.Controls.Add((UserControl)instanz.start);
             ((UserControl)instanz.start).Left = cbColorPickerKanal.Left;
@@ -261,6 +274,7 @@ namespace Lichtsteuerung
             }
             else
             {
+                gbFarbe.Visible = true;
                 gbBar.Visible = false;
                 nudAbschnittnummer.Visible = false;
             }
@@ -376,10 +390,12 @@ namespace Lichtsteuerung
             {
                 // The old list is emptied first, so the copy replaces the entries instead of
                 // appending to them. Nothing changes unless the dialog returns OK.
+                // The source entries are copied before, as the source may be this device.
+                VisualKonfiguration vc = ((DMXGruppe)cbUebernahmeVonGeraet.SelectedItem).visualkonfig;
+                List<FarbeDMXWert> farben = new List<FarbeDMXWert>(vc.farbenwertliste);
                 visualkonfig.farbenwertliste.Clear();
                 lbFarbenDMXWerte.Items.Clear();
-                VisualKonfiguration vc = ((DMXGruppe)cbUebernahmeVonGeraet.SelectedItem).visualkonfig;
-                foreach(FarbeDMXWert farbe in vc.farbenwertliste)
+                foreach(FarbeDMXWert farbe in farben)
                 {
                     visualkonfig.farbenwertliste.Add(farbe);
                     lbFarbenDMXWerte.Items.Add(farbe);

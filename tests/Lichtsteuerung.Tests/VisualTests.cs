@@ -113,7 +113,10 @@ namespace Lichtsteuerung.Tests
             Feld<TextBox>(dialog, "tbPanGrad").Text = "540";
             Feld<NumericUpDown>(dialog, "nudPosx").Value = 1.5m;
             Feld<NumericUpDown>(dialog, "nudPan").Value = 90;
-            // colour list on the Gobo dropdown: the chosen entry gives the range
+            // colour list on the Gobo dropdown: the chosen entry gives the range; the control of
+            // a channel chosen before is gone
+            Feld<ComboBox>(dialog, "cbColorPickerKanal").SelectedIndex = 2;
+            Feld<ComboBox>(dialog, "cbColorPickerKanal").SelectedIndex = 1;
             Feld<ComboBox>(dialog, "cbColorPickerKanal").SelectedIndex = 2;
             TestUmgebung.alleControls(dialog).OfType<DMXDropDown>().First().comboBox.SelectedIndex = 1;
             Feld<Button>(dialog, "bSetFarbenWert").PerformClick();
@@ -145,12 +148,21 @@ namespace Lichtsteuerung.Tests
         public void Farbe_uebernehmen_nimmt_bei_anderen_Kanaelen_von_bis_aus_den_Feldern()
         {
             DMXVisualKonfig dialog = Einrichten(Gruppe(0));
+            // text that is no number: a message, nothing added
+            Feld<TextBox>(dialog, "tbVon").Text = "x";
+            List<string> texte = TestUmgebung.MitDialog(() => Feld<Button>(dialog, "bSetFarbenWert").PerformClick());
+            Assert.Contains("Die Eingabe kann nicht in eine Zahl umgewandelt werden.", Assert.Single(texte));
+            Assert.Empty(Gruppe(0).visualkonfig.farbenwertliste);
             Feld<TextBox>(dialog, "tbVon").Text = "0";
             Feld<TextBox>(dialog, "tbBis").Text = "127";
             Feld<Button>(dialog, "bSetFarbenWert").PerformClick();
             FarbeDMXWert farbe = Gruppe(0).visualkonfig.farbenwertliste.Last();
             Assert.Equal(new[] { 0, 127 }, new[] { farbe.wertvon, farbe.wertbis });
             Assert.Contains(farbe, Feld<ListBox>(dialog, "lbFarbenDMXWerte").Items.Cast<object>());
+            // taking the definitions over from this device itself keeps them
+            TestUmgebung.MitDialog(() => Feld<ComboBox>(dialog, "cbUebernahmeVonGeraet").SelectedItem = Gruppe(0));
+            Assert.Same(farbe, Assert.Single(Gruppe(0).visualkonfig.farbenwertliste));
+            Assert.Single(Feld<ListBox>(dialog, "lbFarbenDMXWerte").Items);
         }
 
         [Fact]
