@@ -211,7 +211,7 @@ namespace Lichtsteuerung
                     {
                         angle = 0;
                     }
-                    if (dist / (pbFarben.Width / 2) > pbFarben.Width / 2)
+                    if (dist / (pbFarben.Width / 2) > 1)
                     {
                         dist = (pbFarben.Width / 2);
                     }
@@ -219,19 +219,19 @@ namespace Lichtsteuerung
                     c = Color.FromArgb(r, g, b);
                     // 5x5 rectangles overlap their neighbours and so leave no gaps between the
                     // one-pixel steps.
-                    g1.FillRectangle(new SolidBrush(c), Convert.ToInt16(x), Convert.ToInt16(pbFarben.Width - y), 5, 5);
+                    using (SolidBrush pinsel = new SolidBrush(c)) g1.FillRectangle(pinsel, Convert.ToInt16(x), Convert.ToInt16(pbFarben.Width - y), 5, 5);
 
                     HsvToRgb(180 - angle, dist / (pbFarben.Width / 2), trackBar4.Value / 25.0, out r, out g, out b);
                     c = Color.FromArgb(r, g, b);
-                    g1.FillRectangle(new SolidBrush(c), Convert.ToInt16(pbFarben.Width - x), Convert.ToInt16(pbFarben.Width - y), 5, 5);
+                    using (SolidBrush pinsel = new SolidBrush(c)) g1.FillRectangle(pinsel, Convert.ToInt16(pbFarben.Width - x), Convert.ToInt16(pbFarben.Width - y), 5, 5);
 
                     HsvToRgb(360 - angle, dist / (pbFarben.Width / 2), trackBar4.Value / 25.0, out r, out g, out b);
                     c = Color.FromArgb(r, g, b);
-                    g1.FillRectangle(new SolidBrush(c), Convert.ToInt16(x), Convert.ToInt16(y), 5, 5);
+                    using (SolidBrush pinsel = new SolidBrush(c)) g1.FillRectangle(pinsel, Convert.ToInt16(x), Convert.ToInt16(y), 5, 5);
 
                     HsvToRgb(180 + angle, dist / (pbFarben.Width / 2), trackBar4.Value / 25.0, out r, out g, out b);
                     c = Color.FromArgb(r, g, b);
-                    g1.FillRectangle(new SolidBrush(c), Convert.ToInt16(pbFarben.Width - x), Convert.ToInt16(y), 5, 5);
+                    using (SolidBrush pinsel = new SolidBrush(c)) g1.FillRectangle(pinsel, Convert.ToInt16(pbFarben.Width - x), Convert.ToInt16(y), 5, 5);
                 }
             }
             
@@ -264,6 +264,7 @@ namespace Lichtsteuerung
         /// </summary>
         private void pbFarben_MouseDown(object sender, MouseEventArgs e)
         {
+            mouseDown = true;
             int r;
             int g;
             int b;
@@ -280,7 +281,7 @@ namespace Lichtsteuerung
             {
                 angle = 0;
             }
-            if (dist / (pbFarben.Width / 2) > pbFarben.Width / 2)
+            if (dist / (pbFarben.Width / 2) > 1)
             {
                 dist = (pbFarben.Width / 2);
             }
@@ -339,11 +340,11 @@ namespace Lichtsteuerung
         }
 
         /// <summary>
-        /// Sets the drag flag that MouseMove checks; MouseUp clears it.
+        /// The drag flag that MouseMove checks is set in MouseDown and cleared in MouseUp; a click
+        /// comes only on release, so it must not set the flag again.
         /// </summary>
         private void pbFarben_MouseClick(object sender, MouseEventArgs e)
         {
-            mouseDown = true;
         }
 
 
@@ -358,8 +359,7 @@ namespace Lichtsteuerung
         }
 
         /// <summary>
-        /// Repeats the MouseDown conversion while dragging. Unlike MouseDown it sends to every
-        /// element of the master, without checking aktiveKanaele.
+        /// Repeats the MouseDown conversion while dragging, sending to the same channels.
         /// </summary>
         private void pbFarben_MouseMove(object sender, MouseEventArgs e)
         {
@@ -381,7 +381,7 @@ namespace Lichtsteuerung
                 {
                     angle = 0;
                 }
-                if (dist / (pbFarben.Width / 2) > pbFarben.Width / 2)
+                if (dist / (pbFarben.Width / 2) > 1)
                 {
                     dist = (pbFarben.Width / 2);
                 }
@@ -397,6 +397,7 @@ namespace Lichtsteuerung
                 farbe = Color.FromArgb(r, g, b);
                 pFarbe.BackColor = farbe;
                 pFarbe.Invalidate();
+                if (instanz == null) return;
                 List<DMXBefehl> list = new List<DMXBefehl>();
                 if (instanz.element != null)
                 {
@@ -406,11 +407,16 @@ namespace Lichtsteuerung
                 }
                 else if (instanz.master != null)
                 {
+                    int i = 0;
                     foreach (DMXElement de in instanz.master.kanaele)
                     {
-                        list.Add(new DMXBefehl(new int[1] { de.getKanal("1-1") }, r, Type.Befehlsart.normal));
-                        list.Add(new DMXBefehl(new int[1] { de.getKanal("2-1") }, g, Type.Befehlsart.normal));
-                        list.Add(new DMXBefehl(new int[1] { de.getKanal("3-1") }, b, Type.Befehlsart.normal));
+                        if (instanz.aktiveKanaele.Count == 0 || instanz.aktiveKanaele[i].wert)
+                        {
+                            list.Add(new DMXBefehl(new int[1] { de.getKanal("1-1") }, r, Type.Befehlsart.normal));
+                            list.Add(new DMXBefehl(new int[1] { de.getKanal("2-1") }, g, Type.Befehlsart.normal));
+                            list.Add(new DMXBefehl(new int[1] { de.getKanal("3-1") }, b, Type.Befehlsart.normal));
+                        }
+                        i++;
                     }
                 }
 

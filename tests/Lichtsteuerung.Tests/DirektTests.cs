@@ -132,6 +132,35 @@ namespace Lichtsteuerung.Tests
             pad.tbx.Text = "1000";
             Assert.Equal(1000, main.dmx.getWertOut(11));
             Assert.Equal(1000 % 256, main.dmx.getWertOut(15));
+
+            // A click on the pad after text that is no number changes nothing.
+            TestUmgebung.MitDialog(() => pad.tbx.Text = "x");
+            Maus(pad.Controls["panel"], "MouseDown", 10, 10);
+            Maus(pad.Controls["panel"], "MouseUp", 10, 10);
+            Assert.Equal(1000, main.dmx.getWertOut(11));
+        }
+
+        [Fact]
+        public void Masterspiegel_OhneKanaeleKlickbar_VomStartPlatziertMit16BitKanal()
+        {
+            Masterelement master = (Masterelement)Knoten("Gesamtdimmer");
+            master.gui = "Spiegel";
+            master.kanaele.Clear();
+            DMXSpiegel leer = (DMXSpiegel)Ablegen(master, 20, 20);
+            Maus(leer.Controls["panel"], "MouseDown", 10, 10);
+            Maus(leer.Controls["panel"], "MouseUp", 10, 10);
+
+            DMXElement spiegel = (DMXElement)Knoten("Spiegel");
+            spiegel.ist16bit = true;
+            spiegel.kanal116 = 5;
+            spiegel.kanal216 = 6;
+            master.kanaele.Add(spiegel);
+            SpeichernUndNeustart();
+            DMXSpiegel pad = TabPanel(0).Controls.OfType<DMXSpiegel>().Single(c => c.label.Text == "M Gesamtdimmer");
+
+            pad.tbx.Text = "1000";
+            Assert.Equal(1000, main.dmx.getWertOut(11));
+            Assert.Equal(1000 % 256, main.dmx.getWertOut(15));
         }
 
         [Fact]
@@ -166,6 +195,69 @@ namespace Lichtsteuerung.Tests
             Assert.NotEqual(0, picker.farbe.R);
             Assert.Equal(picker.farbe.R, main.dmx.getWertOut(4));
             Assert.Equal(picker.farbe.R, main.dmx.getWertOut(13));
+
+            // Dragging sends the colour under the mouse; moving after release sends nothing.
+            int rot = picker.farbe.R;
+            Maus(rad, "MouseMove", 5, rad.Width / 2);
+            Assert.NotEqual(rot, picker.farbe.R);
+            Assert.Equal(picker.farbe.R, main.dmx.getWertOut(4));
+            Maus(rad, "MouseUp", 5, rad.Width / 2);
+            Maus(rad, "MouseMove", rad.Width - 5, rad.Width / 2);
+            Assert.NotEqual(rot, main.dmx.getWertOut(4));
+
+            // The picker of the visual setup has no instance; dragging only shows the colour.
+            DMXColorPicker wahl = new DMXColorPicker(null, null, "wählen", true, null, main);
+            rad = wahl.Controls["pbFarben"];
+            Maus(rad, "MouseDown", rad.Width - 5, rad.Width / 2);
+            Maus(rad, "MouseMove", 5, rad.Width / 2);
+            Assert.NotEqual(rot, wahl.farbe.R);
+        }
+
+        [Fact]
+        public void Masterinstanz_MitAbgeschaltetemKanal_SendetNurAufDieAktiven()
+        {
+            Masterelement master = (Masterelement)Knoten("Gesamtdimmer");
+            DMXInstanz instanz = new DMXInstanz(main.dmx, null, master, null, null, null, 1);
+            instanz.aktiveKanaele[1].wert = false;
+
+            DMXColorPicker picker = new DMXColorPicker(new Instanzwerte(), instanz, "Farbe", true, master, main);
+            Control rad = picker.Controls["pbFarben"];
+            Maus(rad, "MouseDown", 5, rad.Width / 2);
+            Maus(rad, "MouseMove", rad.Width - 5, rad.Width / 2);
+            Assert.Equal(picker.farbe.R, main.dmx.getWertOut(4));
+            Assert.Equal(0, main.dmx.getWertOut(13));
+
+            master.dropdownwerte.Add(new DMXWert("Stufen", 0, 255));
+            DMXDropDown liste = new DMXDropDown(new Instanzwerte(), instanz, "Liste", true, master, main);
+            liste.setWerte();
+            liste.trackBar.Value = 100;
+            Assert.Equal(100, main.dmx.getWertOut(4));
+            Assert.Equal(0, main.dmx.getWertOut(13));
+
+            DMXSliderPicture bild = new DMXSliderPicture(new Instanzwerte(), instanz, "Bild", true, master, main);
+            TrackBar schieber = (TrackBar)bild.Controls["slider"];
+            schieber.Value = 50;
+            typeof(TrackBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(schieber, new object[] { EventArgs.Empty });
+            Assert.Equal(50, main.dmx.getWertOut(4));
+            Assert.Equal(0, main.dmx.getWertOut(13));
+        }
+
+        [Fact]
+        public void Ablegen_Dropdown_WertAusserhalbAllerBereicheUndMasterOhneWerte()
+        {
+            DMXDropDown gobo = (DMXDropDown)Ablegen(Knoten("Gobo"), 20, 20);
+            gobo.instanzwerte.wert = 200;
+            gobo.setWerte();
+            gobo.trackBar.Value = 10;
+            Assert.Equal(10, main.dmx.getWertOut(14));
+
+            Masterelement master = (Masterelement)Knoten("Gesamtdimmer");
+            master.gui = "Dropdown";
+            DMXDropDown liste = (DMXDropDown)Ablegen(master, 200, 20);
+            master.dropdownwerte.Add(new DMXWert("Stufen", 0, 255));
+            liste.setWerte();
+            liste.trackBar.Value = 100;
+            Assert.Equal(100, main.dmx.getWertOut(4));
         }
 
         [Fact]
