@@ -117,9 +117,14 @@ namespace Lichtsteuerung
                 List<DMXBefehl> list = new List<DMXBefehl>();
                 if (instanz.master != null)
                 {
+                    int i = 0;
                     foreach (DMXElement de in instanz.master.kanaele)
                     {
-                        list.Add(new DMXBefehl(new int[1] { de.getKanal("1-1") }, instanzwerte.wert, Type.Befehlsart.normal));
+                        if (instanz.aktiveKanaele.Count == 0 || instanz.aktiveKanaele[i].wert)
+                        {
+                            list.Add(new DMXBefehl(new int[1] { de.getKanal("1-1") }, instanzwerte.wert, Type.Befehlsart.normal));
+                        }
+                        i++;
                     }
                 }
                 else
@@ -182,6 +187,11 @@ namespace Lichtsteuerung
             }
             else if (instanz.master != null)
             {
+                if (instanz.master.dropdownwerte.Count == 0)
+                {
+                    this.setwerte = false;
+                    return;
+                }
                 foreach (DMXWert dw in instanz.master.dropdownwerte)
                 {
                     if (buffer == null)
@@ -204,7 +214,7 @@ namespace Lichtsteuerung
             if (buffer2.von != buffer2.bis)
             {
                 trackBar.SetRange(buffer2.von, buffer2.bis);
-                trackBar.Value = instanzwerte.wert;
+                trackBar.Value = buffer2.von;
                 trackBar.Visible = true;
                 textBox.Visible = true;
             }
