@@ -168,12 +168,16 @@ namespace Lichtsteuerung
             }
             else if (instanz.master != null)
             {
-                // Every group channel gets the value. aktiveKanaele is not consulted and no
-                // picture is shown.
+                // With id 0 every group channel gets the value; otherwise only those flagged in
+                // aktiveKanaele at the same index. No picture is shown.
+                int kanaliterator = 0;
                 foreach (DMXElement d in instanz.master.kanaele)
                 {
-                    list.Add(new DMXBefehl(new int[] { d.getKanal("1-1") }, instanzwerte.wert, Type.Befehlsart.normal));
-                    
+                    if (instanz.id == 0 || instanz.aktiveKanaele[kanaliterator].wert)
+                    {
+                        list.Add(new DMXBefehl(new int[] { d.getKanal("1-1") }, instanzwerte.wert, Type.Befehlsart.normal));
+                    }
+                    kanaliterator++;
                 }
             }
             instanz.dmx.SendData(list);
@@ -196,6 +200,7 @@ namespace Lichtsteuerung
         public void setWerte()
         {
             slider.Value = instanzwerte.wert;
+            textBox.Text = slider.Value + "";
             if (var != null)
             {
                 var.updateVarList();
