@@ -33,7 +33,7 @@ namespace Lichtsteuerung
 
         /// <summary>
         /// Taken from the element (or the master's first channel) when built, refreshed on every
-        /// drag move.
+        /// drag move and, for a master, on every send.
         /// </summary>
         private bool ist16bit = false;
 
@@ -174,7 +174,7 @@ namespace Lichtsteuerung
                     instanzwerte.wert = instanz.dmx.getWertOut(instanz.element.getKanal("1-1"));
                     instanzwerte.wert2 = instanz.dmx.getWertOut(instanz.element.getKanal("2-1"));
                 }
-                else if (instanz.master != null)
+                else if (instanz.master != null && instanz.master.kanaele.Count > 0)
                 {
 
                     instanzwerte.wert = instanz.dmx.getWertOut(instanz.master.kanaele[0].getKanal("1-1"));
@@ -193,8 +193,9 @@ namespace Lichtsteuerung
             // start for the next drag.
             if (tbx.Text == "") tbx.Text = "0";
             if (tby.Text == "") tby.Text = "0";
-            int x = Convert.ToInt32(tbx.Text);
-            int y = Convert.ToInt32(tby.Text);
+            // Text that is no number was already reported by tby_TextChanged; the start values stay.
+            int x, y;
+            if (!int.TryParse(tbx.Text, out x) || !int.TryParse(tby.Text, out y)) return;
 
             instanzwerte.wert = (int)x;
             instanzwerte.wert2 = (int)y;
@@ -220,6 +221,8 @@ namespace Lichtsteuerung
 
         private void cbVar_CheckedChanged(object sender, EventArgs e)
         {
+            // A control on the GUI has no Variable to show.
+            if (var == null) return;
             // The Variable takes the pad's place.
             var.Top = panel.Top;
             var.Visible = cbVar.Checked;
@@ -250,7 +253,7 @@ namespace Lichtsteuerung
                 var.updateVarList();
             }
 
-            if (instanzwerte.wertboolvar)
+            if (instanzwerte.wertboolvar && var != null)
             {
                 var.comboBox1.SelectedText = instanzwerte.wertvar;
             }
@@ -310,6 +313,9 @@ namespace Lichtsteuerung
             else if (instanz.master != null)
             {
 
+                // A control placed at start is built before the master's channels are filled in.
+                if (instanz.master.kanaele.Count > 0)
+                    ist16bit = instanz.master.kanaele[0].ist16bit;
                 // Advances with the foreach so it indexes aktiveKanaele in step with kanaele.
                 int iterator = 0;
                 if (ist16bit)
