@@ -138,7 +138,7 @@ namespace Lichtsteuerung
         {
             // Only the bottom-right 20 by 20 pixel corner shows the resize cursor, and MouseDown
             // checks for that cursor to start resizing.
-            if (e.X >= this.Width - 20 && e.Y >= this.Height - 20)
+            if (sizable && e.X >= this.Width - 20 && e.Y >= this.Height - 20)
             {
                 this.Cursor = Cursors.SizeNWSE;
             }
