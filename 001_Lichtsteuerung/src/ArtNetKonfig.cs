@@ -26,16 +26,18 @@ namespace Lichtsteuerung
             ArtnetClient client = (ArtnetClient)lbClients.SelectedItem;
             lbClients.Items.Remove(client);
             clients.Remove(client);
+            if (client != null)
+                client.Close();
         }
 
         private void bNeu_Click(object sender, EventArgs e)
         {
             ArtnetClient client = new ArtnetClient(tbIP.Text, 6454);
-            clients.Add(client);
             int universe = Convert.ToInt16(tbUniverse.Text);
             // The universe is stored low byte first: 300 gives 44 at index 14 and 1 at index 15.
             client.data[14] = Convert.ToByte(universe % 256);
             client.data[15] = Convert.ToByte(universe / 256);                        
+            clients.Add(client);
             lbClients.Items.Add(client);
         }        
     }

@@ -48,6 +48,12 @@ namespace Lichtsteuerung
         {
             command = param;
             EventHandler myHandler = new EventHandler(myName);
+            // Shows the last values again; without a window handle or before any list was shown
+            // there is nothing to show.
+            if (!this.IsHandleCreated || befehle == null)
+            {
+                return "nicht angezeigt";
+            }
             this.Invoke(myHandler);
             return "ok";
         }

@@ -108,6 +108,13 @@ namespace Lichtsteuerung.Tests
         [Fact]
         public void Dummyfenster_zeigt_gesendete_Werte()
         {
+            // The string overload shows nothing before the window exists or before any list.
+            using (DMXDummy leer = new DMXDummy())
+            {
+                Assert.Equal("nicht angezeigt", leer.SendData("x"));
+                leer.Show();
+                Assert.Equal("nicht angezeigt", leer.SendData("x"));
+            }
             main = TestUmgebung.Hauptfenster();
             TestUmgebung.Menue(main, "Datei", "DMX Schnittstellenauswahl", "DMX Dummy").PerformClick();
             main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 12 }, 77), new DMXBefehl(new int[] { 20, 21 }, 300) });
@@ -118,6 +125,8 @@ namespace Lichtsteuerung.Tests
             Assert.Equal("12:77", labels[12].Text);
             Assert.Equal("20:1", labels[20].Text);
             Assert.Equal("21:44", labels[21].Text);
+            Assert.Equal("ok", dummy.SendData("x"));
+            Assert.Equal("12:77", labels[12].Text);
         }
 
         [Fact]
@@ -149,6 +158,12 @@ namespace Lichtsteuerung.Tests
                 ((Button)TestUmgebung.Feld(konfig, "bLoeschen")).PerformClick();
                 main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 1 }, 100) });
                 Assert.Equal(0, liste.Items.Count);
+                Assert.Throws<SocketException>(() => empfaenger.Receive(ref absender));
+
+                // A universe that is no number adds no node that would send unlisted.
+                TestUmgebung.Feld(konfig, "tbUniverse").Text = "";
+                Assert.Throws<FormatException>(() => ((Button)TestUmgebung.Feld(konfig, "bNeu")).PerformClick());
+                main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 1 }, 100) });
                 Assert.Throws<SocketException>(() => empfaenger.Receive(ref absender));
                 konfig.Close();
             }
