@@ -786,15 +786,21 @@ namespace Lichtsteuerung {
 			// The config is written before asking about unsaved project changes, so it is saved
 			// even if the user then cancels.
 			konfig.Save(Application.StartupPath + "\\Lichttroymekonfig.xml");
+			konfigChanged = false;
 			if (projectChanged) {
 				DialogResult result = MessageBox.Show("Das Projekt wurde geändert!\nTrotzdem beenden?", "Änderungen!", MessageBoxButtons.YesNo);
 				if (result == DialogResult.No) {
+					if (e is CancelEventArgs) {
+						((CancelEventArgs)e).Cancel = true;
+					}
 					return;
 				}
 			}
-			// A null e comes from the closing handler or from "Konfiguration speichern". There the
-			// caller keeps control, and Exit is not called.
-			if (e != null) {
+			// A null e comes from "Konfiguration speichern", the closing arguments from the closing
+			// handler. There the caller keeps control, and Exit is not called.
+			if (e != null && !(e is CancelEventArgs)) {
+				// Answered above, so the closing handler does not ask again.
+				projectChanged = false;
 				Application.Exit();
 			}
 		}
@@ -1014,6 +1020,7 @@ namespace Lichtsteuerung {
 				fablauf.cbAblaeufe.Items.Clear();
 				fszenen.pButton.Controls.Clear();
 				fvariablen.pVariablen.Controls.Clear();
+				saveFileDialog.FileName = fileDlg.FileName;
 				String s = fileDlg.FileName;
 				// Keeps only the part after the last backslash, for the window title.
 				while (s.Contains("\\")) {
@@ -1109,7 +1116,7 @@ namespace Lichtsteuerung {
 															"\nBitte laden Sie eine neue Datei zur Medienwiedergabe.\n" + zzf.Message,
 															"MCI Error");
 														if (aktivablauf != null) {
-															fablauf.mci.Close(fablauf.ablauf.MusikVideodatei);
+															fablauf.mci.Close(aktivablauf.MusikVideodatei);
 														}
 													}
 												}
@@ -1326,8 +1333,9 @@ namespace Lichtsteuerung {
 				}
 				fszenen.stateKonfig = false;
 				projectChanged = false;
-				// Throws if the project has no timelines, because index 0 does not exist then.
-				fablauf.cbAblaeufe.SelectedIndex = 0;
+				if (fablauf.cbAblaeufe.Items.Count > 0) {
+					fablauf.cbAblaeufe.SelectedIndex = 0;
+				}
 				MessageBox.Show("Das Projekt ist geladen!");
 			}
 		}
@@ -1590,7 +1598,7 @@ namespace Lichtsteuerung {
 						break;
 					}
 				case "nach oben": {
-						if (temp.Parent == null) { return; }
+						if (temp == null || temp.Parent == null) { return; }
 						List<TreeNode> nodelist = new List<TreeNode>();
 						TreeNode parent = temp.Parent;
 						// The first node cannot move up, so the method stops.
@@ -1614,7 +1622,7 @@ namespace Lichtsteuerung {
 						break;
 					}
 				case "nach unten": {
-						if (temp.Parent == null) { return; }
+						if (temp == null || temp.Parent == null) { return; }
 						List<TreeNode> nodelist = new List<TreeNode>();
 						TreeNode parent = temp.Parent;
 						if (parent.Nodes[parent.Nodes.Count - 1] == (Object)temp) {
@@ -1683,19 +1691,20 @@ namespace Lichtsteuerung {
 		}
 
 		/// <summary>
-		/// Runs only if the interface was changed. "Yes" saves the config through the exit routine
-		/// without calling Exit; "No" still asks about unsaved project changes; "Cancel" keeps the
-		/// form open.
+		/// Runs only if the interface or the project was changed. For a changed interface "Yes"
+		/// saves the config through the exit routine without calling Exit; "No" still asks about
+		/// unsaved project changes; "Cancel" keeps the form open. A changed project alone is only
+		/// asked about.
 		/// </summary>
 		private void myClosing(Object sender, System.ComponentModel.CancelEventArgs myEventArg) {
-			if (konfigChanged) {
-				switch (MessageBox.Show("Die Oberfläche wurde geändert. Sollen die Änderungen gespeichert werden?", "Änderungen", MessageBoxButtons.YesNoCancel)) {
+			if (konfigChanged || projectChanged) {
+				switch (konfigChanged ? MessageBox.Show("Die Oberfläche wurde geändert. Sollen die Änderungen gespeichert werden?", "Änderungen", MessageBoxButtons.YesNoCancel) : DialogResult.No) {
 					case DialogResult.Cancel: {
 							myEventArg.Cancel = true;
 							break;
 						}
 					case DialogResult.Yes: {
-							BeendenToolStripMenuItemClick(null, null);
+							BeendenToolStripMenuItemClick(null, myEventArg);
 							break;
 						}
 					default: {
@@ -1873,6 +1882,7 @@ namespace Lichtsteuerung {
 				}
 				// Shown the way the loader builds it at the next start.
 				gruppe.Text = gruppe.gruppenname + " K:" + ((gruppe.relativ ? gruppe.kanal : 0) + 1);
+				konfigChanged = true;
 			}
 		}
 

@@ -430,6 +430,28 @@ namespace Lichtsteuerung.Tests
             Assert.Equal("Stufe", main.fvariablen.pVariablen.Controls.OfType<DMXVariable>().Single().Text);
             Spielen(main.fszenen.pButton.Controls.OfType<DMXState>().Single(s => s.Text == "Hell"));
             Assert.Equal(150, main.dmx.getWertProg(4));
+
+            // A project without sequences opens; a second sequence whose music is missing leaves
+            // the first one's music open; Speichern writes to the file last opened.
+            System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+            xml.Load(datei);
+            System.Xml.XmlElement ablaeufe = xml.DocumentElement["Ablaeufe"];
+            System.Xml.XmlElement zwei = (System.Xml.XmlElement)ablaeufe.FirstChild.CloneNode(false);
+            zwei.SetAttribute("Musik", Path.Combine(ordner, "fehlt.wav"));
+            zwei.AppendChild(xml.CreateTextNode("Zwei"));
+            string andere = Path.Combine(ordner, "andere.xml");
+            string leer = Path.Combine(ordner, "leer.xml");
+            ablaeufe.AppendChild(zwei);
+            xml.Save(andere);
+            ablaeufe.RemoveAll();
+            xml.Save(leer);
+            MitDialogen(() => TestUmgebung.Menue(main, "Datei", "Öffnen").PerformClick(), leer);
+            Assert.Empty(main.fablauf.cbAblaeufe.Items);
+            MitDialogen(() => TestUmgebung.Menue(main, "Datei", "Öffnen").PerformClick(), andere);
+            Assert.Equal("1500", main.fablauf.mci.GetLength(ablauf.MusikVideodatei));
+            MitDialogen(() => TestUmgebung.Menue(main, "Datei", "Speichern").PerformClick());
+            Assert.True(File.Exists(Path.Combine(ordner, "andere_1.xml")));
+            Assert.False(File.Exists(Path.Combine(ordner, "show_2.xml")));
         }
     }
 }

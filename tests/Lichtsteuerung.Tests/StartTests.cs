@@ -78,6 +78,27 @@ namespace Lichtsteuerung.Tests
             finally { TestUmgebung.Schliessen(main); }
         }
 
+        [Fact]
+        public void Schliessen_fragt_nach_Projektaenderungen_und_Nein_laesst_das_Fenster_offen()
+        {
+            MainForm main = TestUmgebung.Hauptfenster();
+            try
+            {
+                main.projectChanged = true;
+                var texte = TestUmgebung.MitDialog(() => main.Close(), DialogResult.No);
+                Assert.Contains("Das Projekt enthält Änderungen", Assert.Single(texte));
+                Assert.True(main.Visible);
+
+                // Yes saves the changed interface; No to the project still keeps the window.
+                main.konfigChanged = true;
+                int n = 0;
+                texte = TestUmgebung.MitDialog(() => main.Close(), f => { f.DialogResult = n++ == 0 ? DialogResult.Yes : DialogResult.No; f.Close(); });
+                Assert.Equal(2, texte.Count);
+                Assert.True(main.Visible);
+            }
+            finally { TestUmgebung.Schliessen(main); }
+        }
+
         static string Baum(TreeNodeCollection knoten)
         {
             string s = "";
