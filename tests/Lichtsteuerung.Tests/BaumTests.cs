@@ -241,6 +241,8 @@ namespace Lichtsteuerung.Tests
         [Fact]
         public void Loeschen_nach_oben_und_nach_unten_bleiben_nach_Neustart()
         {
+            // A root node has no place to move to.
+            Baummenue(Knoten("DMXElemente"), "nach oben");
             Baummenue(Knoten("DMXElemente", "Scanner K:11"), "nach oben");
             Baummenue(Knoten("DMXElemente", "PAR K:1", "Farbe"), "nach unten");
             main.tvElements.SelectedNode = Knoten("DMXElemente", "PAR K:1", "Programm");
@@ -267,8 +269,10 @@ namespace Lichtsteuerung.Tests
             });
             foreach (string antwort in new[] { "PAR2", "P2", "30" })
                 Dialog("InputBox", f => { Eingabe(f, "tbEingabe", antwort); Anklicken(f, "bOK"); });
+            main.konfigChanged = false;
             Baummenue(Knoten("DMXElemente"), "Gerät laden");
             Assert.False(main.contextMenuStrip1.Visible);
+            Assert.True(main.konfigChanged);
             Neustart();
             DMXGruppe gruppe = (DMXGruppe)Knoten("DMXElemente", "PAR2 K:31");
             Assert.Equal("P2", gruppe.kuerzel);
