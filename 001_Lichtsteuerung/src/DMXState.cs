@@ -24,6 +24,8 @@ namespace Lichtsteuerung
         public ArrayList instanzpanel = new ArrayList();
         public bool run = true;
         public bool setzeDefaultWerte = false;
+        // The thread of the latest start; an older thread ends at its next tick.
+        Thread dmxthread;
 
         private static Bitmap normal = Properties.Resources.stateblaugruen;
         private static Bitmap aktiv = Properties.Resources.stateblaugruenrot;
@@ -117,12 +119,12 @@ namespace Lichtsteuerung
 
         /// <summary>
         /// run must be true before the thread starts, because the loop checks it at once. Each
-        /// start makes a new thread.
+        /// start makes a new thread, which replaces any earlier one.
         /// </summary>
         public void start()
         {
             run = true;
-            Thread dmxthread = new Thread(runDMX);
+            dmxthread = new Thread(runDMX);
             dmxthread.Start(this);
         }
 
@@ -275,12 +277,14 @@ namespace Lichtsteuerung
         /// <summary>
         /// Thread body, one tick every 1,000,000 ticks (100 ms). The deadline grows from the start
         /// time rather than from the current time, so late ticks do not add drift. The intro plays
-        /// at item 0..n; the loop then restarts item at 0.
+        /// once at intro 0..n; the loop plays beside it and restarts item at 0 after each pass.
         /// </summary>
         public static void runDMX(object ob)
         {
             long current = DateTime.Now.Ticks;
             long item = 0;
+            // The intro has its own counter, as item starts again with each loop pass.
+            long intro = 0;
 
             //beide Bools brauche ich um zu prüfen, ob das letzte Command für commands1 gefeuert wurde
             bool runC1 = true;
@@ -295,13 +299,13 @@ namespace Lichtsteuerung
             }
             // The loop runs on only when a loop of at least two ticks exists; otherwise it ends
             // after the intro.
-            while (ds.run && ((ds.commands2 != null && ds.commands2.Length > 1) || runC1))
+            while (ds.run && ds.dmxthread == Thread.CurrentThread && ((ds.commands2 != null && ds.commands2.Length > 1) || runC1))
             {
 
 
-                if (runC1 && ds.commands1.Length > (item))
+                if (runC1 && ds.commands1.Length > (intro))
                 {
-                    ds.dmx.SendData(ds.commands1[item]);
+                    ds.dmx.SendData(ds.commands1[intro]);
                 }
                 else
                 {
@@ -320,8 +324,7 @@ namespace Lichtsteuerung
                 {
                     ds.dmx.SendData(ds.commands2[item]);
                 }
-                if (ds.commands3 != null && ds.commands3.Length <= item && ds.commands3.Length > 1 && !runC23
-                    && !runC1)
+                if (ds.commands3 != null && ds.commands3.Length <= item && ds.commands3.Length > 1 && !runC23)
                 {
                     item = 0;
                 }
@@ -334,8 +337,11 @@ namespace Lichtsteuerung
                 {
                     //Statesbutton muss stoppen
                     ds.run = false;
-                    ds.BackgroundImage = normal;
-                    ds.ForeColor = Color.Black;
+                    ds.BeginInvoke((Action)delegate
+                    {
+                        ds.BackgroundImage = normal;
+                        ds.ForeColor = Color.Black;
+                    });
                 }
                 current += 1000000;
                 while (DateTime.Now.Ticks < current)
@@ -343,6 +349,7 @@ namespace Lichtsteuerung
                     Thread.Sleep(50);
                 }
                 item++;
+                intro++;
             }
         }
         #endregion
@@ -361,13 +368,13 @@ namespace Lichtsteuerung
 
             for (int i = left; i <= left + width; i++)
             {
-                if (runC1 && commands1.Length > (item))
+                if (runC1 && commands1.Length > (i - left))
                 {
-                    if (commands1[item] != null)
+                    if (commands1[i - left] != null)
                     {
                         if (commands[i] == null)
                             commands[i] = new List<DMXBefehl>();
-                        commands[i].AddRange(commands1[item]);
+                        commands[i].AddRange(commands1[i - left]);
                     }
                 }
                 else
