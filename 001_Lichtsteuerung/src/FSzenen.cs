@@ -193,7 +193,7 @@ namespace Lichtsteuerung
                             state.Visible = true;
                         }
                         neueSzeneToolStripMenuItem.Enabled = true;
-                        stateMenu.BackColor = Color.LightGray;
+                        stateContextMenu.BackColor = Color.LightGray;
                         // Order matters: the instances are stored from pbSzenen before the grid is
                         // cleared, and commands are built from them before the selection is
                         // dropped.
@@ -257,6 +257,8 @@ namespace Lichtsteuerung
                         break;
                     }
                 case "Löschen":
+                    // A running scene stops with its button.
+                    stateContextMenu.run = false;
                     pButton.Controls.Remove(stateContextMenu);
                     // Removed before disposing so the panel keeps no reference to a disposed
                     // control.
