@@ -144,6 +144,7 @@ namespace Lichtsteuerung
             ablauf.pbAblauf.Height = 100;
             ablauf.pbAblauf.Paint += new PaintEventHandler(this.PbAblaufPaint);
             ablauf.pbAblauf.MouseDown += new MouseEventHandler(this.pbAblauf_MouseDown);
+            ablauf.pbAblauf.ContextMenuStrip = this.contextMenuAblauf;
             // Setting SelectedItem raises cbAblaeufe_SelectedIndexChanged, which places pbAblauf
             // into pTimeline, so no explicit add is needed here.
             cbAblaeufe.Items.Add(ablauf);
@@ -469,10 +470,10 @@ namespace Lichtsteuerung
                     timer1.Enabled = false;
                     return;
                 }
-                // playCount counts ticks, not steps; when it passes the array length the timer
-                // stops, with the 75 ms interval about 0.075 s per array entry.
+                // playCount counts ticks, not steps; the timer stops once pos, the step reached,
+                // passes the array length, so the last steps are still sent.
                 this.playCount++;
-                if (ablauf.dmxwerte != null && this.playCount > ablauf.dmxwerte.Length)
+                if (ablauf.dmxwerte != null && this.pos > ablauf.dmxwerte.Length)
                 {
                     timer1.Enabled = false;
                 }
@@ -1145,7 +1146,7 @@ namespace Lichtsteuerung
                 kopien.Add(kopie);
                 kopie.BackColor = Color.Violet;
                 kopie.vorgangsTyp = "setze Wert";
-                kopie.Location = new Point(this.pbAblaufPositionX - this.pTimeline.AutoScrollPosition.X + instanz.Left - links,
+                kopie.Location = new Point(this.pbAblaufPositionX + instanz.Left - links,
                                            instanz.Top);
                 kopie.Visible = true;
                 if (ablauf != null)

@@ -265,6 +265,55 @@ namespace Lichtsteuerung.Tests
 
             Assert.Equal("10 - 110 -", Verlauf(szene.commands2, 4, 0, 5, 10, 15));
             Assert.Equal("- 0 - 110", Verlauf(szene.commands2, 13, 0, 5, 10, 15));
+
+            // Stopped and started again within one tick, the scene plays once, from its start:
+            // 1.2 s after the first start but 0.8 s after the second the dimmer is still at 10.
+            Spielen(szene);
+            TestUmgebung.Privat(szene, "mouseClick", szene, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            TestUmgebung.Privat(szene, "mouseClick", szene, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            TestUmgebung.Warte(800);
+            Assert.Equal(10, main.dmx.getWertProg(4));
+
+            // Deleted while it plays, the scene sends no more.
+            main.fszenen.stateContextMenu = szene;
+            Menuepunkt(main.fszenen.stateMenu, "Löschen");
+            main.dmx.SendData(new System.Collections.Generic.List<DMXBefehl> { new DMXBefehl(new[] { 4 }, 7) });
+            TestUmgebung.Warte(1300);
+            Assert.Equal(7, main.dmx.getWertProg(4));
+        }
+
+        [Fact]
+        public void Szene_mit_langem_Vorspann_spielt_ihn_einmal_ganz_auch_im_Ablauf()
+        {
+            DMXState szene = Szene("Lang", 0);
+            main.fszenen.stateContextMenu = szene;
+            Menuepunkt(main.fszenen.stateMenu, "Ändern");
+            main.dragedObject = main.tvElements.Nodes[0].Nodes[1].Nodes[1];
+            TestUmgebung.Privat(main.fszenen, "PSzeneDetailsDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            // The dimmer fades from 0 to 200 over 4 s, the shutter (channel 13) loops every second.
+            DMXInstanz[] bloecke = main.fszenen.pbSzenen.Controls.OfType<DMXInstanz>().ToArray();
+            bloecke[0].vorgangsTyp = "Fader";
+            bloecke[0].Width = 40;
+            bloecke[0].iwEnde.wert = 200;
+            bloecke[1].vorgangsTyp = "Swap";
+            bloecke[1].Zeit = 500;
+            bloecke[1].Left = 0;
+            bloecke[1].Width = 10;
+            bloecke[1].iwEnde.wert = 110;
+            Menuepunkt(main.fszenen.stateMenu, "Abschließen");
+
+            main.fszenen.stateContextMenu = szene;
+            Menuepunkt(main.fszenen.stateMenu, "Dem Ablauf hinzufügen");
+            DMXInstanz block = main.fablauf.ablauf.pbAblauf.Controls.OfType<DMXInstanz>().Last();
+            block.Left = 0;
+            block.Width = 60;
+            TestUmgebung.Privat(main.fablauf, "ablaufBerechnen");
+            Assert.Equal("25 75 150 -", Verlauf(main.fablauf.ablauf.dmxwerte, 4, 5, 15, 30, 45));
+
+            // Played from its button, the fade is half way after 2 s.
+            TestUmgebung.Privat(szene, "mouseClick", szene, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            TestUmgebung.Warte(2000);
+            Assert.InRange(main.dmx.getWertProg(4), 80, 120);
         }
 
         [Fact]
@@ -272,10 +321,15 @@ namespace Lichtsteuerung.Tests
         {
             DMXState szene = Szene("Hell", 150);
             Assert.Equal("Hell", szene.Text);
+            bool fremderThread = false;
+            szene.ForeColorChanged += delegate { fremderThread |= szene.InvokeRequired; };
 
             Spielen(szene);
 
             Assert.Equal(150, main.dmx.getWertProg(4));
+            // The scene has no loop, so its button turns idle again, on the window's thread.
+            Assert.Equal(System.Drawing.Color.Black, szene.ForeColor);
+            Assert.False(fremderThread);
         }
 
         [Fact]
@@ -342,6 +396,13 @@ namespace Lichtsteuerung.Tests
             ((Button)TestUmgebung.Privat(main.fablauf, "bStop")).PerformClick();
             Assert.Equal(90, main.dmx.getWertProg(4));
             Assert.Single(main.endeBefehle, b => b.kanal[0] == 4);
+
+            // Without music the sequence plays to its last step, here 4.5 s into 5 s.
+            main.fablauf.ablauf.pbAblauf.Width = 40;
+            Block(45, 120).Width = 2;
+            play.PerformClick();
+            TestUmgebung.Warte(5500);
+            Assert.Equal(120, main.dmx.getWertProg(4));
         }
 
         [Fact]
@@ -360,6 +421,26 @@ namespace Lichtsteuerung.Tests
             ((Button)TestUmgebung.Privat(main.fablauf, "bPlay2")).PerformClick();
 
             Assert.Equal(90, main.dmx.getWertProg(4));
+        }
+
+        [Fact]
+        public void Kopieren_und_Einfuegen_legt_die_Kopie_an_die_Stelle_des_Rechtsklicks_auch_gescrollt()
+        {
+            DMXInstanz block = Block(20, 40);
+            // Marked as "Kopieren" in the block's menu does.
+            main.fablauf.kopierliste.Add(block);
+            main.fablauf.pTimeline.AutoScrollPosition = new System.Drawing.Point(300, 0);
+            Assert.Equal(-300, main.fablauf.pTimeline.AutoScrollPosition.X);
+
+            // A right click at 500 px on the first sequence's timeline, then its menu's Einfügen.
+            PictureBox zeitleiste = main.fablauf.ablauf.pbAblauf;
+            TestUmgebung.Privat(zeitleiste, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 500, 5, 0));
+            TestUmgebung.Privat(zeitleiste, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 500, 5, 0));
+            zeitleiste.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Einfügen").PerformClick();
+
+            DMXInstanz kopie = zeitleiste.Controls.OfType<DMXInstanz>().Last();
+            Assert.NotSame(block, kopie);
+            Assert.Equal(500, kopie.Left);
         }
 
         [Fact]
