@@ -865,12 +865,12 @@ namespace Lichtsteuerung
                 foreach (DMXElement element in master.kanaele)
                 {
                     this.element = element;
-                    // aktiveKanaele must have one entry per kanaele entry in the same order.
-                    // Loading an older file without Kanalaktiv nodes leaves it empty, and this
-                    // indexer then throws.
-                    if (aktiveKanaele[kanalzaehler].wert)
+                    // aktiveKanaele has one entry per kanaele entry in the same order. A channel
+                    // without an entry (an older file without Kanalaktiv nodes, or a channel added
+                    // to the master later) is active, as the editor shows it.
+                    if (kanalzaehler >= aktiveKanaele.Count || aktiveKanaele[kanalzaehler].wert)
                     {
-                        if (verzoegert)
+                        if (verzoegert && kanalzaehler < verzoegertwerte.Length)
                         {
                             // The first delay value is in hundredths of a step. Example: 250 gives
                             // a 2 step offset. The whole row is passed on as prozversatz.
@@ -889,8 +889,9 @@ namespace Lichtsteuerung
                 if (farbenliste == null || farbenliste.Count == 0 || master.kanaele.Count == 0) return;
                 vorgangsTyp = "setze Wert";
                 int startzeit = Left;
-                // zeit under 100 makes this step 0, and the for loop would never advance Left.
-                int zahl = zeit / 100;
+                // Each matrix step lasts zeit/100 time steps, at least one, so the loop always
+                // advances Left.
+                int zahl = Math.Max(1, zeit / 100);
                 int matrixspalte = 0;
                 // Left itself is used as the running time cursor. It is restored from startzeit
                 // afterwards, so the block must not be repainted or read in between.
@@ -1127,10 +1128,8 @@ namespace Lichtsteuerung
                         );
                         if (mitAbschluss)
                         {
-                            // The list is created at left+width, but the command is added at
-                            // left+width+zeitversatz. With a non-zero offset, that slot must
-                            // already exist.
-                            if (commands[left + width] == null) { commands[left + width] = new List<DMXBefehl>(); }
+                            // The closing value keeps the channel's offset, like its start value.
+                            if (commands[left + width + zeitversatz] == null) { commands[left + width + zeitversatz] = new List<DMXBefehl>(); }
                             commands[left +width+ zeitversatz].Add(
                                 new DMXBefehl(kanal.kanalnummern, prozentualerAufschlag(iwAbschluss.getDMXWert(variablen, kanal.spez),
                                 prozversatz, kanal.spez)));
@@ -1463,6 +1462,7 @@ namespace Lichtsteuerung
                         }
                         if (mitAbschluss)
                         {
+                            if (commands[left + width] == null) commands[left + width] = new List<DMXBefehl>();
                             commands[left + width].Add(new DMXBefehl(kanal.kanalnummern, prozentualerAufschlag(iwAbschluss.getDMXWert(variablen, kanal.spez),
                             prozversatz, kanal.spez)));
                         }
@@ -1486,10 +1486,10 @@ namespace Lichtsteuerung
                         }
                         // The pattern repeats every wiederholungsrate steps, indexed by time since
                         // the block start. An empty pattern with no punkte leaves this count at 0,
-                        // and the modulo below throws.
+                        // and then nothing is written.
                         int wiederholungsrate = m.dmxBefehle.Count;
 
-                        for (int z = left; z <= left + width; z++)
+                        for (int z = left; z <= left + width && wiederholungsrate > 0; z++)
                         {
                             int zeitpunkt = z + zeitversatz;
                             if (zeitpunkt > left + width)
@@ -1508,7 +1508,7 @@ namespace Lichtsteuerung
                     }
                     if (mitAbschluss)
                     {
-
+                        if (commands[left + width] == null) commands[left + width] = new List<DMXBefehl>();
                         foreach (Hilfsklasse kanal in kanalspez)
                         {
                             commands[left + width].Add(new DMXBefehl(kanal.kanalnummern, prozentualerAufschlag(iwAbschluss.getDMXWert(variablen, kanal.spez),
@@ -1530,13 +1530,13 @@ namespace Lichtsteuerung
                             prozversatz, kanal.spez)));
                             if (mitAbschluss)
                             {
-                                if (commands[left + width] == null)
+                                if (commands[left + width + zeitversatz] == null)
                                 {
-                                    commands[left + width] = new List<DMXBefehl>();
+                                    commands[left + width + zeitversatz] = new List<DMXBefehl>();
                                 }
-                                // As in setze Wert, the list is created at left+width but written
-                                // at left+width+zeitversatz. The closing command reuses the manual
-                                // value instead of iwAbschluss.
+                                // As in setze Wert, the closing value keeps the channel's offset.
+                                // The closing command reuses the manual value instead of
+                                // iwAbschluss.
                                 commands[left + width +zeitversatz].Add(new DMXBefehl(kanal.kanalnummern, 
                                     prozentualerAufschlag(iw.getDMXWert(variablen, kanal.spez),
                                     prozversatz, kanal.spez)));
