@@ -158,6 +158,13 @@ namespace Lichtsteuerung
 									}
 								}
 							}
+							else
+							{
+								// A channel added after the rows were stored gets its own row, at
+								// the spinners' 0.
+								Array.Resize(ref instanz.verzoegertwerte, kanalzahl + 1);
+								instanz.verzoegertwerte[kanalzahl] = new int[5];
+							}
 						}
 						pVerzoegert.Controls.Add(nud1);
 						// Stacks one row of spinners per channel below the 30 px header. With a
@@ -188,10 +195,16 @@ namespace Lichtsteuerung
 						
 						bool aktivKanal = true;
 						// Items.Count-1 is the index of the channel just added. A channel with no
-						// stored entry in aktiveKanaele starts checked.
+						// stored entry in aktiveKanaele gets one and starts checked.
 						if (clbElemente.Items.Count <= instanz.aktiveKanaele.Count)
 						{
 							aktivKanal=instanz.aktiveKanaele[clbElemente.Items.Count-1].wert;
+						}
+						else
+						{
+							Boolean b = new Boolean();
+							b.wert = true;
+							instanz.aktiveKanaele.Add(b);
 						}
 						clbElemente.SetItemChecked(clbElemente.Items.Count-1,aktivKanal);
 
@@ -491,6 +504,7 @@ namespace Lichtsteuerung
 							// Groups take their pattern list from the first channel only.
 							liste=instanz.master.kanaele[0].muster;
 						}
+						lbMuster.Items.Clear();
 						foreach (Muster item in liste) 
 						{
 							lbMuster.Items.Add(item);
@@ -500,6 +514,7 @@ namespace Lichtsteuerung
 					pManuell.Visible = true;
 					((UserControl)instanz.ende).Visible = false;
 					// One entry per tenth-second of length. A Width of 30 gives steps 0 to 29.
+					chlbInatanzwerte.Items.Clear();
 					for (int i=0;i<instanz.Width;i++){
 						Instanzwerte iw = new Instanzwerte();
 						iw.nr=i;
@@ -692,7 +707,8 @@ namespace Lichtsteuerung
 			{
 				for (int x = 0; x < dgvAblauf.ColumnCount; x++)
 				{
-					instanz.matrix[x, y] = Convert.ToInt32(dgvAblauf[x, y].Value);
+					// A cell that holds no number gives 0, no colour, as in the test run.
+					int.TryParse(Convert.ToString(dgvAblauf[x, y].Value), out instanz.matrix[x, y]);
 				}
 			}
 		}
@@ -751,7 +767,7 @@ namespace Lichtsteuerung
 				case "unten - oben":
 					foreach (NumericUpDown item in nudListe)
 					{
-						item.Value = winkel;
+						item.Value = Math.Min(winkel, item.Maximum);
 						winkel += step;
 					}
 					break;
@@ -761,7 +777,7 @@ namespace Lichtsteuerung
 					winkel = step * (nudListe.Count - 1);
 					foreach (NumericUpDown item in nudListe)
 					{
-						item.Value = winkel;
+						item.Value = Math.Min(winkel, item.Maximum);
 						winkel -= step;
 					}
 					break;
@@ -772,8 +788,8 @@ namespace Lichtsteuerung
 					mitte = (int)Math.Ceiling((double)((decimal)nudListe.Count / 2));
 					for (int i = 0; i < mitte; i++)
 					{
-						nudListe[i].Value = winkel;
-						nudListe[(nudListe.Count - i) - 1].Value = winkel;
+						nudListe[i].Value = Math.Min(winkel, nudListe[i].Maximum);
+						nudListe[(nudListe.Count - i) - 1].Value = Math.Min(winkel, nudListe[i].Maximum);
 						winkel += step;
 					}
 					break;
@@ -783,8 +799,8 @@ namespace Lichtsteuerung
 					winkel = step * (mitte - 1);
 					for (int i = 0; i < mitte; i++)
 					{
-						nudListe[i].Value = winkel;
-						nudListe[(nudListe.Count - i) - 1].Value = winkel;
+						nudListe[i].Value = Math.Min(winkel, nudListe[i].Maximum);
+						nudListe[(nudListe.Count - i) - 1].Value = Math.Min(winkel, nudListe[i].Maximum);
 						winkel -= step;
 					}
 					break;
@@ -801,7 +817,7 @@ namespace Lichtsteuerung
 						int index = rnd.Next(nudListe.Count);
 						if (nudListe[index].Value == 111)
 						{
-							nudListe[index].Value = winkel;
+							nudListe[index].Value = Math.Min(winkel, nudListe[index].Maximum);
 							winkel += step;
 						}
 						fertig = true;
