@@ -105,7 +105,7 @@ namespace Lichtsteuerung
             Muster m = new Muster();
             m.name = name;
             m.punkte = punkte;
-            this.dmxBefehle = new List<List<DMXBefehl>>();
+            m.dmxBefehle = new List<List<DMXBefehl>>();
             return m;
         }
 
