@@ -33,7 +33,7 @@ namespace Lichtsteuerung
                     
                     // The child instances are stacked below the edit fields, starting at y 60 and
                     // 25 pixels apart; adding them to Controls takes them out of their previous
-                    // parent.
+                    // parent. Closing gives them back to the group instance.
                     int top=60;
                     foreach (DMXInstanz aninstanz in gruppeninstanz.gruppeninstanzen)
                     {
@@ -42,10 +42,19 @@ namespace Lichtsteuerung
                         top+=25;
                         Controls.Add(aninstanz);
                     }
+                    FormClosed += new FormClosedEventHandler(DMXGruppeninstanzkonfig_FormClosed);
         }
 
         //---------------------------------------------------------------------
         //events
+        void DMXGruppeninstanzkonfig_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            foreach (DMXInstanz aninstanz in instanz.gruppeninstanzen)
+            {
+                aninstanz.Parent = instanz;
+            }
+        }
+
         void tbAnfangszeitpunkt_TextChanged(object sender, EventArgs e)
         {
             // An empty field is skipped so that clearing the box while typing raises no error
