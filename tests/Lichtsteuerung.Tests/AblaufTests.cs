@@ -218,6 +218,99 @@ namespace Lichtsteuerung.Tests
             Art(dim, "Zufall", 500);
             TestUmgebung.Privat(main.fablauf, "ablaufBerechnen");
             Assert.All(Verlauf(main.fablauf.ablauf.dmxwerte, 4, 0, 5, 10, 15, 20).Split(' '), w => Assert.InRange(int.Parse(w), 10, 109));
+
+            // With closing values, a Tick Tack under 100 ms, a pattern the dimmer lacks and one
+            // without points send only the closing value.
+            dim.mitAbschluss = true;
+            dim.iwAbschluss.wert = 5;
+            Action<string> nurAbschluss = art =>
+            {
+                Art(dim, art, 50);
+                dim.Left = 30;
+                TestUmgebung.Privat(main.fablauf, "ablaufBerechnen");
+                Assert.Equal(art + ": - 5", art + ": " + Verlauf(main.fablauf.ablauf.dmxwerte, 4, 30, 50));
+            };
+            nurAbschluss("Tick Tack");
+            nurAbschluss("Muster");
+            Muster leer = new Muster();
+            leer.name = "Leer";
+            leer.erstelleBefehle(dimmer);
+            dimmer.muster.Add(leer);
+            nurAbschluss("Muster");
+
+            // Transferring the mirror's pattern to the dimmer leaves the mirror its commands.
+            Muster schwenk = ((DMXElement)main.tvElements.Nodes[0].Nodes[1].Nodes[0]).muster[0];
+            int schritte = schwenk.dmxBefehle.Count;
+            Musteruebertragung uebertragung = new Musteruebertragung(main.tvElements.Nodes[0], new System.Collections.Generic.List<Muster> { schwenk });
+            ((ListBox)TestUmgebung.Feld(uebertragung, "lbAusgewaehlt")).Items.Add(dimmer);
+            TestUmgebung.MitDialog(() => TestUmgebung.Privat(uebertragung, "bUebertragen_Click", null, EventArgs.Empty));
+            Assert.Equal(schritte, schwenk.dmxBefehle.Count);
+        }
+
+        [Fact]
+        public void Masterblock_aus_der_Instanzkonfig_verzoegert_seine_Kanaele_mit_Abschluss_und_spielt_seine_Farbmatrix()
+        {
+            Masterelement master = (Masterelement)main.tvElements.Nodes[1].Nodes[0].Nodes[0];
+            DMXInstanz block = Ablegen(master);
+            Action<Action<Control[]>> editor = eingabe => TestUmgebung.MitDialog(() => block.sysDoubleClick(block, EventArgs.Empty), f =>
+            {
+                eingabe(TestUmgebung.alleControls(f).ToArray());
+                f.Close();
+            });
+            editor(c =>
+            {
+                ((CheckBox)c.Single(x => x.Name == "cbMitAbschluss")).Checked = true;
+                ((CheckBox)c.Single(x => x.Name == "cbVerzoegerung")).Checked = true;
+            });
+            // The gobo (channel 14) joins the master later; the editor gives it a delay row and an
+            // active flag. The fill in 6 s steps stops at the spinners' 10 s. A cell without a
+            // number is no colour.
+            master.kanaele.Add((DMXElement)main.tvElements.Nodes[0].Nodes[1].Nodes[2]);
+            block.iwStart.wert = 50;
+            block.iwAbschluss.wert = 5;
+            editor(c =>
+            {
+                ((NumericUpDown)c.Single(x => x.Name == "nudstep")).Value = 6000;
+                ((ComboBox)c.Single(x => x.Name == "coboTyp")).SelectedItem = "unten - oben";
+                ((Button)c.Single(x => x.Name == "button3")).PerformClick();
+                CheckedListBox kanaele = (CheckedListBox)c.Single(x => x.Name == "clbElemente");
+                kanaele.SelectedIndex = 2;
+                kanaele.SetItemChecked(2, false);
+                ComboBox art = (ComboBox)c.Single(x => x.Name == "cbVorgangstyp");
+                art.SelectedItem = "Master";
+                ((Button)c.Single(x => x.Name == "button1")).PerformClick();
+                art.SelectedItem = "setze Wert";
+                DataGridView matrix = (DataGridView)c.Single(x => x.Name == "dgvAblauf");
+                matrix.Rows.Add();
+                matrix[0, 0].Value = "x";
+                matrix[1, 0].Value = "1";
+            });
+            Assert.Equal(new[] { 0, 6000, 10000 }, block.verzoegertwerte.Select(r => r[0]));
+            Assert.Equal(1, block.matrix[1, 0]);
+            block.Left = 0;
+            block.Width = 20;
+
+            TestUmgebung.Privat(main.fablauf, "ablaufBerechnen");
+
+            // The dimmer at once, the shutter 6 s later, each closing 2 s after its start.
+            Assert.Equal("50 5 - -", Verlauf(main.fablauf.ablauf.dmxwerte, 4, 0, 20, 60, 80));
+            Assert.Equal("- - 50 5", Verlauf(main.fablauf.ablauf.dmxwerte, 13, 0, 20, 60, 80));
+            Assert.Equal("- - - - - -", Verlauf(main.fablauf.ablauf.dmxwerte, 14, 0, 20, 60, 80, 100, 120));
+
+            // The colour matrix at 50 ms a step takes one step per row: the shutter gets colour 1.
+            // A pasted copy without a window runs it on a worker, so that a loop without end fails.
+            DMXInstanz farbblock = new DMXInstanz(main.dmx, main.fvariablen.pVariablen.Controls, master, new System.Collections.ArrayList(), null, main, 0);
+            TestUmgebung.Privat(block, "copy", farbblock);
+            farbblock.vorgangsTyp = "Master";
+            farbblock.Zeit = 50;
+            var befehle = new System.Collections.Generic.List<DMXBefehl>[200];
+            System.Threading.Thread rechnen = new System.Threading.Thread(() => farbblock.setDMXCommands(befehle)) { IsBackground = true };
+            rechnen.Start();
+            bool fertig = rechnen.Join(5000);
+            if (!fertig) rechnen.Abort();
+            Assert.True(fertig);
+            Assert.Equal("50 50 50", Verlauf(befehle, 13, 0, 10, 20));
+            Assert.Equal("- - -", Verlauf(befehle, 4, 0, 10, 20));
         }
 
         [Fact]
@@ -231,6 +324,8 @@ namespace Lichtsteuerung.Tests
                 controls.Single(c => c.Name == "tbLaenge").Text = "2";
                 f.Close();
             });
+            // Closing the dialog gives the children back to the group.
+            Assert.Same(gruppe, gruppe.gruppeninstanzen[0].Parent);
             // The scanner's mirror fades, its gobo (channel 14) is set.
             DMXInstanz spiegel = gruppe.gruppeninstanzen[0], gobo = gruppe.gruppeninstanzen[2];
             spiegel.vorgangsTyp = "Fader";
