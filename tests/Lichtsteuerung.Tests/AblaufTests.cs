@@ -296,6 +296,14 @@ namespace Lichtsteuerung.Tests
             Assert.Equal("50 5 - -", Verlauf(main.fablauf.ablauf.dmxwerte, 4, 0, 20, 60, 80));
             Assert.Equal("- - 50 5", Verlauf(main.fablauf.ablauf.dmxwerte, 13, 0, 20, 60, 80));
             Assert.Equal("- - - - - -", Verlauf(main.fablauf.ablauf.dmxwerte, 14, 0, 20, 60, 80, 100, 120));
+            // A manual value keeps the channel's delay up to its closing.
+            block.vorgangsTyp = "Manuell";
+            Instanzwerte manuell = new Instanzwerte();
+            manuell.wert = 70;
+            block.instanzwerte.Add(manuell);
+            TestUmgebung.Privat(main.fablauf, "ablaufBerechnen");
+            Assert.Equal("- - 70 70", Verlauf(main.fablauf.ablauf.dmxwerte, 13, 0, 20, 60, 80));
+            block.vorgangsTyp = "setze Wert";
 
             // The colour matrix at 50 ms a step takes one step per row: the shutter gets colour 1.
             // A pasted copy without a window runs it on a worker, so that a loop without end fails.
@@ -311,6 +319,16 @@ namespace Lichtsteuerung.Tests
             Assert.True(fertig);
             Assert.Equal("50 50 50", Verlauf(befehle, 13, 0, 10, 20));
             Assert.Equal("- - -", Verlauf(befehle, 4, 0, 10, 20));
+
+            // The block as read from an older file, without Kanalaktiv nodes, plays all channels.
+            System.Xml.XmlDocument datei = new System.Xml.XmlDocument();
+            System.Xml.XmlElement knoten = datei.CreateElement("Instanz");
+            block.makeXML(knoten, datei);
+            foreach (System.Xml.XmlNode aktiv in knoten.SelectNodes("Kanalaktiv").Cast<System.Xml.XmlNode>().ToList())
+                knoten.RemoveChild(aktiv);
+            block.setAttributes(knoten);
+            TestUmgebung.Privat(main.fablauf, "ablaufBerechnen");
+            Assert.Equal("50 5", Verlauf(main.fablauf.ablauf.dmxwerte, 14, 100, 120));
         }
 
         [Fact]
