@@ -329,6 +329,11 @@ namespace Lichtsteuerung.Tests
             block.setAttributes(knoten);
             TestUmgebung.Privat(main.fablauf, "ablaufBerechnen");
             Assert.Equal("50 5", Verlauf(main.fablauf.ablauf.dmxwerte, 14, 100, 120));
+            // A channel joining now, the PAR's program (channel 5), plays undelayed until the
+            // editor gives it a row.
+            master.kanaele.Add((DMXElement)main.tvElements.Nodes[0].Nodes[0].Nodes[2]);
+            TestUmgebung.Privat(main.fablauf, "ablaufBerechnen");
+            Assert.Equal("50 5", Verlauf(main.fablauf.ablauf.dmxwerte, 5, 0, 20));
         }
 
         [Fact]
