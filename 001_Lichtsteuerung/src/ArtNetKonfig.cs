@@ -26,8 +26,6 @@ namespace Lichtsteuerung
             ArtnetClient client = (ArtnetClient)lbClients.SelectedItem;
             lbClients.Items.Remove(client);
             clients.Remove(client);
-            if (client != null)
-                client.Close();
         }
 
         private void bNeu_Click(object sender, EventArgs e)

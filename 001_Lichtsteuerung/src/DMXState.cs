@@ -29,6 +29,7 @@ namespace Lichtsteuerung
 
         private static Bitmap normal = Properties.Resources.stateblaugruen;
         private static Bitmap aktiv = Properties.Resources.stateblaugruenrot;
+        private static Font schrift = new Font(FontFamily.GenericSerif, 14f, FontStyle.Bold);
 
         /// <summary>
         /// The button starts with the normal image; the active image marks a running scene.
@@ -43,7 +44,7 @@ namespace Lichtsteuerung
             this.MouseClick += new MouseEventHandler(mouseClick);
             this.Width = 110;
             this.Height = 80;
-            this.Font = new Font(FontFamily.GenericSerif, 14f, FontStyle.Bold);
+            this.Font = schrift;
             this.BackgroundImage = normal;
             dmx = pdmx;
         }

@@ -14,6 +14,8 @@ namespace Lichtsteuerung
     {
     	private MainForm main;
     	private DMX dmx;
+        // One font for the time labels, not one per label and paint.
+        private static Font schrift = new Font(FontFamily.GenericSansSerif, 10f);
 
         public int order;
         public List<Form> formList;
@@ -147,7 +149,7 @@ namespace Lichtsteuerung
                             stellen = Math.Log10(x);
                         }
                         // Labels read x / 10, so each 100 px major line is 10 units apart.
-                        grafik.DrawString((x / 10).ToString(), new Font(FontFamily.GenericSansSerif, 10f), Brushes.Black, x - 4 * Convert.ToInt32(Math.Floor(stellen)), 8f);
+                        grafik.DrawString((x / 10).ToString(), schrift, Brushes.Black, x - 4 * Convert.ToInt32(Math.Floor(stellen)), 8f);
                     }
                     else if (x % 50 == 0)
                     {

@@ -79,6 +79,8 @@ namespace Lichtsteuerung
         ///     Wenn ausgeschnittene Befehle kopiert werden, werden diese in dieser Liste gehalten.
         /// </summary>
         public List<DMXInstanz> kopierliste = new List<DMXInstanz>();
+        // One font for the time labels, not one per label and paint.
+        private static Font schrift = new Font(FontFamily.GenericSansSerif, 10);
         /// <summary>
         /// Created and shown once in the constructor, then hidden; BPlayClick only changes size,
         /// position and visibility.
@@ -272,7 +274,7 @@ namespace Lichtsteuerung
                         // i / 10 gives seconds, because a pixel is 100 ms; the line at 300 px gets
                         // the label "30".
                         g.DrawString(Convert.ToString(i / 10),
-                                     new Font(FontFamily.GenericSansSerif, 10), Brushes.Black,
+                                     schrift, Brushes.Black,
                                      i - 4 * Convert.ToInt32(Math.Floor(largef)), 8);
                     }
                     else if (i / 50 == i / 50.0)

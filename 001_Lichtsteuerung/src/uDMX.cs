@@ -32,9 +32,9 @@ namespace Lichtsteuerung
             if (!this.senden)
                 return;
             // The buffer keeps the last value of every channel, so each transfer repeats the
-            // channels not changed since. A failed transfer is sent again at the next tick.
-            if (ChannelsSet(512, 0, data))
-                this.senden = false;
+            // channels not changed since.
+            ChannelsSet(512, 0, data);
+            this.senden = false;
         }
 
         [DllImport("uDMX.dll")]
