@@ -31,10 +31,19 @@ namespace Lichtsteuerung
         private void bNeu_Click(object sender, EventArgs e)
         {
             ArtnetClient client = new ArtnetClient(tbIP.Text, 6454);
-            int universe = Convert.ToInt16(tbUniverse.Text);
-            // The universe is stored low byte first: 300 gives 44 at index 14 and 1 at index 15.
-            client.data[14] = Convert.ToByte(universe % 256);
-            client.data[15] = Convert.ToByte(universe / 256);                        
+            try
+            {
+                int universe = Convert.ToInt16(tbUniverse.Text);
+                // The universe is stored low byte first: 300 gives 44 at index 14 and 1 at index 15.
+                client.data[14] = Convert.ToByte(universe % 256);
+                client.data[15] = Convert.ToByte(universe / 256);
+            }
+            catch (Exception)
+            {
+                // An empty, non-numeric or negative universe adds no node.
+                MessageBox.Show("Die Eingabe kann nicht in eine Zahl umgewandelt werden.");
+                return;
+            }
             clients.Add(client);
             lbClients.Items.Add(client);
         }        

@@ -162,7 +162,8 @@ namespace Lichtsteuerung.Tests
 
                 // A universe that is no number adds no node that would send unlisted.
                 TestUmgebung.Feld(konfig, "tbUniverse").Text = "";
-                Assert.Throws<FormatException>(() => ((Button)TestUmgebung.Feld(konfig, "bNeu")).PerformClick());
+                Assert.Single(TestUmgebung.MitDialog(() => ((Button)TestUmgebung.Feld(konfig, "bNeu")).PerformClick()));
+                Assert.Empty(liste.Items);
                 main.dmx.SendData(new List<DMXBefehl> { new DMXBefehl(new int[] { 1 }, 100) });
                 Assert.Throws<SocketException>(() => empfaenger.Receive(ref absender));
                 konfig.Close();
