@@ -48,7 +48,6 @@ namespace Lichtsteuerung
 			this.pbFarben.TabIndex = 10;
 			this.pbFarben.TabStop = false;
 			this.pbFarben.Paint += new System.Windows.Forms.PaintEventHandler(this.pbFarben_Paint);
-			this.pbFarben.MouseClick += new System.Windows.Forms.MouseEventHandler(this.pbFarben_MouseClick);
 			this.pbFarben.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pbFarben_MouseDown);
 			this.pbFarben.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pbFarben_MouseMove);
 			this.pbFarben.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pbFarben_MouseUp);

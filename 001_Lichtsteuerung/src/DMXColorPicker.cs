@@ -339,14 +339,6 @@ namespace Lichtsteuerung
             
         }
 
-        /// <summary>
-        /// The drag flag that MouseMove checks is set in MouseDown and cleared in MouseUp; a click
-        /// comes only on release, so it must not set the flag again.
-        /// </summary>
-        private void pbFarben_MouseClick(object sender, MouseEventArgs e)
-        {
-        }
-
 
         public IUserControl copy(Instanzwerte iw, DMXInstanz instanz)
         {

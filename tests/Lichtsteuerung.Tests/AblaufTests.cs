@@ -118,15 +118,23 @@ namespace Lichtsteuerung.Tests
             TestUmgebung.Warte(300);
             antwort.Dispose();
             DMXState szene = main.fszenen.pButton.Controls.OfType<DMXState>().Last();
-            main.fszenen.stateContextMenu = szene;
-            Menuepunkt(main.fszenen.stateMenu, "Ändern");
-            main.dragedObject = dimmer;
-            TestUmgebung.Privat(main.fszenen, "PSzeneDetailsDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            SzeneAendernUndAblegen(szene, dimmer);
             DMXInstanz block = main.fszenen.pbSzenen.Controls.OfType<DMXInstanz>().Last();
             block.Left = 0;
             block.iwStart.wert = wert;
             Menuepunkt(main.fszenen.stateMenu, "Abschließen");
             return szene;
+        }
+
+        /// <summary>
+        /// Opens the scene for editing and drops the tree node on its grid.
+        /// </summary>
+        private void SzeneAendernUndAblegen(DMXState szene, object knoten)
+        {
+            main.fszenen.stateContextMenu = szene;
+            Menuepunkt(main.fszenen.stateMenu, "Ändern");
+            main.dragedObject = knoten;
+            TestUmgebung.Privat(main.fszenen, "PSzeneDetailsDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         }
 
         private void Spielen(DMXState szene)
@@ -366,10 +374,7 @@ namespace Lichtsteuerung.Tests
         public void Zwei_Schleifenbloecke_einer_Szene_laufen_jeder_mit_seinem_Versatz()
         {
             DMXState szene = Szene("Zwei", 10);
-            main.fszenen.stateContextMenu = szene;
-            Menuepunkt(main.fszenen.stateMenu, "Ändern");
-            main.dragedObject = main.tvElements.Nodes[0].Nodes[1].Nodes[1];
-            TestUmgebung.Privat(main.fszenen, "PSzeneDetailsDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            SzeneAendernUndAblegen(szene, main.tvElements.Nodes[0].Nodes[1].Nodes[1]);
             foreach (DMXInstanz block in main.fszenen.pbSzenen.Controls)
             {
                 block.vorgangsTyp = "Swap";
@@ -404,10 +409,7 @@ namespace Lichtsteuerung.Tests
         public void Szene_mit_langem_Vorspann_spielt_ihn_einmal_ganz_auch_im_Ablauf()
         {
             DMXState szene = Szene("Lang", 0);
-            main.fszenen.stateContextMenu = szene;
-            Menuepunkt(main.fszenen.stateMenu, "Ändern");
-            main.dragedObject = main.tvElements.Nodes[0].Nodes[1].Nodes[1];
-            TestUmgebung.Privat(main.fszenen, "PSzeneDetailsDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            SzeneAendernUndAblegen(szene, main.tvElements.Nodes[0].Nodes[1].Nodes[1]);
             // The dimmer fades from 0 to 200 over 4 s, the shutter (channel 13) loops every second.
             DMXInstanz[] bloecke = main.fszenen.pbSzenen.Controls.OfType<DMXInstanz>().ToArray();
             bloecke[0].vorgangsTyp = "Fader";
