@@ -8,8 +8,8 @@ using Xunit;
 namespace Lichtsteuerung.Tests
 {
     /// <summary>
-    /// The jobs of issue 6 (scenes, variables, sequences with music, the video window, the project
-    /// file) through the windows' own handlers on the shipped configuration, read back from what
+    /// The jobs of scenes, variables, sequences with music, the video window and the project
+    /// file through the windows' own handlers on the shipped configuration, read back from what
     /// DMX sent. The PAR dimmer is DMX channel 4.
     /// </summary>
     public class AblaufTests : IDisposable

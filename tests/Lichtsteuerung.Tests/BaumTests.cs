@@ -10,7 +10,7 @@ using Xunit;
 namespace Lichtsteuerung.Tests
 {
     /// <summary>
-    /// The jobs of the device tree (issue 4) through its context menu on the shipped configuration
+    /// The jobs of the device tree through its context menu on the shipped configuration
     /// (PAR K:1 with Farbe 1-3, Dimmer 4, Programm 5; Scanner K:11 with Spiegel, Shutter, Gobo;
     /// master group Alle). Dialogs are filled through their controls from a timer that ticks in
     /// their modal loops; each job ends with Konfiguration speichern and a restart.

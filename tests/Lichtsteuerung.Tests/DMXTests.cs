@@ -12,7 +12,7 @@ using Xunit;
 namespace Lichtsteuerung.Tests
 {
     /// <summary>
-    /// The jobs of the DMX output (issue 3), each through the main window's menus on the shipped
+    /// The jobs of the DMX output, each through the main window's menus on the shipped
     /// configuration, checked at the stand-in of the interface (stubs/uDMX.c, stubs/DMXFX5.c, a UDP
     /// listener for Art-Net, the Dummy window).
     /// </summary>

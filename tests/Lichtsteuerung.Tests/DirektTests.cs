@@ -8,7 +8,7 @@ using Xunit;
 namespace Lichtsteuerung.Tests
 {
     /// <summary>
-    /// The jobs of the direct control (issue 5) on the shipped configuration: tab "Buehne" with
+    /// The jobs of the direct control on the shipped configuration: tab "Buehne" with
     /// PAR (Farbe 1-3, Dimmer 4, Programm 5), Scanner (Spiegel 11/12, Shutter 13, Gobo 14) and the
     /// master element Gesamtdimmer on Dimmer and Shutter. What a control sends is read back from
     /// the DMX dispatcher.

@@ -11,7 +11,7 @@ using Xunit;
 namespace Lichtsteuerung.Tests
 {
     /// <summary>
-    /// The jobs of the DMX visualisation (issue 7) on the shipped configuration: PAR (Farbe 1-3,
+    /// The jobs of the DMX visualisation on the shipped configuration: PAR (Farbe 1-3,
     /// Dimmer 4, Programm 5; shown as Spot) and Scanner (Spiegel 11/12, Shutter 13, Gobo 14). The
     /// view is checked at the lights the renderer stand-in keeps (BoxAppRun.lichter) and its window.
     /// </summary>
