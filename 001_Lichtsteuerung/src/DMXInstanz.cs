@@ -912,45 +912,45 @@ namespace Lichtsteuerung
                                     {
                                         int[] k = new int[1];
                                         k[0] = kana.getKanal("1-1");
-                                        List<DMXBefehl> cx = commands[Left];
-                                        cx.Add(new DMXBefehl(k, fi.k1));
+                                        List<DMXBefehl> befehle = commands[Left];
+                                        befehle.Add(new DMXBefehl(k, fi.k1));
                                         k = new int[1];
                                         k[0] = kana.getKanal("2-1");
-                                        cx.Add(new DMXBefehl(k, fi.k2));
+                                        befehle.Add(new DMXBefehl(k, fi.k2));
                                     }
                                     else
                                     {
                                         int[] k = new int[2];
                                         k[0] = kana.getKanal("1-1");
                                         k[1] = kana.getKanal("1-2");
-                                        List<DMXBefehl> cy = commands[Left];
-                                        cy.Add(new DMXBefehl(k, fi.k1));
+                                        List<DMXBefehl> befehle = commands[Left];
+                                        befehle.Add(new DMXBefehl(k, fi.k1));
 
                                         k = new int[2];
                                         k[0] = kana.getKanal("2-1");
                                         k[1] = kana.getKanal("2-2");
-                                        cy.Add(new DMXBefehl(k, fi.k2));
+                                        befehle.Add(new DMXBefehl(k, fi.k2));
                                     }
                                 }
                                 else if (master.gui == "ColorPicker")
                                 {
                                     int[] k = new int[1];
                                     k[0] = kana.getKanal("1-1");
-                                    List<DMXBefehl> cz = commands[Left];
-                                    cz.Add(new DMXBefehl(k, fi.k1));
+                                    List<DMXBefehl> befehle = commands[Left];
+                                    befehle.Add(new DMXBefehl(k, fi.k1));
                                     k = new int[1];
                                     k[0] = kana.getKanal("2-1");
-                                    cz.Add(new DMXBefehl(k, fi.k2));
+                                    befehle.Add(new DMXBefehl(k, fi.k2));
                                     k = new int[1];
                                     k[0] = kana.getKanal("3-1");
-                                    cz.Add(new DMXBefehl(k, fi.k3));
+                                    befehle.Add(new DMXBefehl(k, fi.k3));
                                 }
                                 else
                                 {
                                     int[] k = new int[1];
                                     k[0] = kana.getKanal("1-1");
-                                    List<DMXBefehl> c3 = commands[Left];
-                                    c3.Add(new DMXBefehl(k, fi.k1));
+                                    List<DMXBefehl> befehle = commands[Left];
+                                    befehle.Add(new DMXBefehl(k, fi.k1));
                                 }
                             }
                         }
@@ -974,27 +974,27 @@ namespace Lichtsteuerung
                             int[] k = new int[2];
                             k[0] = kana.getKanal("1-1");
                             k[1] = kana.getKanal("1-2");
-                            List<DMXBefehl> czb = commands[Left + 1];
-                            czb.Add(new DMXBefehl(k, iwAbschluss.wert));
+                            List<DMXBefehl> befehle16bit = commands[Left + 1];
+                            befehle16bit.Add(new DMXBefehl(k, iwAbschluss.wert));
 
                             k = new int[2];
                             k[0] = kana.getKanal("2-1");
                             k[1] = kana.getKanal("2-2");
-                            czb.Add(new DMXBefehl(k, iwAbschluss.wert2));
+                            befehle16bit.Add(new DMXBefehl(k, iwAbschluss.wert2));
                         }
 
                         int[] kanalnr = new int[1];
                         kanalnr[0] = kana.getKanal("1-1");
-                        List<DMXBefehl> cyz = commands[Left + 1];
-                        cyz.Add(new DMXBefehl(kanalnr, iwAbschluss.wert));
+                        List<DMXBefehl> befehle = commands[Left + 1];
+                        befehle.Add(new DMXBefehl(kanalnr, iwAbschluss.wert));
 
                         kanalnr = new int[1];
                         kanalnr[0] = kana.getKanal("2-1");
-                        cyz.Add(new DMXBefehl(kanalnr, iwAbschluss.wert2));
+                        befehle.Add(new DMXBefehl(kanalnr, iwAbschluss.wert2));
 
                         kanalnr = new int[1];
                         kanalnr[0] = kana.getKanal("3-1");
-                        cyz.Add(new DMXBefehl(kanalnr, iwAbschluss.wert3));
+                        befehle.Add(new DMXBefehl(kanalnr, iwAbschluss.wert3));
                     }
                 }
                 vorgangsTyp = "Master";
