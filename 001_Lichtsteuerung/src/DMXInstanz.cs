@@ -891,11 +891,11 @@ namespace Lichtsteuerung
                 int startzeit = Left;
                 // Each matrix step lasts zeit/100 time steps, at least one, so the loop always
                 // advances Left.
-                int zahl = Math.Max(1, zeit / 100);
+                int schrittweite = Math.Max(1, zeit / 100);
                 int matrixspalte = 0;
                 // Left itself is used as the running time cursor. It is restored from startzeit
                 // afterwards, so the block must not be repainted or read in between.
-                for (; Left <= startzeit + Width; matrixspalte++, Left = Left + zahl)
+                for (; Left <= startzeit + Width; matrixspalte++, Left = Left + schrittweite)
                 {
                     if (matrixspalte == matrix.GetLength(1)) matrixspalte = 0;
                     foreach (DMXElement kana in master.kanaele)
