@@ -1301,25 +1301,25 @@ namespace Lichtsteuerung
                             for (double j = left; j <= left + width; j = j + (zeit / 100.0))
                             {
                                 i = Convert.ToInt32(j);
-                                int nummer;
+                                int zeitpunkt;
                                 if (i != letzteint)
                                 {
-                                    nummer = i + zeitversatz;
-                                    if (nummer > left + width)
+                                    zeitpunkt = i + zeitversatz;
+                                    if (zeitpunkt > left + width)
                                     {
-                                        nummer = left + width;
+                                        zeitpunkt = left + width;
                                     }
                                     // Unlike Zufall, there is no commands.Length check before
                                     // indexing here.
-                                    if (commands[nummer] == null)
+                                    if (commands[zeitpunkt] == null)
                                     {
-                                        commands[nummer] = new List<DMXBefehl>();
+                                        commands[zeitpunkt] = new List<DMXBefehl>();
 
                                     }
                                     // The first point gets the start value. The two values are
                                     // then exchanged, so the channel alternates start, end, start
                                     // on each zeit/100 step.
-                                    commands[nummer].Add(new DMXBefehl(kanal.kanalnummern, dmxwert1));
+                                    commands[zeitpunkt].Add(new DMXBefehl(kanal.kanalnummern, dmxwert1));
                                     {
                                         int dmxwert3 = dmxwert1;
                                         dmxwert1 = dmxwert2;
