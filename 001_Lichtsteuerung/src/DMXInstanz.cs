@@ -1369,7 +1369,7 @@ namespace Lichtsteuerung
 
                             double werteschritt1 = Convert.ToDouble(dmxwert2 - startwert) / (Convert.ToDouble(zeit) / 100);
 
-                            int zeiz = left;
+                            int schwingbeginn = left;
                             int zeit1 = zeit / 100;
 
                             Type.Befehlsart be = Type.Befehlsart.normal;
@@ -1387,7 +1387,7 @@ namespace Lichtsteuerung
                             // Example: width 100, zeit1 10 gives y from 0 to 11.
                             for (int y = 0; y <= Math.Floor(Convert.ToDouble(width / zeit1 + 1)); y++)
                             {
-                                for (int z = zeiz; z < zeiz + zeit1; z++)
+                                for (int z = schwingbeginn; z < schwingbeginn + zeit1; z++)
                                 {
                                     if (z + zeitversatz <= left + width)
                                     {
@@ -1400,7 +1400,7 @@ namespace Lichtsteuerung
                                             // In this mode, the live start value and its slope are
                                             // used on every half swing. mod flips the sign each
                                             // time to produce the back-and-forth.
-                                            dmxwert4 = Convert.ToInt32(dmxwert3 + (z - zeiz) * werteschritt1 * mod);
+                                            dmxwert4 = Convert.ToInt32(dmxwert3 + (z - schwingbeginn) * werteschritt1 * mod);
                                         }
                                         else
                                         {
@@ -1408,22 +1408,22 @@ namespace Lichtsteuerung
                                             {
                                                 if (werteschritt > 0)
                                                 {
-                                                    if (dmxwert1 + (z - zeiz) * werteschritt * mod > dmxwert3)
+                                                    if (dmxwert1 + (z - schwingbeginn) * werteschritt * mod > dmxwert3)
                                                     {
-                                                        dmxwert4 = Convert.ToInt32(dmxwert1 + (z - zeiz) * werteschritt * mod);
+                                                        dmxwert4 = Convert.ToInt32(dmxwert1 + (z - schwingbeginn) * werteschritt * mod);
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    if (dmxwert1 + (z - zeiz) * werteschritt * mod < dmxwert3)
+                                                    if (dmxwert1 + (z - schwingbeginn) * werteschritt * mod < dmxwert3)
                                                     {
-                                                        dmxwert4 = Convert.ToInt32(dmxwert1 + (z - zeiz) * werteschritt * mod);
+                                                        dmxwert4 = Convert.ToInt32(dmxwert1 + (z - schwingbeginn) * werteschritt * mod);
                                                     }
                                                 }
                                             }
                                             else
                                             {
-                                                dmxwert4 = Convert.ToInt32(dmxwert1 + (z - zeiz) * werteschritt * mod);
+                                                dmxwert4 = Convert.ToInt32(dmxwert1 + (z - schwingbeginn) * werteschritt * mod);
                                             }
                                         }
                                         if (z + zeitversatz < commands.Length)
@@ -1435,9 +1435,9 @@ namespace Lichtsteuerung
                                 }
                                 // At the end of each half swing, the target value is set exactly
                                 // and start and end are exchanged for the next swing.
-                                if (zeiz + zeit1 <= left + width)
+                                if (schwingbeginn + zeit1 <= left + width)
                                 {
-                                    int zeitpunkt = zeiz + zeit1 + zeitversatz;
+                                    int zeitpunkt = schwingbeginn + zeit1 + zeitversatz;
                                     if (zeitpunkt > left + width)
                                     {
                                         zeitpunkt = left + width;
@@ -1457,7 +1457,7 @@ namespace Lichtsteuerung
                                 be = Type.Befehlsart.normal;
                                 // The next half swing starts one step after the target command, so
                                 // each swing takes zeit1+1 steps.
-                                zeiz = zeiz + zeit1 + 1;
+                                schwingbeginn = schwingbeginn + zeit1 + 1;
                             }
                         }
                         if (mitAbschluss)
