@@ -1654,30 +1654,30 @@ namespace Lichtsteuerung
         /// </summary>
         protected int getNahe(int x,int x2)
         {
-            int erg = -100,eing=999;
+            int erg = -100,abstand=999;
             foreach (DMXInstanz d in instanzen)
             {
                 if (d != this)
                 {
-                    if (Math.Abs(d.Left - x) < eing)
+                    if (Math.Abs(d.Left - x) < abstand)
                     {
                        erg = d.Left;
-                       eing = Math.Abs(d.Left - x);
+                       abstand = Math.Abs(d.Left - x);
                     }
-                    if (Math.Abs(d.Left - x2) < eing)
+                    if (Math.Abs(d.Left - x2) < abstand)
                     {
                         erg = d.Left;
-                        eing = Math.Abs(d.Left - x2);
+                        abstand = Math.Abs(d.Left - x2);
                     }
-                    if (Math.Abs(d.Left + d.Width - x) < eing)
+                    if (Math.Abs(d.Left + d.Width - x) < abstand)
                     {
                         erg = d.Left + d.Width;
-                        eing = Math.Abs(d.Left + d.Width - x);
+                        abstand = Math.Abs(d.Left + d.Width - x);
                     }
-                    if (Math.Abs(d.Left + d.Width - x2) < eing)
+                    if (Math.Abs(d.Left + d.Width - x2) < abstand)
                     {
                         erg = d.Left+d.Width;
-                        eing = Math.Abs(d.Left + d.Width - x2);
+                        abstand = Math.Abs(d.Left + d.Width - x2);
                     }
 
                 }
