@@ -235,7 +235,7 @@ namespace Lichtsteuerung
        /// With shift held, a click toggles membership in the shared copy list. Violet marks a
        /// selected block.
        /// </summary>
-       private void DMXInstanz_Click(object sender, EventArgs evx)
+       private void DMXInstanz_Click(object sender, EventArgs e)
         {
             if (main != null && main.shift)
             {
