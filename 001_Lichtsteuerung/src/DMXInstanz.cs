@@ -1270,7 +1270,7 @@ namespace Lichtsteuerung
                                         // Random.Next excludes the upper bound, so wert2 itself is
                                         // never produced. When start equals end, the else branch
                                         // gives equal bounds and Next returns that value.
-                                        commands[zeitpunkt].Add(new DMXBefehl(kanal.kanalnummern, Convert.ToInt32(rnd.Next(wert1, wert2))));
+                                        commands[zeitpunkt].Add(new DMXBefehl(kanal.kanalnummern, rnd.Next(wert1, wert2)));
                                     }
                                     letzteint = i;
                                 }
@@ -1385,7 +1385,7 @@ namespace Lichtsteuerung
                             
                             // The number of half swings is width/zeit1+1 in integer division.
                             // Example: width 100, zeit1 10 gives y from 0 to 11.
-                            for (int y = 0; y <= Math.Floor(Convert.ToDouble(width / zeit1 + 1)); y++)
+                            for (int y = 0; y <= width / zeit1 + 1; y++)
                             {
                                 for (int z = schwingbeginn; z < schwingbeginn + zeit1; z++)
                                 {
