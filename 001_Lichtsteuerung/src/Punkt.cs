@@ -98,7 +98,6 @@ namespace Lichtsteuerung
                 // Convert.ToInt32 rounds to the nearest even number, so halfway values like 12.5
                 // become 12.
                 List<DMXBefehl> liste = getCommand(el, Convert.ToInt32(dwert1),Convert.ToInt32(dwert2),Convert.ToInt32(dwert3));
-                if (liste.Count > 0) liste[0].wert = liste[0].wert;
                 befehle.Add(liste);
                 dwert1 += dw1;
                 dwert2 += dw2;
