@@ -235,7 +235,7 @@ namespace Lichtsteuerung
        /// With shift held, a click toggles membership in the shared copy list. Violet marks a
        /// selected block.
        /// </summary>
-       private void DMXInstanz_Click(object sender, EventArgs evx)
+       private void DMXInstanz_Click(object sender, EventArgs e)
         {
             if (main != null && main.shift)
             {
@@ -891,11 +891,11 @@ namespace Lichtsteuerung
                 int startzeit = Left;
                 // Each matrix step lasts zeit/100 time steps, at least one, so the loop always
                 // advances Left.
-                int zahl = Math.Max(1, zeit / 100);
+                int schrittweite = Math.Max(1, zeit / 100);
                 int matrixspalte = 0;
                 // Left itself is used as the running time cursor. It is restored from startzeit
                 // afterwards, so the block must not be repainted or read in between.
-                for (; Left <= startzeit + Width; matrixspalte++, Left = Left + zahl)
+                for (; Left <= startzeit + Width; matrixspalte++, Left = Left + schrittweite)
                 {
                     if (matrixspalte == matrix.GetLength(1)) matrixspalte = 0;
                     foreach (DMXElement kana in master.kanaele)
@@ -912,45 +912,45 @@ namespace Lichtsteuerung
                                     {
                                         int[] k = new int[1];
                                         k[0] = kana.getKanal("1-1");
-                                        List<DMXBefehl> cx = commands[Left];
-                                        cx.Add(new DMXBefehl(k, fi.k1));
+                                        List<DMXBefehl> befehle = commands[Left];
+                                        befehle.Add(new DMXBefehl(k, fi.k1));
                                         k = new int[1];
                                         k[0] = kana.getKanal("2-1");
-                                        cx.Add(new DMXBefehl(k, fi.k2));
+                                        befehle.Add(new DMXBefehl(k, fi.k2));
                                     }
                                     else
                                     {
                                         int[] k = new int[2];
                                         k[0] = kana.getKanal("1-1");
                                         k[1] = kana.getKanal("1-2");
-                                        List<DMXBefehl> cy = commands[Left];
-                                        cy.Add(new DMXBefehl(k, fi.k1));
+                                        List<DMXBefehl> befehle = commands[Left];
+                                        befehle.Add(new DMXBefehl(k, fi.k1));
 
                                         k = new int[2];
                                         k[0] = kana.getKanal("2-1");
                                         k[1] = kana.getKanal("2-2");
-                                        cy.Add(new DMXBefehl(k, fi.k2));
+                                        befehle.Add(new DMXBefehl(k, fi.k2));
                                     }
                                 }
                                 else if (master.gui == "ColorPicker")
                                 {
                                     int[] k = new int[1];
                                     k[0] = kana.getKanal("1-1");
-                                    List<DMXBefehl> cz = commands[Left];
-                                    cz.Add(new DMXBefehl(k, fi.k1));
+                                    List<DMXBefehl> befehle = commands[Left];
+                                    befehle.Add(new DMXBefehl(k, fi.k1));
                                     k = new int[1];
                                     k[0] = kana.getKanal("2-1");
-                                    cz.Add(new DMXBefehl(k, fi.k2));
+                                    befehle.Add(new DMXBefehl(k, fi.k2));
                                     k = new int[1];
                                     k[0] = kana.getKanal("3-1");
-                                    cz.Add(new DMXBefehl(k, fi.k3));
+                                    befehle.Add(new DMXBefehl(k, fi.k3));
                                 }
                                 else
                                 {
                                     int[] k = new int[1];
                                     k[0] = kana.getKanal("1-1");
-                                    List<DMXBefehl> c3 = commands[Left];
-                                    c3.Add(new DMXBefehl(k, fi.k1));
+                                    List<DMXBefehl> befehle = commands[Left];
+                                    befehle.Add(new DMXBefehl(k, fi.k1));
                                 }
                             }
                         }
@@ -974,27 +974,27 @@ namespace Lichtsteuerung
                             int[] k = new int[2];
                             k[0] = kana.getKanal("1-1");
                             k[1] = kana.getKanal("1-2");
-                            List<DMXBefehl> czb = commands[Left + 1];
-                            czb.Add(new DMXBefehl(k, iwAbschluss.wert));
+                            List<DMXBefehl> befehle16bit = commands[Left + 1];
+                            befehle16bit.Add(new DMXBefehl(k, iwAbschluss.wert));
 
                             k = new int[2];
                             k[0] = kana.getKanal("2-1");
                             k[1] = kana.getKanal("2-2");
-                            czb.Add(new DMXBefehl(k, iwAbschluss.wert2));
+                            befehle16bit.Add(new DMXBefehl(k, iwAbschluss.wert2));
                         }
 
                         int[] kanalnr = new int[1];
                         kanalnr[0] = kana.getKanal("1-1");
-                        List<DMXBefehl> cyz = commands[Left + 1];
-                        cyz.Add(new DMXBefehl(kanalnr, iwAbschluss.wert));
+                        List<DMXBefehl> befehle = commands[Left + 1];
+                        befehle.Add(new DMXBefehl(kanalnr, iwAbschluss.wert));
 
                         kanalnr = new int[1];
                         kanalnr[0] = kana.getKanal("2-1");
-                        cyz.Add(new DMXBefehl(kanalnr, iwAbschluss.wert2));
+                        befehle.Add(new DMXBefehl(kanalnr, iwAbschluss.wert2));
 
                         kanalnr = new int[1];
                         kanalnr[0] = kana.getKanal("3-1");
-                        cyz.Add(new DMXBefehl(kanalnr, iwAbschluss.wert3));
+                        befehle.Add(new DMXBefehl(kanalnr, iwAbschluss.wert3));
                     }
                 }
                 vorgangsTyp = "Master";
@@ -1270,7 +1270,7 @@ namespace Lichtsteuerung
                                         // Random.Next excludes the upper bound, so wert2 itself is
                                         // never produced. When start equals end, the else branch
                                         // gives equal bounds and Next returns that value.
-                                        commands[zeitpunkt].Add(new DMXBefehl(kanal.kanalnummern, Convert.ToInt32(rnd.Next(wert1, wert2))));
+                                        commands[zeitpunkt].Add(new DMXBefehl(kanal.kanalnummern, rnd.Next(wert1, wert2)));
                                     }
                                     letzteint = i;
                                 }
@@ -1301,25 +1301,25 @@ namespace Lichtsteuerung
                             for (double j = left; j <= left + width; j = j + (zeit / 100.0))
                             {
                                 i = Convert.ToInt32(j);
-                                int nummer;
+                                int zeitpunkt;
                                 if (i != letzteint)
                                 {
-                                    nummer = i + zeitversatz;
-                                    if (nummer > left + width)
+                                    zeitpunkt = i + zeitversatz;
+                                    if (zeitpunkt > left + width)
                                     {
-                                        nummer = left + width;
+                                        zeitpunkt = left + width;
                                     }
                                     // Unlike Zufall, there is no commands.Length check before
                                     // indexing here.
-                                    if (commands[nummer] == null)
+                                    if (commands[zeitpunkt] == null)
                                     {
-                                        commands[nummer] = new List<DMXBefehl>();
+                                        commands[zeitpunkt] = new List<DMXBefehl>();
 
                                     }
                                     // The first point gets the start value. The two values are
                                     // then exchanged, so the channel alternates start, end, start
                                     // on each zeit/100 step.
-                                    commands[nummer].Add(new DMXBefehl(kanal.kanalnummern, dmxwert1));
+                                    commands[zeitpunkt].Add(new DMXBefehl(kanal.kanalnummern, dmxwert1));
                                     {
                                         int dmxwert3 = dmxwert1;
                                         dmxwert1 = dmxwert2;
@@ -1369,7 +1369,7 @@ namespace Lichtsteuerung
 
                             double werteschritt1 = Convert.ToDouble(dmxwert2 - startwert) / (Convert.ToDouble(zeit) / 100);
 
-                            int zeiz = left;
+                            int schwingbeginn = left;
                             int zeit1 = zeit / 100;
 
                             Type.Befehlsart be = Type.Befehlsart.normal;
@@ -1385,9 +1385,9 @@ namespace Lichtsteuerung
                             
                             // The number of half swings is width/zeit1+1 in integer division.
                             // Example: width 100, zeit1 10 gives y from 0 to 11.
-                            for (int y = 0; y <= Math.Floor(Convert.ToDouble(width / zeit1 + 1)); y++)
+                            for (int y = 0; y <= width / zeit1 + 1; y++)
                             {
-                                for (int z = zeiz; z < zeiz + zeit1; z++)
+                                for (int z = schwingbeginn; z < schwingbeginn + zeit1; z++)
                                 {
                                     if (z + zeitversatz <= left + width)
                                     {
@@ -1400,7 +1400,7 @@ namespace Lichtsteuerung
                                             // In this mode, the live start value and its slope are
                                             // used on every half swing. mod flips the sign each
                                             // time to produce the back-and-forth.
-                                            dmxwert4 = Convert.ToInt32(dmxwert3 + (z - zeiz) * werteschritt1 * mod);
+                                            dmxwert4 = Convert.ToInt32(dmxwert3 + (z - schwingbeginn) * werteschritt1 * mod);
                                         }
                                         else
                                         {
@@ -1408,22 +1408,22 @@ namespace Lichtsteuerung
                                             {
                                                 if (werteschritt > 0)
                                                 {
-                                                    if (dmxwert1 + (z - zeiz) * werteschritt * mod > dmxwert3)
+                                                    if (dmxwert1 + (z - schwingbeginn) * werteschritt * mod > dmxwert3)
                                                     {
-                                                        dmxwert4 = Convert.ToInt32(dmxwert1 + (z - zeiz) * werteschritt * mod);
+                                                        dmxwert4 = Convert.ToInt32(dmxwert1 + (z - schwingbeginn) * werteschritt * mod);
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    if (dmxwert1 + (z - zeiz) * werteschritt * mod < dmxwert3)
+                                                    if (dmxwert1 + (z - schwingbeginn) * werteschritt * mod < dmxwert3)
                                                     {
-                                                        dmxwert4 = Convert.ToInt32(dmxwert1 + (z - zeiz) * werteschritt * mod);
+                                                        dmxwert4 = Convert.ToInt32(dmxwert1 + (z - schwingbeginn) * werteschritt * mod);
                                                     }
                                                 }
                                             }
                                             else
                                             {
-                                                dmxwert4 = Convert.ToInt32(dmxwert1 + (z - zeiz) * werteschritt * mod);
+                                                dmxwert4 = Convert.ToInt32(dmxwert1 + (z - schwingbeginn) * werteschritt * mod);
                                             }
                                         }
                                         if (z + zeitversatz < commands.Length)
@@ -1435,9 +1435,9 @@ namespace Lichtsteuerung
                                 }
                                 // At the end of each half swing, the target value is set exactly
                                 // and start and end are exchanged for the next swing.
-                                if (zeiz + zeit1 <= left + width)
+                                if (schwingbeginn + zeit1 <= left + width)
                                 {
-                                    int zeitpunkt = zeiz + zeit1 + zeitversatz;
+                                    int zeitpunkt = schwingbeginn + zeit1 + zeitversatz;
                                     if (zeitpunkt > left + width)
                                     {
                                         zeitpunkt = left + width;
@@ -1457,7 +1457,7 @@ namespace Lichtsteuerung
                                 be = Type.Befehlsart.normal;
                                 // The next half swing starts one step after the target command, so
                                 // each swing takes zeit1+1 steps.
-                                zeiz = zeiz + zeit1 + 1;
+                                schwingbeginn = schwingbeginn + zeit1 + 1;
                             }
                         }
                         if (mitAbschluss)
@@ -1654,30 +1654,30 @@ namespace Lichtsteuerung
         /// </summary>
         protected int getNahe(int x,int x2)
         {
-            int erg = -100,eing=999;
+            int erg = -100,abstand=999;
             foreach (DMXInstanz d in instanzen)
             {
                 if (d != this)
                 {
-                    if (Math.Abs(d.Left - x) < eing)
+                    if (Math.Abs(d.Left - x) < abstand)
                     {
                        erg = d.Left;
-                       eing = Math.Abs(d.Left - x);
+                       abstand = Math.Abs(d.Left - x);
                     }
-                    if (Math.Abs(d.Left - x2) < eing)
+                    if (Math.Abs(d.Left - x2) < abstand)
                     {
                         erg = d.Left;
-                        eing = Math.Abs(d.Left - x2);
+                        abstand = Math.Abs(d.Left - x2);
                     }
-                    if (Math.Abs(d.Left + d.Width - x) < eing)
+                    if (Math.Abs(d.Left + d.Width - x) < abstand)
                     {
                         erg = d.Left + d.Width;
-                        eing = Math.Abs(d.Left + d.Width - x);
+                        abstand = Math.Abs(d.Left + d.Width - x);
                     }
-                    if (Math.Abs(d.Left + d.Width - x2) < eing)
+                    if (Math.Abs(d.Left + d.Width - x2) < abstand)
                     {
                         erg = d.Left+d.Width;
-                        eing = Math.Abs(d.Left + d.Width - x2);
+                        abstand = Math.Abs(d.Left + d.Width - x2);
                     }
 
                 }
