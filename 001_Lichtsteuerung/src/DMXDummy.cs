@@ -29,7 +29,7 @@ namespace Lichtsteuerung
 
         public bool SendData(List<DMXBefehl> kanalwerte)
         {
-            EventHandler myHandler = new EventHandler(myName);
+            EventHandler myHandler = new EventHandler(zeigeWerte);
             // BeginInvoke needs the window handle, so before the form is created the values are
             // not shown and false is returned.
             if (!this.IsHandleCreated)
@@ -47,7 +47,7 @@ namespace Lichtsteuerung
         public string SendData(string param)
         {
             command = param;
-            EventHandler myHandler = new EventHandler(myName);
+            EventHandler myHandler = new EventHandler(zeigeWerte);
             // Shows the last values again; without a window handle or before any list was shown
             // there is nothing to show.
             if (!this.IsHandleCreated || befehle == null)
@@ -86,7 +86,7 @@ namespace Lichtsteuerung
         /// shows 3 on the first channel and 232 on the second. Channels from 250 upward match no
         /// label and change nothing.
         /// </summary>
-        private void myName(object Sender, EventArgs e)
+        private void zeigeWerte(object Sender, EventArgs e)
         {
             int i;
             if (Sender is List<DMXBefehl>)
