@@ -102,11 +102,11 @@ namespace Lichtsteuerung
                         {
                             if (t == 0)
                                 if (befehl.kanal.Length > 1)
-                                    lbl.Text = i + ":" + (int)(befehl.wert / 256);
+                                    lbl.Text = i + ":" + (befehl.wert / 256);
                                 else
                                 lbl.Text = i + ":" + befehl.wert;
                             else if (t == 1)
-                                lbl.Text = i + ":" + (int)(befehl.wert % 256);
+                                lbl.Text = i + ":" + (befehl.wert % 256);
                             else
                                 MessageBox.Show("3. Kanal in DMXdummy noch nicht implementiert!");
                             break;
