@@ -105,9 +105,8 @@ namespace Lichtsteuerung
             string ergebnis = "okay readPort";
             try
             {
-                int buffer = -100;
-                buffer = port.BytesToRead;
-                ergebnis = "ergebnis: " + buffer;
+                int anzahl = port.BytesToRead;
+                ergebnis = "ergebnis: " + anzahl;
             }
             catch (Exception e)
             {
