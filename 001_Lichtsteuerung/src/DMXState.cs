@@ -80,7 +80,7 @@ namespace Lichtsteuerung
             else
             {
                 bool b = false;
-                int midlleX = (int)(this.Width / 2);
+                int midlleX = this.Width / 2;
                 // A click on the left half stops every other running or green button first, so
                 // only one scene plays; a click on the right half lets scenes layer.
                 if (e.X <= midlleX)
