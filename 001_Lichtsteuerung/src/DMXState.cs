@@ -79,15 +79,15 @@ namespace Lichtsteuerung
                 dmx.SendData(dmxbefehle);
             else
             {
-                bool b = false;
+                bool exklusiv = false;
                 int midlleX = this.Width / 2;
                 // A click on the left half stops every other running or green button first, so
                 // only one scene plays; a click on the right half lets scenes layer.
                 if (e.X <= midlleX)
-                    b = true;
+                    exklusiv = true;
 
                 //Anfangswerte setzen
-                if (b || (b && this.run))
+                if (exklusiv || (exklusiv && this.run))
                     foreach (DMXState button in main.fszenen.pButton.Controls)
                         if ((button.run || button.ForeColor == Color.DarkGreen) && button != this)
                         {
