@@ -201,7 +201,7 @@ namespace Lichtsteuerung
             }
             foreach (DMXInstanz panel in instanzpanel)
             {
-                bool pumpe = false;
+                bool uebergelaufen = false;
                 if (panel.vorgangsTyp == "setze Wert" || panel.vorgangsTyp == "Fader")
                 {
                     //panel Commands zu commands1 können direkt zugewiesen werden
@@ -236,7 +236,7 @@ namespace Lichtsteuerung
                     if (i < 0) i = 0;
                     for (int y = 0; y < commands[0].Length; y++)
                     {
-                        if (!pumpe && commands[0][y] != null)
+                        if (!uebergelaufen && commands[0][y] != null)
                         {
                             if (this.commands2[i] == null) this.commands2[i] = new List<DMXBefehl>();
                             this.commands2[i].AddRange(commands[0][y]);
@@ -250,7 +250,7 @@ namespace Lichtsteuerung
                         if (i >= this.commands2.Length)
                         {
                             i = 0;
-                            pumpe = true;
+                            uebergelaufen = true;
                         }
                     }
                     panel.Width = breite;
