@@ -79,15 +79,15 @@ namespace Lichtsteuerung
                 dmx.SendData(dmxbefehle);
             else
             {
-                bool b = false;
-                int midlleX = (int)(this.Width / 2);
+                bool exklusiv = false;
+                int midlleX = this.Width / 2;
                 // A click on the left half stops every other running or green button first, so
                 // only one scene plays; a click on the right half lets scenes layer.
                 if (e.X <= midlleX)
-                    b = true;
+                    exklusiv = true;
 
                 //Anfangswerte setzen
-                if (b || (b && this.run))
+                if (exklusiv || (exklusiv && this.run))
                     foreach (DMXState button in main.fszenen.pButton.Controls)
                         if ((button.run || button.ForeColor == Color.DarkGreen) && button != this)
                         {
@@ -201,7 +201,7 @@ namespace Lichtsteuerung
             }
             foreach (DMXInstanz panel in instanzpanel)
             {
-                bool pumpe = false;
+                bool uebergelaufen = false;
                 if (panel.vorgangsTyp == "setze Wert" || panel.vorgangsTyp == "Fader")
                 {
                     //panel Commands zu commands1 können direkt zugewiesen werden
@@ -236,7 +236,7 @@ namespace Lichtsteuerung
                     if (i < 0) i = 0;
                     for (int y = 0; y < commands[0].Length; y++)
                     {
-                        if (!pumpe && commands[0][y] != null)
+                        if (!uebergelaufen && commands[0][y] != null)
                         {
                             if (this.commands2[i] == null) this.commands2[i] = new List<DMXBefehl>();
                             this.commands2[i].AddRange(commands[0][y]);
@@ -250,7 +250,7 @@ namespace Lichtsteuerung
                         if (i >= this.commands2.Length)
                         {
                             i = 0;
-                            pumpe = true;
+                            uebergelaufen = true;
                         }
                     }
                     panel.Width = breite;
