@@ -820,7 +820,7 @@ namespace Lichtsteuerung
         private int getKanal1()
         {
             int value=0;
-            if ((bool)this.relativ)
+            if (this.relativ)
                 value = this.dmxGruppe.kanal;
 
             value = value + this.kanal;
@@ -831,7 +831,7 @@ namespace Lichtsteuerung
         private int getKanal2()
         {
             int value = 0;
-            if ((bool)this.relativ)
+            if (this.relativ)
                 value = this.dmxGruppe.kanal;
 
             value = value + this.kanal2;
@@ -841,7 +841,7 @@ namespace Lichtsteuerung
 		private int getKanal3()
         {
             int value = 0;
-            if ((bool)this.relativ)
+            if (this.relativ)
                 value =this. dmxGruppe.kanal;
 
             value = value + this.kanal3;
@@ -851,7 +851,7 @@ namespace Lichtsteuerung
         public int getKanal116()
         {
             int value = 0;
-            if ((bool)this.relativ)
+            if (this.relativ)
                 value = this.dmxGruppe.kanal;
 
             value = value + this.kanal116;
@@ -861,7 +861,7 @@ namespace Lichtsteuerung
         private int getKanal216()
         {
             int value = 0;
-            if ((bool)this.relativ)
+            if (this.relativ)
                 value = this.dmxGruppe.kanal;
 
             value = value + this.kanal216;
