@@ -477,7 +477,7 @@ namespace Lichtsteuerung
 
                 }
 				((IUserControl)gui).setWerte();
-                bool followerexist=false;
+                bool gefunden=false;
                 // The first tab whose Text matches gets the control. Its first child control must
                 // be a Panel, because the cast depends on it.
                 foreach (TabPage page in tabControl.Controls)
@@ -495,7 +495,7 @@ namespace Lichtsteuerung
                             gui2.Left = this.guiLeft+gui.Width+10;
                             gui2.Top = this.guiTop;
                         }
-                        followerexist = true;
+                        gefunden = true;
                         
                         break;
                     }
@@ -503,7 +503,7 @@ namespace Lichtsteuerung
                 }
                 // This stays false when no tab carries the panel name. The control is then created
                 // but never shown.
-                this.istAufGui = followerexist;
+                this.istAufGui = gefunden;
 
             }
         }
