@@ -98,7 +98,7 @@ namespace Lichtsteuerung
                             case "startpan":
                                 // Written as an int by getAttributes, so a fractional pan start
                                 // does not survive a save and reload.
-                                visualkonfig.startPan = Convert.ToInt32(attribut.Value.ToString());
+                                visualkonfig.startPan = Convert.ToInt32(attribut.Value);
                                 break;
                             case "starttilt":
                                 visualkonfig.startTilt = Convert.ToInt32(attribut.Value);
