@@ -414,9 +414,7 @@ namespace Lichtsteuerung
         /// <returns></returns>
         public override IEnumerable<DMXBefehl> getDefaultCommand()
         {
-            List<DMXBefehl> testlist = new List<DMXBefehl>();
-
-            return testlist;
+            return new List<DMXBefehl>();
         }
 
 
