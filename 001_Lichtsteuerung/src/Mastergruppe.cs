@@ -40,8 +40,7 @@ namespace Lichtsteuerung
         /// </summary>
         public override IEnumerable<DMXBefehl> getDefaultCommand()
         {
-            List<DMXBefehl> dmxwerte = new List<DMXBefehl>();
-            return dmxwerte;
+            return new List<DMXBefehl>();
         }
     }
 }
