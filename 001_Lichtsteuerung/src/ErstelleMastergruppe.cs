@@ -6,13 +6,13 @@ namespace Lichtsteuerung
 {
     public partial class ErstelleMastergruppe : Form
     {
-        Mastergruppe mk2;
+        Mastergruppe mastergruppe;
         TreeNode treeNode;
         MainForm mainform;
-        public ErstelleMastergruppe(Mastergruppe mk2, TreeNode treeNode, MainForm mainform)
+        public ErstelleMastergruppe(Mastergruppe mastergruppe, TreeNode treeNode, MainForm mainform)
         {
             InitializeComponent();
-            this.mk2 = mk2;
+            this.mastergruppe = mastergruppe;
             this.treeNode = treeNode;
             this.mainform = mainform;
             foreach (TreeNode n in treeNode.Nodes)
@@ -50,15 +50,15 @@ namespace Lichtsteuerung
                 // The first chosen fixture is the template, giving the group its name and one
                 // master element per channel.
                 DMXGruppe dg = getGruppe(lbGewaehlt.Items[0].ToString());
-                mk2.Text = dg.gruppenname;
+                mastergruppe.Text = dg.gruppenname;
                 int nummer = 0;
                 foreach (DMXElement element in dg.Nodes)
                 {
                     // Each master element takes a fresh id from the shared counter, so ids go on
                     // rising across groups.
                     Masterelement meu = new Masterelement(element.Text, null, mainform.idcounter++, mainform);
-                    mk2.Nodes.Add(meu);
-                    meu.mastergruppe = mk2;
+                    mastergruppe.Nodes.Add(meu);
+                    meu.mastergruppe = mastergruppe;
                     meu.gui = element.gui;
                     meu.dropdownwerte = new System.Collections.ArrayList();
                     // Dropdown values and images are copied into new collections, so later edits
@@ -81,7 +81,7 @@ namespace Lichtsteuerung
                     // throws here.
                     foreach (string s in lbGewaehlt.Items)
                     {
-                        ((Masterelement)mk2.Nodes[nummer]).kanaele.Add((DMXElement)getGruppe(s).Nodes[nummer]);
+                        ((Masterelement)mastergruppe.Nodes[nummer]).kanaele.Add((DMXElement)getGruppe(s).Nodes[nummer]);
                     }
                     nummer++;
                 }
