@@ -56,24 +56,24 @@ namespace Lichtsteuerung
                 {
                     // Each master element takes a fresh id from the shared counter, so ids go on
                     // rising across groups.
-                    Masterelement meu = new Masterelement(element.Text, null, mainform.idcounter++, mainform);
-                    mastergruppe.Nodes.Add(meu);
-                    meu.mastergruppe = mastergruppe;
-                    meu.gui = element.gui;
-                    meu.dropdownwerte = new System.Collections.ArrayList();
+                    Masterelement masterelement = new Masterelement(element.Text, null, mainform.idcounter++, mainform);
+                    mastergruppe.Nodes.Add(masterelement);
+                    masterelement.mastergruppe = mastergruppe;
+                    masterelement.gui = element.gui;
+                    masterelement.dropdownwerte = new System.Collections.ArrayList();
                     // Dropdown values and images are copied into new collections, so later edits
                     // to the group leave the template fixture's lists unchanged.
                     foreach (object ob in element.dropdownwerte)
                     {
-                        meu.dropdownwerte.Add(ob);
+                        masterelement.dropdownwerte.Add(ob);
                     }
-                    meu.buttonnormalwert = element.buttonnormalwert;
-                    meu.buttongeklicktwert = element.buttongeklicktwert;
-                    meu.ausrichtung = element.ausrichtung;
-                    meu.bilder = new List<DMXBild>(); 
+                    masterelement.buttonnormalwert = element.buttonnormalwert;
+                    masterelement.buttongeklicktwert = element.buttongeklicktwert;
+                    masterelement.ausrichtung = element.ausrichtung;
+                    masterelement.bilder = new List<DMXBild>(); 
                     foreach (DMXBild bild in element.bilder)
                     {
-                        meu.bilder.Add(bild.copy());
+                        masterelement.bilder.Add(bild.copy());
                     }
                     // Channel nummer of every chosen fixture, the template included, is attached
                     // to master element nummer. This relies on all fixtures having the same
