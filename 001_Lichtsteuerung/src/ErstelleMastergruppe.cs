@@ -89,20 +89,20 @@ namespace Lichtsteuerung
         }
 
         /// <summary>
-        /// Returns the first child group whose text equals p, or null if none matches.
+        /// Returns the first child group whose text equals gruppentext, or null if none matches.
         /// </summary>
-        private DMXGruppe getGruppe(string p)
+        private DMXGruppe getGruppe(string gruppentext)
         {
-            DMXGruppe ret_val = null;
+            DMXGruppe gruppe = null;
             foreach (DMXGruppe d in treeNode.Nodes)
             {
-                if (d.Text == p)
+                if (d.Text == gruppentext)
                 {
-                    ret_val = d;
+                    gruppe = d;
                     break;
                 }
             }
-            return ret_val;
+            return gruppe;
         }
     }
 }
