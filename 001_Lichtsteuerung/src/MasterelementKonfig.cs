@@ -141,22 +141,22 @@ namespace Lichtsteuerung
 
         protected override void bKanalHinzufuegen_Click(object sender, EventArgs e)
         {
-            Kanalauswahl kanaele = new Kanalauswahl(DMXElemente);
+            Kanalauswahl kanalauswahl = new Kanalauswahl(DMXElemente);
             foreach (DMXElement d in this.masterelement.kanaele)
             {
-                kanaele.lbAusgewaehlt.Items.Add(d);
+                kanalauswahl.lbAusgewaehlt.Items.Add(d);
             }
             // The dialog starts with the current channels. Whatever its selection holds afterwards
             // replaces kanaele, however the dialog was closed.
-            kanaele.ShowDialog(this);
+            kanalauswahl.ShowDialog(this);
             lbClientKanaele.Items.Clear();
             this.masterelement.kanaele.Clear();
-            foreach (DMXElement d in kanaele.lbAusgewaehlt.Items)
+            foreach (DMXElement d in kanalauswahl.lbAusgewaehlt.Items)
             {
                 lbClientKanaele.Items.Add(d);
                 this.masterelement.kanaele.Add(d);
             }
-            kanaele.Dispose();
+            kanalauswahl.Dispose();
 
         }
         /// <summary>
