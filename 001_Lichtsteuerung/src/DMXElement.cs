@@ -477,7 +477,7 @@ namespace Lichtsteuerung
 
                 }
 				((IUserControl)gui).setWerte();
-                bool followerexist=false;
+                bool gefunden=false;
                 // The first tab whose Text matches gets the control. Its first child control must
                 // be a Panel, because the cast depends on it.
                 foreach (TabPage page in tabControl.Controls)
@@ -495,7 +495,7 @@ namespace Lichtsteuerung
                             gui2.Left = this.guiLeft+gui.Width+10;
                             gui2.Top = this.guiTop;
                         }
-                        followerexist = true;
+                        gefunden = true;
                         
                         break;
                     }
@@ -503,7 +503,7 @@ namespace Lichtsteuerung
                 }
                 // This stays false when no tab carries the panel name. The control is then created
                 // but never shown.
-                this.istAufGui = followerexist;
+                this.istAufGui = gefunden;
 
             }
         }
@@ -820,7 +820,7 @@ namespace Lichtsteuerung
         private int getKanal1()
         {
             int value=0;
-            if ((bool)this.relativ)
+            if (this.relativ)
                 value = this.dmxGruppe.kanal;
 
             value = value + this.kanal;
@@ -831,7 +831,7 @@ namespace Lichtsteuerung
         private int getKanal2()
         {
             int value = 0;
-            if ((bool)this.relativ)
+            if (this.relativ)
                 value = this.dmxGruppe.kanal;
 
             value = value + this.kanal2;
@@ -841,7 +841,7 @@ namespace Lichtsteuerung
 		private int getKanal3()
         {
             int value = 0;
-            if ((bool)this.relativ)
+            if (this.relativ)
                 value =this. dmxGruppe.kanal;
 
             value = value + this.kanal3;
@@ -851,7 +851,7 @@ namespace Lichtsteuerung
         public int getKanal116()
         {
             int value = 0;
-            if ((bool)this.relativ)
+            if (this.relativ)
                 value = this.dmxGruppe.kanal;
 
             value = value + this.kanal116;
@@ -861,7 +861,7 @@ namespace Lichtsteuerung
         private int getKanal216()
         {
             int value = 0;
-            if ((bool)this.relativ)
+            if (this.relativ)
                 value = this.dmxGruppe.kanal;
 
             value = value + this.kanal216;

@@ -6,13 +6,13 @@ namespace Lichtsteuerung
 {
     public partial class ErstelleMastergruppe : Form
     {
-        Mastergruppe mk2;
+        Mastergruppe mastergruppe;
         TreeNode treeNode;
         MainForm mainform;
-        public ErstelleMastergruppe(Mastergruppe mk2, TreeNode treeNode, MainForm mainform)
+        public ErstelleMastergruppe(Mastergruppe mastergruppe, TreeNode treeNode, MainForm mainform)
         {
             InitializeComponent();
-            this.mk2 = mk2;
+            this.mastergruppe = mastergruppe;
             this.treeNode = treeNode;
             this.mainform = mainform;
             foreach (TreeNode n in treeNode.Nodes)
@@ -50,30 +50,30 @@ namespace Lichtsteuerung
                 // The first chosen fixture is the template, giving the group its name and one
                 // master element per channel.
                 DMXGruppe dg = getGruppe(lbGewaehlt.Items[0].ToString());
-                mk2.Text = dg.gruppenname;
+                mastergruppe.Text = dg.gruppenname;
                 int nummer = 0;
                 foreach (DMXElement element in dg.Nodes)
                 {
                     // Each master element takes a fresh id from the shared counter, so ids go on
                     // rising across groups.
-                    Masterelement meu = new Masterelement(element.Text, null, mainform.idcounter++, mainform);
-                    mk2.Nodes.Add(meu);
-                    meu.mastergruppe = mk2;
-                    meu.gui = element.gui;
-                    meu.dropdownwerte = new System.Collections.ArrayList();
+                    Masterelement masterelement = new Masterelement(element.Text, null, mainform.idcounter++, mainform);
+                    mastergruppe.Nodes.Add(masterelement);
+                    masterelement.mastergruppe = mastergruppe;
+                    masterelement.gui = element.gui;
+                    masterelement.dropdownwerte = new System.Collections.ArrayList();
                     // Dropdown values and images are copied into new collections, so later edits
                     // to the group leave the template fixture's lists unchanged.
                     foreach (object ob in element.dropdownwerte)
                     {
-                        meu.dropdownwerte.Add(ob);
+                        masterelement.dropdownwerte.Add(ob);
                     }
-                    meu.buttonnormalwert = element.buttonnormalwert;
-                    meu.buttongeklicktwert = element.buttongeklicktwert;
-                    meu.ausrichtung = element.ausrichtung;
-                    meu.bilder = new List<DMXBild>(); 
+                    masterelement.buttonnormalwert = element.buttonnormalwert;
+                    masterelement.buttongeklicktwert = element.buttongeklicktwert;
+                    masterelement.ausrichtung = element.ausrichtung;
+                    masterelement.bilder = new List<DMXBild>(); 
                     foreach (DMXBild bild in element.bilder)
                     {
-                        meu.bilder.Add(bild.copy());
+                        masterelement.bilder.Add(bild.copy());
                     }
                     // Channel nummer of every chosen fixture, the template included, is attached
                     // to master element nummer. This relies on all fixtures having the same
@@ -81,7 +81,7 @@ namespace Lichtsteuerung
                     // throws here.
                     foreach (string s in lbGewaehlt.Items)
                     {
-                        ((Masterelement)mk2.Nodes[nummer]).kanaele.Add((DMXElement)getGruppe(s).Nodes[nummer]);
+                        ((Masterelement)mastergruppe.Nodes[nummer]).kanaele.Add((DMXElement)getGruppe(s).Nodes[nummer]);
                     }
                     nummer++;
                 }
@@ -89,20 +89,20 @@ namespace Lichtsteuerung
         }
 
         /// <summary>
-        /// Returns the first child group whose text equals p, or null if none matches.
+        /// Returns the first child group whose text equals gruppentext, or null if none matches.
         /// </summary>
-        private DMXGruppe getGruppe(string p)
+        private DMXGruppe getGruppe(string gruppentext)
         {
-            DMXGruppe ret_val = null;
+            DMXGruppe gruppe = null;
             foreach (DMXGruppe d in treeNode.Nodes)
             {
-                if (d.Text == p)
+                if (d.Text == gruppentext)
                 {
-                    ret_val = d;
+                    gruppe = d;
                     break;
                 }
             }
-            return ret_val;
+            return gruppe;
         }
     }
 }
