@@ -57,34 +57,34 @@ namespace SOLSALIN
         private float breiteBar;
 
 
-        private float f; 
+        private float richtungfloorWert; 
 
-        private float g; 
+        private float richtunghoeheWert; 
 
-        private float h;
-        private float j;
+        private float panWert;
+        private float tiltWert;
         private float richtungfloor
         {
-            get => f;
-            set => f = value;
+            get => richtungfloorWert;
+            set => richtungfloorWert = value;
         }
 
         private float richtunghoehe
         {
-            get => g; 
-            set => g = value;
+            get => richtunghoeheWert; 
+            set => richtunghoeheWert = value;
         }
 
         public float pan
         {
-            get => h;
-            set => h = value;
+            get => panWert;
+            set => panWert = value;
 
         }
         public float tilt
         {
-            get => j;
-            set => j = value;
+            get => tiltWert;
+            set => tiltWert = value;
         }
         /// <summary>
         /// Initialisiert das Lichtobjekt.
