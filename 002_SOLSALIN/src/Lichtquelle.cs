@@ -380,10 +380,9 @@ namespace SOLSALIN
         {
             // This intersects the ray with the floor plane y = -1.1. For example, a start at y =
             // 0.5 with direction y = -1 gives r = 1.6, and the point lands at y = -1.1.
-            float r = 0;
             // If the direction's y is zero, the division yields infinity or NaN, and the returned
             // point has those components.
-            r = (-ortvector.Y - 1.1f) / (richtungsvektor.Y);
+            float r = (-ortvector.Y - 1.1f) / (richtungsvektor.Y);
             // Taking the absolute value keeps r non-negative, so the result always lies on the
             // ray's forward side. It reaches y = -1.1 only when the direction points downward.
             r = Math.Abs(r);
