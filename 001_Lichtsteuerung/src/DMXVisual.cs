@@ -212,7 +212,7 @@ namespace Lichtsteuerung
                         case "dimmer":                           
                             // The dimmer is scaled to 0 to 1 from an 8-bit value: 255 gives 1 and
                             // therefore alpha 100.
-                            visualkonfig.dimmer =  (float)befehl.wert / 255F;
+                            visualkonfig.dimmer =  befehl.wert / 255F;
                             color = Color.FromArgb((int)(visualkonfig.dimmer * 100), visualkonfig.farbe.R, visualkonfig.farbe.G, visualkonfig.farbe.B);
                             BoxAppRun.changeColor(visualkonfig.id, color);
                             break;
