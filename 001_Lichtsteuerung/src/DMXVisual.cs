@@ -359,9 +359,9 @@ namespace Lichtsteuerung
             BoxAppRun.changeColor(id, farbe);
         }
 
-        internal void setOptionen(Color color1, Color color2, Color color3)
+        internal void setOptionen(Color farbeKachel1, Color farbeKachel2, Color farbeHintergrund)
         {
-            BoxAppRun.setOptionen(color1, color2, color3);
+            BoxAppRun.setOptionen(farbeKachel1, farbeKachel2, farbeHintergrund);
         }
     }
 }
