@@ -190,7 +190,7 @@ namespace Lichtsteuerung
             {
                 ((UserControl)instanz.start).Dispose();
             }
-            instanz = new DMXInstanz(mainform.dmx,null, (DMXElement)visualkonfig.farbekanal, null, null, mainform,0);
+            instanz = new DMXInstanz(mainform.dmx,null, visualkonfig.farbekanal, null, null, mainform,0);
             gbFarbe.Controls.Add((UserControl)instanz.start);
             ((UserControl)instanz.start).Left = cbColorPickerKanal.Left;
             ((UserControl)instanz.start).Top = cbColorPickerKanal.Top + cbColorPickerKanal.Height + 10;
@@ -456,11 +456,11 @@ namespace Lichtsteuerung
                 
                 // 0° points right and angles grow counterclockwise. Screen y grows downward, so
                 // the sine is subtracted. On a 100×100 panel, 90° draws from (50,50) up to (50,0).
-                e.Graphics.DrawLine(p2, (float)width, (float)height, (float)width + Mathf.Cos((float)(((float)nudPan.Value) * Mathf.PI / 180.0f)) * width, (float)height - Mathf.Sin((float)(((float)nudPan.Value) * Mathf.PI / 180.0f)) * height);
+                e.Graphics.DrawLine(p2, width, height, width + Mathf.Cos((float)nudPan.Value * Mathf.PI / 180.0f) * width, height - Mathf.Sin((float)nudPan.Value * Mathf.PI / 180.0f) * height);
             }
             else
             {
-                e.Graphics.DrawLine(p2, (float)width, (float)height, (float)width + Mathf.Cos((float)(((float)nudTilt.Value) * Mathf.PI / 180.0f)) * width, (float)height - Mathf.Sin((float)(((float)nudTilt.Value) * Mathf.PI / 180.0f)) * height);
+                e.Graphics.DrawLine(p2, width, height, width + Mathf.Cos((float)nudTilt.Value * Mathf.PI / 180.0f) * width, height - Mathf.Sin((float)nudTilt.Value * Mathf.PI / 180.0f) * height);
             }
         }
 
