@@ -442,12 +442,12 @@ namespace Lichtsteuerung
         {
             // One paint handler serves both dials; panel1 draws pan, any other panel draws tilt.
             Panel panel = (Panel)sender;
-            int width = panel.Width / 2;
-            int height = panel.Height / 2;
+            int halbeBreite = panel.Width / 2;
+            int halbeHoehe = panel.Height / 2;
             Pen p = new Pen(Color.Black);
             e.Graphics.DrawEllipse(p, 10, 10, panel.Width - 20, panel.Height - 20);
-            e.Graphics.DrawLine(p, 0, height, panel.Width, height);
-            e.Graphics.DrawLine(p, width, 0, width, panel.Height);
+            e.Graphics.DrawLine(p, 0, halbeHoehe, panel.Width, halbeHoehe);
+            e.Graphics.DrawLine(p, halbeBreite, 0, halbeBreite, panel.Height);
             e.Graphics.DrawLine(p, 0, 0, panel.Width, panel.Height);
             e.Graphics.DrawLine(p, panel.Width, 0, 0, panel.Height);
             Pen p2 = new Pen(Color.Red);
@@ -456,11 +456,11 @@ namespace Lichtsteuerung
                 
                 // 0° points right and angles grow counterclockwise. Screen y grows downward, so
                 // the sine is subtracted. On a 100×100 panel, 90° draws from (50,50) up to (50,0).
-                e.Graphics.DrawLine(p2, width, height, width + Mathf.Cos((float)nudPan.Value * Mathf.PI / 180.0f) * width, height - Mathf.Sin((float)nudPan.Value * Mathf.PI / 180.0f) * height);
+                e.Graphics.DrawLine(p2, halbeBreite, halbeHoehe, halbeBreite + Mathf.Cos((float)nudPan.Value * Mathf.PI / 180.0f) * halbeBreite, halbeHoehe - Mathf.Sin((float)nudPan.Value * Mathf.PI / 180.0f) * halbeHoehe);
             }
             else
             {
-                e.Graphics.DrawLine(p2, width, height, width + Mathf.Cos((float)nudTilt.Value * Mathf.PI / 180.0f) * width, height - Mathf.Sin((float)nudTilt.Value * Mathf.PI / 180.0f) * height);
+                e.Graphics.DrawLine(p2, halbeBreite, halbeHoehe, halbeBreite + Mathf.Cos((float)nudTilt.Value * Mathf.PI / 180.0f) * halbeBreite, halbeHoehe - Mathf.Sin((float)nudTilt.Value * Mathf.PI / 180.0f) * halbeHoehe);
             }
         }
 
