@@ -482,23 +482,23 @@ namespace Lichtsteuerung
                 // angle matches the drawn dial.
                 double x = e.X - panel1.Width / 2;
                 double y = panel1.Height / 2 - e.Y;
-                double r = Math.Atan2(y, x) * 180 / Math.PI;
+                double winkel = Math.Atan2(y, x) * 180 / Math.PI;
                 // Atan2 returns -180..180. A point right of and below the centre, x=10, y=-10,
                 // gives -45°, which becomes 315°.
-                if (r < 0)
+                if (winkel < 0)
                 {
-                    r = r + 360.0;
+                    winkel = winkel + 360.0;
                 }
-                if (r > 360)
+                if (winkel > 360)
                 {
-                    r = r % 360.0;
+                    winkel = winkel % 360.0;
                 }
                 // Value is only assigned inside the spinner's limits, because NumericUpDown throws
                 // outside them. The assignment fires nudPan_ValueChanged and rebuilds the preview.
-                if ((decimal)r >= nudPan.Minimum && (decimal)r <= nudPan.Maximum)
+                if ((decimal)winkel >= nudPan.Minimum && (decimal)winkel <= nudPan.Maximum)
                 {
-                    visualkonfig.startPan = (float)r;
-                    nudPan.Value = (decimal)r;
+                    visualkonfig.startPan = (float)winkel;
+                    nudPan.Value = (decimal)winkel;
                 }
                 panel1.Invalidate();
             }
@@ -520,20 +520,20 @@ namespace Lichtsteuerung
             {
                 double x = e.X - panel2.Width / 2;
                 double y = panel2.Height / 2 - e.Y;
-                double r = Math.Atan2(y, x) * 180 / Math.PI;
-                if (r < 0)
+                double winkel = Math.Atan2(y, x) * 180 / Math.PI;
+                if (winkel < 0)
                 {
-                    r = r + 360.0;
+                    winkel = winkel + 360.0;
                 }
-                if (r > 360)
+                if (winkel > 360)
                 {
-                    r = r % 360.0;
+                    winkel = winkel % 360.0;
                 }
                 // Same limit check as the pan dial, applied to the tilt spinner.
-                if ((decimal)r >= nudTilt.Minimum && (decimal)r <= nudTilt.Maximum)
+                if ((decimal)winkel >= nudTilt.Minimum && (decimal)winkel <= nudTilt.Maximum)
                 {
-                    visualkonfig.startTilt = (float)r;
-                    nudTilt.Value = (decimal)r;
+                    visualkonfig.startTilt = (float)winkel;
+                    nudTilt.Value = (decimal)winkel;
                 }
                 panel2.Invalidate();
             }
