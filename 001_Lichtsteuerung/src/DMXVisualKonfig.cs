@@ -190,7 +190,7 @@ namespace Lichtsteuerung
             {
                 ((UserControl)instanz.start).Dispose();
             }
-            instanz = new DMXInstanz(mainform.dmx,null, (DMXElement)visualkonfig.farbekanal, null, null, mainform,0);
+            instanz = new DMXInstanz(mainform.dmx,null, visualkonfig.farbekanal, null, null, mainform,0);
             gbFarbe.Controls.Add((UserControl)instanz.start);
             ((UserControl)instanz.start).Left = cbColorPickerKanal.Left;
             ((UserControl)instanz.start).Top = cbColorPickerKanal.Top + cbColorPickerKanal.Height + 10;
@@ -442,12 +442,12 @@ namespace Lichtsteuerung
         {
             // One paint handler serves both dials; panel1 draws pan, any other panel draws tilt.
             Panel panel = (Panel)sender;
-            int width = panel.Width / 2;
-            int height = panel.Height / 2;
+            int halbeBreite = panel.Width / 2;
+            int halbeHoehe = panel.Height / 2;
             Pen p = new Pen(Color.Black);
             e.Graphics.DrawEllipse(p, 10, 10, panel.Width - 20, panel.Height - 20);
-            e.Graphics.DrawLine(p, 0, height, panel.Width, height);
-            e.Graphics.DrawLine(p, width, 0, width, panel.Height);
+            e.Graphics.DrawLine(p, 0, halbeHoehe, panel.Width, halbeHoehe);
+            e.Graphics.DrawLine(p, halbeBreite, 0, halbeBreite, panel.Height);
             e.Graphics.DrawLine(p, 0, 0, panel.Width, panel.Height);
             e.Graphics.DrawLine(p, panel.Width, 0, 0, panel.Height);
             Pen p2 = new Pen(Color.Red);
@@ -456,11 +456,11 @@ namespace Lichtsteuerung
                 
                 // 0° points right and angles grow counterclockwise. Screen y grows downward, so
                 // the sine is subtracted. On a 100×100 panel, 90° draws from (50,50) up to (50,0).
-                e.Graphics.DrawLine(p2, (float)width, (float)height, (float)width + Mathf.Cos((float)(((float)nudPan.Value) * Mathf.PI / 180.0f)) * width, (float)height - Mathf.Sin((float)(((float)nudPan.Value) * Mathf.PI / 180.0f)) * height);
+                e.Graphics.DrawLine(p2, halbeBreite, halbeHoehe, halbeBreite + Mathf.Cos((float)nudPan.Value * Mathf.PI / 180.0f) * halbeBreite, halbeHoehe - Mathf.Sin((float)nudPan.Value * Mathf.PI / 180.0f) * halbeHoehe);
             }
             else
             {
-                e.Graphics.DrawLine(p2, (float)width, (float)height, (float)width + Mathf.Cos((float)(((float)nudTilt.Value) * Mathf.PI / 180.0f)) * width, (float)height - Mathf.Sin((float)(((float)nudTilt.Value) * Mathf.PI / 180.0f)) * height);
+                e.Graphics.DrawLine(p2, halbeBreite, halbeHoehe, halbeBreite + Mathf.Cos((float)nudTilt.Value * Mathf.PI / 180.0f) * halbeBreite, halbeHoehe - Mathf.Sin((float)nudTilt.Value * Mathf.PI / 180.0f) * halbeHoehe);
             }
         }
 
@@ -482,23 +482,23 @@ namespace Lichtsteuerung
                 // angle matches the drawn dial.
                 double x = e.X - panel1.Width / 2;
                 double y = panel1.Height / 2 - e.Y;
-                double r = Math.Atan2(y, x) * 180 / Math.PI;
+                double winkel = Math.Atan2(y, x) * 180 / Math.PI;
                 // Atan2 returns -180..180. A point right of and below the centre, x=10, y=-10,
                 // gives -45°, which becomes 315°.
-                if (r < 0)
+                if (winkel < 0)
                 {
-                    r = r + 360.0;
+                    winkel = winkel + 360.0;
                 }
-                if (r > 360)
+                if (winkel > 360)
                 {
-                    r = r % 360.0;
+                    winkel = winkel % 360.0;
                 }
                 // Value is only assigned inside the spinner's limits, because NumericUpDown throws
                 // outside them. The assignment fires nudPan_ValueChanged and rebuilds the preview.
-                if ((decimal)r >= nudPan.Minimum && (decimal)r <= nudPan.Maximum)
+                if ((decimal)winkel >= nudPan.Minimum && (decimal)winkel <= nudPan.Maximum)
                 {
-                    visualkonfig.startPan = (float)r;
-                    nudPan.Value = (decimal)r;
+                    visualkonfig.startPan = (float)winkel;
+                    nudPan.Value = (decimal)winkel;
                 }
                 panel1.Invalidate();
             }
@@ -520,20 +520,20 @@ namespace Lichtsteuerung
             {
                 double x = e.X - panel2.Width / 2;
                 double y = panel2.Height / 2 - e.Y;
-                double r = Math.Atan2(y, x) * 180 / Math.PI;
-                if (r < 0)
+                double winkel = Math.Atan2(y, x) * 180 / Math.PI;
+                if (winkel < 0)
                 {
-                    r = r + 360.0;
+                    winkel = winkel + 360.0;
                 }
-                if (r > 360)
+                if (winkel > 360)
                 {
-                    r = r % 360.0;
+                    winkel = winkel % 360.0;
                 }
                 // Same limit check as the pan dial, applied to the tilt spinner.
-                if ((decimal)r >= nudTilt.Minimum && (decimal)r <= nudTilt.Maximum)
+                if ((decimal)winkel >= nudTilt.Minimum && (decimal)winkel <= nudTilt.Maximum)
                 {
-                    visualkonfig.startTilt = (float)r;
-                    nudTilt.Value = (decimal)r;
+                    visualkonfig.startTilt = (float)winkel;
+                    nudTilt.Value = (decimal)winkel;
                 }
                 panel2.Invalidate();
             }

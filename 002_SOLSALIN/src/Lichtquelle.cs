@@ -57,34 +57,34 @@ namespace SOLSALIN
         private float breiteBar;
 
 
-        private float f; 
+        private float richtungfloorWert; 
 
-        private float g; 
+        private float richtunghoeheWert; 
 
-        private float h;
-        private float j;
+        private float panWert;
+        private float tiltWert;
         private float richtungfloor
         {
-            get => f;
-            set => f = value;
+            get => richtungfloorWert;
+            set => richtungfloorWert = value;
         }
 
         private float richtunghoehe
         {
-            get => g; 
-            set => g = value;
+            get => richtunghoeheWert; 
+            set => richtunghoeheWert = value;
         }
 
         public float pan
         {
-            get => h;
-            set => h = value;
+            get => panWert;
+            set => panWert = value;
 
         }
         public float tilt
         {
-            get => j;
-            set => j = value;
+            get => tiltWert;
+            set => tiltWert = value;
         }
         /// <summary>
         /// Initialisiert das Lichtobjekt.
@@ -380,10 +380,9 @@ namespace SOLSALIN
         {
             // This intersects the ray with the floor plane y = -1.1. For example, a start at y =
             // 0.5 with direction y = -1 gives r = 1.6, and the point lands at y = -1.1.
-            float r = 0;
             // If the direction's y is zero, the division yields infinity or NaN, and the returned
             // point has those components.
-            r = (-ortvector.Y - 1.1f) / (richtungsvektor.Y);
+            float r = (-ortvector.Y - 1.1f) / (richtungsvektor.Y);
             // Taking the absolute value keeps r non-negative, so the result always lies on the
             // ray's forward side. It reaches y = -1.1 only when the direction points downward.
             r = Math.Abs(r);
