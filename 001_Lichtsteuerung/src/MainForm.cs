@@ -827,41 +827,41 @@ namespace Lichtsteuerung {
 
 			//speichere die aktuelle Konfiguration ab
 			XmlDocument xmlspeicher = new XmlDocument();
-			XmlElement projektname = xmlspeicher.CreateElement("DMXProjekt");
-			xmlspeicher.AppendChild(projektname);
+			XmlElement projektNode = xmlspeicher.CreateElement("DMXProjekt");
+			xmlspeicher.AppendChild(projektNode);
 			XmlAttribute att = xmlspeicher.CreateAttribute("Version");
 			att.InnerText = "2";
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("StateCount");
 			att.InnerText = "" + stateIdCount;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("instanzcounter");
 			att.InnerText = "" + projektinstanzcounter;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("inOberflaeche");
 			att.InnerText = "" + inOberflächeToolStripMenuItem.Checked;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("Monitor1");
 			att.InnerText = "" + tsmMonitor1.Checked;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("Monitor2");
 			att.InnerText = "" + tsmMonitor2.Checked;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("PositionX");
 			// The concatenation runs before "??" and never gives null, so the fallback does not
 			// apply.
 			att.InnerText = "" + tbPositionX.Text ?? "";
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("PositionY");
 			att.InnerText = "" + tbPositionY.Text ?? "";
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("Fullscreen");
 			att.InnerText = "" + cbFullscreen.Checked;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 
 			//Szenen speichern
 			XmlElement szenenNode = xmlspeicher.CreateElement("StateButtons");
-			projektname.AppendChild(szenenNode);
+			projektNode.AppendChild(szenenNode);
 			foreach (DMXState but in fszenen.pButton.Controls) {
 				// Scene names pass through kompatibel, so spaces, backslashes and "&" do not end
 				// up in element names.
@@ -896,32 +896,32 @@ namespace Lichtsteuerung {
 
 			//Abläufe speichern
 			szenenNode = xmlspeicher.CreateElement("Ablaeufe");
-			projektname.AppendChild(szenenNode);
+			projektNode.AppendChild(szenenNode);
 			foreach (Ablauf ablauf in fablauf.cbAblaeufe.Items) {
-				XmlElement without = xmlspeicher.CreateElement("Ablauf");
+				XmlElement ablaufNode = xmlspeicher.CreateElement("Ablauf");
 				// The timeline name is stored as the text content of its element. Loading
 				// recognises that name by the Text node type.
-				without.InnerText = ablauf.Name;
-				szenenNode.AppendChild(without);
+				ablaufNode.InnerText = ablauf.Name;
+				szenenNode.AppendChild(ablaufNode);
 
 				att = xmlspeicher.CreateAttribute("Musik");
 				att.InnerText = ablauf.musik;
-				without.Attributes.Append(att);
+				ablaufNode.Attributes.Append(att);
 
 				att = xmlspeicher.CreateAttribute("default");
 				att.InnerText = "" + ablauf.defaultset;
-				without.Attributes.Append(att);
+				ablaufNode.Attributes.Append(att);
 
 				att = xmlspeicher.CreateAttribute("endeset");
 				att.InnerText = "" + ablauf.endeset;
-				without.Attributes.Append(att);
+				ablaufNode.Attributes.Append(att);
 
 				att = xmlspeicher.CreateAttribute("infos");
 				att.InnerText = ablauf.info;
-				without.Attributes.Append(att);
+				ablaufNode.Attributes.Append(att);
 
 				XmlElement instanzenNode = xmlspeicher.CreateElement("Instanzen");
-				without.AppendChild(instanzenNode);
+				ablaufNode.AppendChild(instanzenNode);
 				XmlElement instanz;
 				DMXInstanz ins;
 				foreach (Object d in ablauf.pbAblauf.Controls) {
@@ -933,7 +933,7 @@ namespace Lichtsteuerung {
 
 			}
 			szenenNode = xmlspeicher.CreateElement("Variablen");
-			projektname.AppendChild(szenenNode);
+			projektNode.AppendChild(szenenNode);
 			foreach (DMXVariable variable in fvariablen.pVariablen.Controls) {
 				XmlElement xml = xmlspeicher.CreateElement(variable.Text.Replace(" ", "_"));
 				variable.makeXML(xml, xmlspeicher);
@@ -941,7 +941,7 @@ namespace Lichtsteuerung {
 			}
 			//Mappings
 			szenenNode = xmlspeicher.CreateElement("Mappings");
-			projektname.AppendChild(szenenNode);
+			projektNode.AppendChild(szenenNode);
 			mappings.makeXML(szenenNode, xmlspeicher);
 			if (File.Exists(saveFileDialog.FileName)) {
 				// findet die erste freie Nummer für eine Kopie.
