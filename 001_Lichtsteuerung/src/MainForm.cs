@@ -133,8 +133,8 @@ namespace Lichtsteuerung {
 			konfig = new XmlDocument();
 			try {
 				konfig.Load(Application.StartupPath + "\\Lichttroymekonfig.xml");
-			} catch (Exception e3) {
-				MessageBox.Show("Die Konfigurationsdatei konnte nicht geöffnet werden.\n\n" + e3);
+			} catch (Exception ex) {
+				MessageBox.Show("Die Konfigurationsdatei konnte nicht geöffnet werden.\n\n" + ex);
 				System.Windows.Forms.Application.Exit();
 			}
 			XmlNode root = konfig.FirstChild;
@@ -155,14 +155,14 @@ namespace Lichtsteuerung {
 				kachel1 = getFarbeDMXVisual(root.Attributes, "kachel1");
 				kachel2 = getFarbeDMXVisual(root.Attributes, "kachel2");
 				hintergrund = getFarbeDMXVisual(root.Attributes, "hintergrund");
-			} catch (Exception ef) {
-				MessageBox.Show("comName bis hintergrund nicht gefunden\n\n" + ef);
+			} catch (Exception ex) {
+				MessageBox.Show("comName bis hintergrund nicht gefunden\n\n" + ex);
 			}
 			
 			try {
 				dmx = new DMX();
-			} catch (Exception ed) {
-				MessageBox.Show("DMX konnte nicht gestartet werden." + ed);
+			} catch (Exception ex) {
+				MessageBox.Show("DMX konnte nicht gestartet werden." + ex);
 			}
 	
 			dmxports(comName);
@@ -1110,10 +1110,10 @@ namespace Lichtsteuerung {
 														fablauf.mci.SetTimeFormat("ms", aktivablauf.MusikVideodatei);
 														//erstelle das Array der DMX- Befehle
 														aktivablauf.dmxwerte = new List<DMXBefehl>[Convert.ToInt64(fablauf.mci.GetLength(aktivablauf.MusikVideodatei)) / 250 + 100];
-													} catch (Exception zzf) {
+													} catch (Exception ex) {
 														// im Fehlerfall
 														MessageBox.Show("Die Musik " + aktivablauf.musik + " für den Ablauf " + aktivablauf.MusikVideodatei + " wurde nicht gefunden." +
-															"\nBitte laden Sie eine neue Datei zur Medienwiedergabe.\n" + zzf.Message,
+															"\nBitte laden Sie eine neue Datei zur Medienwiedergabe.\n" + ex.Message,
 															"MCI Error");
 														if (aktivablauf != null) {
 															fablauf.mci.Close(aktivablauf.MusikVideodatei);
