@@ -1139,14 +1139,14 @@ namespace Lichtsteuerung {
 															break;
 														}
 													case "Master": {
-															int melementld = Convert.ToInt32(instanzen.Attributes.GetNamedItem("Masterelement").Value);
-															int ids = Convert.ToInt32(instanzen.Attributes.GetNamedItem("id").Value);
+															int melementId = Convert.ToInt32(instanzen.Attributes.GetNamedItem("Masterelement").Value);
+															int id = Convert.ToInt32(instanzen.Attributes.GetNamedItem("id").Value);
 															// Entries whose master element is no longer in the
 															// tree are left out without a message.
-															Masterelement mel = (Masterelement)getElement(melementld, "Masterelement");
+															Masterelement mel = (Masterelement)getElement(melementId, "Masterelement");
 															if (mel != null) {
 																aktivinstanz = new DMXInstanz(dmx, fvariablen.pVariablen.Controls,
-																	mel, aktivablauf.pbAblauf.Controls, fablauf.linstanzpos, null, ids);
+																	mel, aktivablauf.pbAblauf.Controls, fablauf.linstanzpos, null, id);
 																aktivinstanz.setAttributes(instanzen);
 																aktivinstanz.ContextMenuStrip = fablauf.contextMenuInstanz;
 																aktivablauf.pbAblauf.Controls.Add(aktivinstanz);
