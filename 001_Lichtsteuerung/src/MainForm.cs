@@ -194,7 +194,7 @@ namespace Lichtsteuerung {
 			DMXGruppe gruppe;
 			Mastergruppe mastgruppe;
 			Masterelement mastelement;
-			TreeNode gternode;
+			TreeNode grundknoten;
 			// The subforms are created before this loop, because the DMXElemente, TabPages and
 			// Panel* sections write straight into fdirekt, fszenen, fvariablen, fsound and
 			// fablauf.
@@ -207,8 +207,8 @@ namespace Lichtsteuerung {
 				switch (konfgruppe.Name) {
 					case "DMXElemente": {
 
-							gternode = new TreeNode(konfgruppe.Name.Replace('_', ' '));
-							tvElements.Nodes.Add(gternode);
+							grundknoten = new TreeNode(konfgruppe.Name.Replace('_', ' '));
+							tvElements.Nodes.Add(grundknoten);
 
 							foreach (XmlNode konfgerät in konfgruppe) {
 								// <Gruppe>
@@ -222,7 +222,7 @@ namespace Lichtsteuerung {
 								if (gruppe.id == 0) {
 									gruppe.id = gruppenIdcounter++;
 								}
-								gternode.Nodes.Add(gruppe);
+								grundknoten.Nodes.Add(gruppe);
 								foreach (XmlNode kanal in konfgerät) {
 									//<Kanal>
 									if (kanal.Name != "visualkonfig") {
@@ -252,14 +252,14 @@ namespace Lichtsteuerung {
 					// the channel lists hold nulls.
 					case "DMXMaster": {
 
-							gternode = new TreeNode(konfgruppe.Name.Replace("_", " "));
-							tvElements.Nodes.Add(gternode);
+							grundknoten = new TreeNode(konfgruppe.Name.Replace("_", " "));
+							tvElements.Nodes.Add(grundknoten);
 
 							foreach (XmlNode mastergruppe in konfgruppe) {
 								// <Gruppe>
 								mastgruppe = new Mastergruppe(mastergruppe.Name.Replace('_', ' '));
 								mastgruppe.setAttributes(mastergruppe);
-								gternode.Nodes.Add(mastgruppe);
+								grundknoten.Nodes.Add(mastgruppe);
 								foreach (XmlNode werte in mastergruppe) {
 									//<Kanal>
 									mastelement = new Masterelement(werte.Name.Replace('_', ' '), fdirekt.tabControl1, 0, this);
@@ -416,9 +416,9 @@ namespace Lichtsteuerung {
 			// handled last, so it ends up on top. Orders outside 0..5 are never brought to the
 			// front here.
 			for (int counter = 5; counter >= 0; counter--) {
-				foreach (ISubform odx in formliste) {
-					if (odx.getOrder() == counter) {
-						odx.BringToFront();
+				foreach (ISubform fenster in formliste) {
+					if (fenster.getOrder() == counter) {
+						fenster.BringToFront();
 					}
 				}
 			}
