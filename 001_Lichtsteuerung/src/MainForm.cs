@@ -1477,11 +1477,11 @@ namespace Lichtsteuerung {
 			contextMenuStrip1.Close();
 			String menu = e.ClickedItem.Text;
 			TreeNode node = null;
-			DMXObject temp = null;
+			DMXObject auswahl = null;
 			// A cast from TreeNode to DMXObject fails for the plain root nodes. In that case the
-			// node goes into node and temp stays null.
+			// node goes into node and auswahl stays null.
 			try {
-				temp = (DMXObject)tvElements.SelectedNode;
+				auswahl = (DMXObject)tvElements.SelectedNode;
 			} catch (Exception) {
 				node = tvElements.SelectedNode;
 			}
@@ -1489,14 +1489,14 @@ namespace Lichtsteuerung {
 			switch (menu) {
 				case "Gruppe ändern": {
 
-						konfig = new GruppenKonfig(temp, tvElements.Nodes[0]);
+						konfig = new GruppenKonfig(auswahl, tvElements.Nodes[0]);
 						konfig.ShowDialog(this);
 						konfigChanged = true;
 						break;
 					}
 				case "Mastergruppe ändern": {
 						
-						konfig = new MastergruppenKonfig((Mastergruppe)temp, tvElements.Nodes[0]);
+						konfig = new MastergruppenKonfig((Mastergruppe)auswahl, tvElements.Nodes[0]);
 						konfig.ShowDialog(this);
 						konfigChanged = true;
 						break;
@@ -1529,16 +1529,16 @@ namespace Lichtsteuerung {
 					}
 				case "neues Masterelement": {
 						Masterelement mast = new Masterelement("neues Element",null,idcounter++,this);
-						temp.Nodes.Add(mast);
+						auswahl.Nodes.Add(mast);
 						mast.Text = "neues Element";
-						mast.mastergruppe = (Mastergruppe)temp;
+						mast.mastergruppe = (Mastergruppe)auswahl;
 						MasterelementKonfig mkonfig = new MasterelementKonfig(mast, tvElements.Nodes[0]);
 						mkonfig.ShowDialog(this);
 						konfigChanged = true;
 						break;
 					}
 				case "Masterelement ändern": {
-						konfig = new MasterelementKonfig((Masterelement)temp, tvElements.Nodes[0]);
+						konfig = new MasterelementKonfig((Masterelement)auswahl, tvElements.Nodes[0]);
 						konfig.ShowDialog(this);
 						konfigChanged = true;
 						updateDMXDefault();
@@ -1549,11 +1549,11 @@ namespace Lichtsteuerung {
 						break;
 					}
 				case "Gerät speichern": {
-						((DMXGruppe)temp).saveGeraet();
+						((DMXGruppe)auswahl).saveGeraet();
 						break;
 					}
 				case "Kanal ändern": {
-						konfig = new ElementKonfig((DMXElement)temp, tvElements.Nodes[0]);
+						konfig = new ElementKonfig((DMXElement)auswahl, tvElements.Nodes[0]);
 						konfig.ShowDialog(this);
 						konfigChanged = true;
 						updateDMXDefault();
@@ -1562,8 +1562,8 @@ namespace Lichtsteuerung {
 					}
 				case "neuer Kanal": {
 						DMXElement element = new DMXElement("neuer Kanal", fdirekt.tabControl1, dmx, idcounter++, this);
-						temp.Nodes.Add(element);
-						element.dmxGruppe = (DMXGruppe)temp;
+						auswahl.Nodes.Add(element);
+						element.dmxGruppe = (DMXGruppe)auswahl;
 						// Assigns relativ its own value; nothing changes.
 						element.relativ = element.relativ ? true : false;
 						konfig = new ElementKonfig(element, tvElements.Nodes[0]);
@@ -1580,36 +1580,36 @@ namespace Lichtsteuerung {
 				case "Kopieren": {
 						kanalKopie = null;
 						gruppeKopie = null;
-						if (temp.GetType().ToString() == "Lichtsteuerung.DMXElement") {
-							kanalKopie = ((DMXElement)temp);
-						} else if (temp.GetType().ToString() == "Lichtsteuerung.DMXGruppe") {
-							gruppeKopie = ((DMXGruppe)temp);
+						if (auswahl.GetType().ToString() == "Lichtsteuerung.DMXElement") {
+							kanalKopie = ((DMXElement)auswahl);
+						} else if (auswahl.GetType().ToString() == "Lichtsteuerung.DMXGruppe") {
+							gruppeKopie = ((DMXGruppe)auswahl);
 						}
 						break;
 					}
 				case "Einfügen": {
 						// "Einfügen" adds the same node object that was copied, not a clone.
-						if (temp.GetType().ToString() == "Lichtsteuerung.DMXGruppe" & kanalKopie != null) {
-							temp.Nodes.Add(kanalKopie);
-						} else if (temp.GetType().ToString() == "System.Windows.Forms.TreeNode" & gruppeKopie != null) {
-							temp.Nodes.Add(gruppeKopie);
+						if (auswahl.GetType().ToString() == "Lichtsteuerung.DMXGruppe" & kanalKopie != null) {
+							auswahl.Nodes.Add(kanalKopie);
+						} else if (auswahl.GetType().ToString() == "System.Windows.Forms.TreeNode" & gruppeKopie != null) {
+							auswahl.Nodes.Add(gruppeKopie);
 						}
 						konfigChanged = true;
 						break;
 					}
 				case "nach oben": {
-						if (temp == null || temp.Parent == null) { return; }
+						if (auswahl == null || auswahl.Parent == null) { return; }
 						List<TreeNode> nodelist = new List<TreeNode>();
-						TreeNode parent = temp.Parent;
+						TreeNode parent = auswahl.Parent;
 						// The first node cannot move up, so the method stops.
-						if (parent.Nodes[0] == (Object)temp) {
+						if (parent.Nodes[0] == (Object)auswahl) {
 							return;
 						}
 						for (int i = 0; i < parent.Nodes.Count; i++) {
-							// Rebuilds the child list with temp placed in front of the node it
-							// used to follow. Example: A,B,C with temp = C gives A,C,B.
-							if (parent.Nodes.Count > (i + 1) && parent.Nodes[(i + 1)] == (Object)temp) { nodelist.Add(temp); }
-							if (parent.Nodes[i] != (Object)temp) { nodelist.Add(parent.Nodes[i]); }
+							// Rebuilds the child list with auswahl placed in front of the node it
+							// used to follow. Example: A,B,C with auswahl = C gives A,C,B.
+							if (parent.Nodes.Count > (i + 1) && parent.Nodes[(i + 1)] == (Object)auswahl) { nodelist.Add(auswahl); }
+							if (parent.Nodes[i] != (Object)auswahl) { nodelist.Add(parent.Nodes[i]); }
 						}
 						// Removing and re-adding the nodes is the reordering step, since the loop
 						// above only builds the new order.
@@ -1617,28 +1617,28 @@ namespace Lichtsteuerung {
 						foreach (TreeNode i in nodelist) {
 							parent.Nodes.Add(i);
 						}
-						tvElements.SelectedNode = temp;
+						tvElements.SelectedNode = auswahl;
 						konfigChanged = true;
 						break;
 					}
 				case "nach unten": {
-						if (temp == null || temp.Parent == null) { return; }
+						if (auswahl == null || auswahl.Parent == null) { return; }
 						List<TreeNode> nodelist = new List<TreeNode>();
-						TreeNode parent = temp.Parent;
-						if (parent.Nodes[parent.Nodes.Count - 1] == (Object)temp) {
+						TreeNode parent = auswahl.Parent;
+						if (parent.Nodes[parent.Nodes.Count - 1] == (Object)auswahl) {
 							return;
 						}
-						// Mirror of "nach oben": temp is placed right after the node that followed
-						// it. Example: A,B,C with temp = A gives B,A,C.
+						// Mirror of "nach oben": auswahl is placed right after the node that followed
+						// it. Example: A,B,C with auswahl = A gives B,A,C.
 						for (int i = 0; i < parent.Nodes.Count; i++) {
-							if (parent.Nodes[i] != (Object)temp) { nodelist.Add(parent.Nodes[i]); }
-							if ((i - 1) >= 0 && parent.Nodes[(i - 1)] == (Object)temp) { nodelist.Add(temp); }
+							if (parent.Nodes[i] != (Object)auswahl) { nodelist.Add(parent.Nodes[i]); }
+							if ((i - 1) >= 0 && parent.Nodes[(i - 1)] == (Object)auswahl) { nodelist.Add(auswahl); }
 						}
 						parent.Nodes.Clear();
 						foreach (TreeNode i in nodelist) {
 							parent.Nodes.Add(i);
 						}
-						tvElements.SelectedNode = temp;
+						tvElements.SelectedNode = auswahl;
 						konfigChanged = true;
 						break;
 					}
