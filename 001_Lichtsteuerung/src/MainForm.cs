@@ -1602,14 +1602,14 @@ namespace Lichtsteuerung {
 						List<TreeNode> nodelist = new List<TreeNode>();
 						TreeNode parent = auswahl.Parent;
 						// The first node cannot move up, so the method stops.
-						if (parent.Nodes[0] == (Object)auswahl) {
+						if (parent.Nodes[0] == auswahl) {
 							return;
 						}
 						for (int i = 0; i < parent.Nodes.Count; i++) {
 							// Rebuilds the child list with auswahl placed in front of the node it
 							// used to follow. Example: A,B,C with auswahl = C gives A,C,B.
-							if (parent.Nodes.Count > (i + 1) && parent.Nodes[(i + 1)] == (Object)auswahl) { nodelist.Add(auswahl); }
-							if (parent.Nodes[i] != (Object)auswahl) { nodelist.Add(parent.Nodes[i]); }
+							if (parent.Nodes.Count > (i + 1) && parent.Nodes[(i + 1)] == auswahl) { nodelist.Add(auswahl); }
+							if (parent.Nodes[i] != auswahl) { nodelist.Add(parent.Nodes[i]); }
 						}
 						// Removing and re-adding the nodes is the reordering step, since the loop
 						// above only builds the new order.
@@ -1625,14 +1625,14 @@ namespace Lichtsteuerung {
 						if (auswahl == null || auswahl.Parent == null) { return; }
 						List<TreeNode> nodelist = new List<TreeNode>();
 						TreeNode parent = auswahl.Parent;
-						if (parent.Nodes[parent.Nodes.Count - 1] == (Object)auswahl) {
+						if (parent.Nodes[parent.Nodes.Count - 1] == auswahl) {
 							return;
 						}
 						// Mirror of "nach oben": auswahl is placed right after the node that followed
 						// it. Example: A,B,C with auswahl = A gives B,A,C.
 						for (int i = 0; i < parent.Nodes.Count; i++) {
-							if (parent.Nodes[i] != (Object)auswahl) { nodelist.Add(parent.Nodes[i]); }
-							if ((i - 1) >= 0 && parent.Nodes[(i - 1)] == (Object)auswahl) { nodelist.Add(auswahl); }
+							if (parent.Nodes[i] != auswahl) { nodelist.Add(parent.Nodes[i]); }
+							if ((i - 1) >= 0 && parent.Nodes[(i - 1)] == auswahl) { nodelist.Add(auswahl); }
 						}
 						parent.Nodes.Clear();
 						foreach (TreeNode i in nodelist) {
