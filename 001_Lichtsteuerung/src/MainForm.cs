@@ -1660,10 +1660,10 @@ namespace Lichtsteuerung {
 			dmxdefault.Clear();
 			foreach (TreeNode elemente in tvElements.Nodes) {
 				foreach (TreeNode gruppe in elemente.Nodes) {
-					foreach (TreeNode gruppe2 in gruppe.Nodes) {
-						IEnumerable<DMXBefehl> ld = ((DMXObject)gruppe2).getDefaultCommand();
-						foreach (DMXBefehl ob in ld) {
-							dmxdefault.Add(ob);
+					foreach (TreeNode einzel in gruppe.Nodes) {
+						IEnumerable<DMXBefehl> befehle = ((DMXObject)einzel).getDefaultCommand();
+						foreach (DMXBefehl befehl in befehle) {
+							dmxdefault.Add(befehl);
 						}
 					}
 				}
