@@ -2002,24 +2002,24 @@ namespace Lichtsteuerung {
 				DMXVariable variable;
 				// The "Retry" answer is used as "for all": it sets a flag, so the remaining
 				// variables are created, or overwritten, without asking again.
-				bool nichtrausname = false;
-				bool nichtueberschreib = false;
+				bool alleAnlegen = false;
+				bool alleUeberschreiben = false;
 				bool neuanlegen = false;
 				bool ueberschreiben = false;
 				foreach (XmlNode datenbestand in rootNode) {
 					if (datenbestand.Name == "Variablen") {
 						foreach (XmlNode konfnode in datenbestand) {
 							int id = Convert.ToInt32(konfnode.Attributes.GetNamedItem("DMXElement").Value);
-							DMXVariable variable2 = new DMXVariable(konfnode.InnerText.Replace("_", " "),
+							DMXVariable importierteVariable = new DMXVariable(konfnode.InnerText.Replace("_", " "),
 								(DMXElement)getElement(id, "DMXElement"), dmx, fvariablen.pVariablen.Controls, this);
-							variable2.setAttributes(konfnode);
+							importierteVariable.setAttributes(konfnode);
 
 							//suche ob die Variable bereits existiert
 							variable = null;
 							// An existing variable is matched by its display text only.
-							foreach (DMXVariable newvariable in fvariablen.pVariablen.Controls) {
-								if (variable2.Text == newvariable.Text) {
-									variable = newvariable;
+							foreach (DMXVariable vorhandeneVariable in fvariablen.pVariablen.Controls) {
+								if (importierteVariable.Text == vorhandeneVariable.Text) {
+									variable = vorhandeneVariable;
 									break;
 								}
 							}
@@ -2027,7 +2027,7 @@ namespace Lichtsteuerung {
 							neuanlegen = false;
 							ueberschreiben = false;
 							if (variable == null) {//wenn neu angelegt werden muß
-								if (!nichtrausname) {//den Merker noch nicht gesetzt hat - fragen
+								if (!alleAnlegen) {//den Merker noch nicht gesetzt hat - fragen
 									Variablenanlage vana = new Variablenanlage();
 									vana.richTextBox1.Text = "Die Variable existiert imaktuellen Projekt nicht. Soll die Variable angelegt werden?";
 									switch (vana.ShowDialog(this)) {
@@ -2036,17 +2036,17 @@ namespace Lichtsteuerung {
 												break;
 											}
 										case DialogResult.Retry: {
-												nichtrausname = true;
+												alleAnlegen = true;
 												break;
 										}
 										case DialogResult.No: { break; }
 									}
 								}
-								if (nichtrausname || neuanlegen) {
-									fvariablen.pVariablen.Controls.Add(variable2);
+								if (alleAnlegen || neuanlegen) {
+									fvariablen.pVariablen.Controls.Add(importierteVariable);
 								}
 							} else {//wird überschrieben
-									if (!nichtueberschreib) {
+									if (!alleUeberschreiben) {
 									Variablenanlage vana = new Variablenanlage();
 									vana.richTextBox1.Text = "Die Variable existiert. \r\nSoll der Wert überschrieben werden?";
 									switch (vana.ShowDialog(this)) {
@@ -2055,15 +2055,15 @@ namespace Lichtsteuerung {
 												break;
 											}
 										case DialogResult.Retry: {
-												nichtueberschreib = true;
+												alleUeberschreiben = true;
 												break;
 											}
 										case DialogResult.No: { break; }
 									}
 								}
-								if (nichtueberschreib || ueberschreiben) {
-									variable.Wert = variable2.Wert;
-									variable.Wert2 = variable2.Wert2;
+								if (alleUeberschreiben || ueberschreiben) {
+									variable.Wert = importierteVariable.Wert;
+									variable.Wert2 = importierteVariable.Wert2;
 								}
 							}
 						}
