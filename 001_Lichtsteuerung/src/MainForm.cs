@@ -114,7 +114,7 @@ namespace Lichtsteuerung {
 		private int top = 0;
 		private int width = 0;
 		private int height = 0;
-		private byte global = 0;
+		private byte testwert = 0;
 		INOUTMappings mappings = new INOUTMappings();
 		bool mucAblaufVisible = false;
 		public Startform stform = new Startform();
@@ -1948,10 +1948,10 @@ namespace Lichtsteuerung {
 			int kanal = 2;
 			int kanalPlus = 2;
 			// Switches channel 2 between 0 and 255 on every click.
-			if (global == 0) global = 255; else global = 0;
+			if (testwert == 0) testwert = 255; else testwert = 0;
 			List<DMXBefehl> daten = new List<DMXBefehl>();
 			for (int i = kanal; i <= kanalPlus; i++) {
-				daten.Add(new DMXBefehl(new int[1] { i }, global, Type.Befehlsart.normal));
+				daten.Add(new DMXBefehl(new int[1] { i }, testwert, Type.Befehlsart.normal));
 			}
 			dmx.SendData(daten);
 		}
