@@ -478,7 +478,7 @@ namespace Lichtsteuerung {
 			foreach (string name in SerialPort.GetPortNames())//alle com-Ports auf der Maschine
 			{
 				comPort = new ToolStripMenuItem(name);
-				comPort.Click += COM3ToolStripMenuItemClick;
+				comPort.Click += SchnittstelleClick;
 				dmxmenu.DropDownItems.Add(comPort);
 				if (name == comName) {
 					comPort.Checked = true;
@@ -489,7 +489,7 @@ namespace Lichtsteuerung {
 
 			//uDMX hinzufügen
 			comPort = new ToolStripMenuItem("uDMX");
-			comPort.Click += COM3ToolStripMenuItemClick;
+			comPort.Click += SchnittstelleClick;
 			dmxmenu.DropDownItems.Add(comPort);
 			if (comName == "uDMX") {
 				checkedItem = comPort;
@@ -497,7 +497,7 @@ namespace Lichtsteuerung {
 			}
 			//DMXFX5 hinzufügen
 			comPort = new ToolStripMenuItem("DMX FX5");
-			comPort.Click += COM3ToolStripMenuItemClick;
+			comPort.Click += SchnittstelleClick;
 			dmxmenu.DropDownItems.Add(comPort);
 			// The stored key "DMXFX5" differs from the menu text "DMX FX5" that is passed to
 			// setKonf.
@@ -507,7 +507,7 @@ namespace Lichtsteuerung {
 			}
 			//ArtNet hinzufügen
 			comPort = new ToolStripMenuItem("Art-Net");
-			comPort.Click += COM3ToolStripMenuItemClick;
+			comPort.Click += SchnittstelleClick;
 			dmxmenu.DropDownItems.Add(comPort);
 			if (comName == "Art-Net") {
 				checkedItem = comPort;
@@ -516,7 +516,7 @@ namespace Lichtsteuerung {
 			//Dummy hinzufügen.
 
 			comPort = new ToolStripMenuItem("DMX Dummy");
-			comPort.Click += COM3ToolStripMenuItemClick;
+			comPort.Click += SchnittstelleClick;
 			dmxmenu.DropDownItems.Add(comPort);
 			// The Dummy entry starts checked. A matching interface is activated below, and its
 			// click handler unchecks all the other entries.
@@ -524,7 +524,7 @@ namespace Lichtsteuerung {
 			if (comName == "dummy") {
 				checkedItem = comPort;
 			} else if (found) {
-				COM3ToolStripMenuItemClick(checkedItem, null);
+				SchnittstelleClick(checkedItem, null);
 			} else if (comName != "" && comName != "uDMX" && comName != "dummy") {
 				MessageBox.Show("Die gespeicherte DMX-Schnittstelle konnte nicht gefunden werden.");
 			}
@@ -1386,7 +1386,7 @@ namespace Lichtsteuerung {
 		/// The menu text selects the interface. Every other text is taken as a COM port name, and
 		/// that port is opened right away.
 		/// </summary>
-		private void COM3ToolStripMenuItemClick(object sender, EventArgs e) {
+		private void SchnittstelleClick(object sender, EventArgs e) {
 			if (((ToolStripMenuItem)sender).Text == "DMX Dummy") {
 				dmx.setKonf("dummy");
 			} else if (((ToolStripMenuItem)sender).Text == "uDMX") {
