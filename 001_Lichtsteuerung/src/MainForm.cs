@@ -2134,7 +2134,7 @@ namespace Lichtsteuerung {
 		}
 
 		private void dLLCheckToolStripMenuItem_Click(object sender, EventArgs e) {
-			AssemblyName assemblyName2 = System.Reflection.AssemblyName.GetAssemblyName("uDMX.dll");
+			AssemblyName assemblyName = System.Reflection.AssemblyName.GetAssemblyName("uDMX.dll");
 
 		}
 
