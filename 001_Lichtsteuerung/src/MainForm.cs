@@ -114,7 +114,7 @@ namespace Lichtsteuerung {
 		private int top = 0;
 		private int width = 0;
 		private int height = 0;
-		private byte global = 0;
+		private byte testwert = 0;
 		INOUTMappings mappings = new INOUTMappings();
 		bool mucAblaufVisible = false;
 		public Startform stform = new Startform();
@@ -133,8 +133,8 @@ namespace Lichtsteuerung {
 			konfig = new XmlDocument();
 			try {
 				konfig.Load(Application.StartupPath + "\\Lichttroymekonfig.xml");
-			} catch (Exception e3) {
-				MessageBox.Show("Die Konfigurationsdatei konnte nicht geöffnet werden.\n\n" + e3);
+			} catch (Exception ex) {
+				MessageBox.Show("Die Konfigurationsdatei konnte nicht geöffnet werden.\n\n" + ex);
 				System.Windows.Forms.Application.Exit();
 			}
 			XmlNode root = konfig.FirstChild;
@@ -155,14 +155,14 @@ namespace Lichtsteuerung {
 				kachel1 = getFarbeDMXVisual(root.Attributes, "kachel1");
 				kachel2 = getFarbeDMXVisual(root.Attributes, "kachel2");
 				hintergrund = getFarbeDMXVisual(root.Attributes, "hintergrund");
-			} catch (Exception ef) {
-				MessageBox.Show("comName bis hintergrund nicht gefunden\n\n" + ef);
+			} catch (Exception ex) {
+				MessageBox.Show("comName bis hintergrund nicht gefunden\n\n" + ex);
 			}
 			
 			try {
 				dmx = new DMX();
-			} catch (Exception ed) {
-				MessageBox.Show("DMX konnte nicht gestartet werden." + ed);
+			} catch (Exception ex) {
+				MessageBox.Show("DMX konnte nicht gestartet werden." + ex);
 			}
 	
 			dmxports(comName);
@@ -194,7 +194,7 @@ namespace Lichtsteuerung {
 			DMXGruppe gruppe;
 			Mastergruppe mastgruppe;
 			Masterelement mastelement;
-			TreeNode gternode;
+			TreeNode grundknoten;
 			// The subforms are created before this loop, because the DMXElemente, TabPages and
 			// Panel* sections write straight into fdirekt, fszenen, fvariablen, fsound and
 			// fablauf.
@@ -207,8 +207,8 @@ namespace Lichtsteuerung {
 				switch (konfgruppe.Name) {
 					case "DMXElemente": {
 
-							gternode = new TreeNode(konfgruppe.Name.Replace('_', ' '));
-							tvElements.Nodes.Add(gternode);
+							grundknoten = new TreeNode(konfgruppe.Name.Replace('_', ' '));
+							tvElements.Nodes.Add(grundknoten);
 
 							foreach (XmlNode konfgerät in konfgruppe) {
 								// <Gruppe>
@@ -222,7 +222,7 @@ namespace Lichtsteuerung {
 								if (gruppe.id == 0) {
 									gruppe.id = gruppenIdcounter++;
 								}
-								gternode.Nodes.Add(gruppe);
+								grundknoten.Nodes.Add(gruppe);
 								foreach (XmlNode kanal in konfgerät) {
 									//<Kanal>
 									if (kanal.Name != "visualkonfig") {
@@ -252,14 +252,14 @@ namespace Lichtsteuerung {
 					// the channel lists hold nulls.
 					case "DMXMaster": {
 
-							gternode = new TreeNode(konfgruppe.Name.Replace("_", " "));
-							tvElements.Nodes.Add(gternode);
+							grundknoten = new TreeNode(konfgruppe.Name.Replace("_", " "));
+							tvElements.Nodes.Add(grundknoten);
 
 							foreach (XmlNode mastergruppe in konfgruppe) {
 								// <Gruppe>
 								mastgruppe = new Mastergruppe(mastergruppe.Name.Replace('_', ' '));
 								mastgruppe.setAttributes(mastergruppe);
-								gternode.Nodes.Add(mastgruppe);
+								grundknoten.Nodes.Add(mastgruppe);
 								foreach (XmlNode werte in mastergruppe) {
 									//<Kanal>
 									mastelement = new Masterelement(werte.Name.Replace('_', ' '), fdirekt.tabControl1, 0, this);
@@ -416,9 +416,9 @@ namespace Lichtsteuerung {
 			// handled last, so it ends up on top. Orders outside 0..5 are never brought to the
 			// front here.
 			for (int counter = 5; counter >= 0; counter--) {
-				foreach (ISubform odx in formliste) {
-					if (odx.getOrder() == counter) {
-						odx.BringToFront();
+				foreach (ISubform fenster in formliste) {
+					if (fenster.getOrder() == counter) {
+						fenster.BringToFront();
 					}
 				}
 			}
@@ -478,7 +478,7 @@ namespace Lichtsteuerung {
 			foreach (string name in SerialPort.GetPortNames())//alle com-Ports auf der Maschine
 			{
 				comPort = new ToolStripMenuItem(name);
-				comPort.Click += COM3ToolStripMenuItemClick;
+				comPort.Click += SchnittstelleClick;
 				dmxmenu.DropDownItems.Add(comPort);
 				if (name == comName) {
 					comPort.Checked = true;
@@ -489,7 +489,7 @@ namespace Lichtsteuerung {
 
 			//uDMX hinzufügen
 			comPort = new ToolStripMenuItem("uDMX");
-			comPort.Click += COM3ToolStripMenuItemClick;
+			comPort.Click += SchnittstelleClick;
 			dmxmenu.DropDownItems.Add(comPort);
 			if (comName == "uDMX") {
 				checkedItem = comPort;
@@ -497,7 +497,7 @@ namespace Lichtsteuerung {
 			}
 			//DMXFX5 hinzufügen
 			comPort = new ToolStripMenuItem("DMX FX5");
-			comPort.Click += COM3ToolStripMenuItemClick;
+			comPort.Click += SchnittstelleClick;
 			dmxmenu.DropDownItems.Add(comPort);
 			// The stored key "DMXFX5" differs from the menu text "DMX FX5" that is passed to
 			// setKonf.
@@ -507,7 +507,7 @@ namespace Lichtsteuerung {
 			}
 			//ArtNet hinzufügen
 			comPort = new ToolStripMenuItem("Art-Net");
-			comPort.Click += COM3ToolStripMenuItemClick;
+			comPort.Click += SchnittstelleClick;
 			dmxmenu.DropDownItems.Add(comPort);
 			if (comName == "Art-Net") {
 				checkedItem = comPort;
@@ -516,7 +516,7 @@ namespace Lichtsteuerung {
 			//Dummy hinzufügen.
 
 			comPort = new ToolStripMenuItem("DMX Dummy");
-			comPort.Click += COM3ToolStripMenuItemClick;
+			comPort.Click += SchnittstelleClick;
 			dmxmenu.DropDownItems.Add(comPort);
 			// The Dummy entry starts checked. A matching interface is activated below, and its
 			// click handler unchecks all the other entries.
@@ -524,7 +524,7 @@ namespace Lichtsteuerung {
 			if (comName == "dummy") {
 				checkedItem = comPort;
 			} else if (found) {
-				COM3ToolStripMenuItemClick(checkedItem, null);
+				SchnittstelleClick(checkedItem, null);
 			} else if (comName != "" && comName != "uDMX" && comName != "dummy") {
 				MessageBox.Show("Die gespeicherte DMX-Schnittstelle konnte nicht gefunden werden.");
 			}
@@ -827,41 +827,41 @@ namespace Lichtsteuerung {
 
 			//speichere die aktuelle Konfiguration ab
 			XmlDocument xmlspeicher = new XmlDocument();
-			XmlElement projektname = xmlspeicher.CreateElement("DMXProjekt");
-			xmlspeicher.AppendChild(projektname);
+			XmlElement projektNode = xmlspeicher.CreateElement("DMXProjekt");
+			xmlspeicher.AppendChild(projektNode);
 			XmlAttribute att = xmlspeicher.CreateAttribute("Version");
 			att.InnerText = "2";
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("StateCount");
 			att.InnerText = "" + stateIdCount;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("instanzcounter");
 			att.InnerText = "" + projektinstanzcounter;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("inOberflaeche");
 			att.InnerText = "" + inOberflächeToolStripMenuItem.Checked;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("Monitor1");
 			att.InnerText = "" + tsmMonitor1.Checked;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("Monitor2");
 			att.InnerText = "" + tsmMonitor2.Checked;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("PositionX");
 			// The concatenation runs before "??" and never gives null, so the fallback does not
 			// apply.
 			att.InnerText = "" + tbPositionX.Text ?? "";
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("PositionY");
 			att.InnerText = "" + tbPositionY.Text ?? "";
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 			att = xmlspeicher.CreateAttribute("Fullscreen");
 			att.InnerText = "" + cbFullscreen.Checked;
-			projektname.Attributes.Append(att);
+			projektNode.Attributes.Append(att);
 
 			//Szenen speichern
 			XmlElement szenenNode = xmlspeicher.CreateElement("StateButtons");
-			projektname.AppendChild(szenenNode);
+			projektNode.AppendChild(szenenNode);
 			foreach (DMXState but in fszenen.pButton.Controls) {
 				// Scene names pass through kompatibel, so spaces, backslashes and "&" do not end
 				// up in element names.
@@ -896,32 +896,32 @@ namespace Lichtsteuerung {
 
 			//Abläufe speichern
 			szenenNode = xmlspeicher.CreateElement("Ablaeufe");
-			projektname.AppendChild(szenenNode);
+			projektNode.AppendChild(szenenNode);
 			foreach (Ablauf ablauf in fablauf.cbAblaeufe.Items) {
-				XmlElement without = xmlspeicher.CreateElement("Ablauf");
+				XmlElement ablaufNode = xmlspeicher.CreateElement("Ablauf");
 				// The timeline name is stored as the text content of its element. Loading
 				// recognises that name by the Text node type.
-				without.InnerText = ablauf.Name;
-				szenenNode.AppendChild(without);
+				ablaufNode.InnerText = ablauf.Name;
+				szenenNode.AppendChild(ablaufNode);
 
 				att = xmlspeicher.CreateAttribute("Musik");
 				att.InnerText = ablauf.musik;
-				without.Attributes.Append(att);
+				ablaufNode.Attributes.Append(att);
 
 				att = xmlspeicher.CreateAttribute("default");
 				att.InnerText = "" + ablauf.defaultset;
-				without.Attributes.Append(att);
+				ablaufNode.Attributes.Append(att);
 
 				att = xmlspeicher.CreateAttribute("endeset");
 				att.InnerText = "" + ablauf.endeset;
-				without.Attributes.Append(att);
+				ablaufNode.Attributes.Append(att);
 
 				att = xmlspeicher.CreateAttribute("infos");
 				att.InnerText = ablauf.info;
-				without.Attributes.Append(att);
+				ablaufNode.Attributes.Append(att);
 
 				XmlElement instanzenNode = xmlspeicher.CreateElement("Instanzen");
-				without.AppendChild(instanzenNode);
+				ablaufNode.AppendChild(instanzenNode);
 				XmlElement instanz;
 				DMXInstanz ins;
 				foreach (Object d in ablauf.pbAblauf.Controls) {
@@ -933,7 +933,7 @@ namespace Lichtsteuerung {
 
 			}
 			szenenNode = xmlspeicher.CreateElement("Variablen");
-			projektname.AppendChild(szenenNode);
+			projektNode.AppendChild(szenenNode);
 			foreach (DMXVariable variable in fvariablen.pVariablen.Controls) {
 				XmlElement xml = xmlspeicher.CreateElement(variable.Text.Replace(" ", "_"));
 				variable.makeXML(xml, xmlspeicher);
@@ -941,7 +941,7 @@ namespace Lichtsteuerung {
 			}
 			//Mappings
 			szenenNode = xmlspeicher.CreateElement("Mappings");
-			projektname.AppendChild(szenenNode);
+			projektNode.AppendChild(szenenNode);
 			mappings.makeXML(szenenNode, xmlspeicher);
 			if (File.Exists(saveFileDialog.FileName)) {
 				// findet die erste freie Nummer für eine Kopie.
@@ -1110,10 +1110,10 @@ namespace Lichtsteuerung {
 														fablauf.mci.SetTimeFormat("ms", aktivablauf.MusikVideodatei);
 														//erstelle das Array der DMX- Befehle
 														aktivablauf.dmxwerte = new List<DMXBefehl>[Convert.ToInt64(fablauf.mci.GetLength(aktivablauf.MusikVideodatei)) / 250 + 100];
-													} catch (Exception zzf) {
+													} catch (Exception ex) {
 														// im Fehlerfall
 														MessageBox.Show("Die Musik " + aktivablauf.musik + " für den Ablauf " + aktivablauf.MusikVideodatei + " wurde nicht gefunden." +
-															"\nBitte laden Sie eine neue Datei zur Medienwiedergabe.\n" + zzf.Message,
+															"\nBitte laden Sie eine neue Datei zur Medienwiedergabe.\n" + ex.Message,
 															"MCI Error");
 														if (aktivablauf != null) {
 															fablauf.mci.Close(aktivablauf.MusikVideodatei);
@@ -1139,14 +1139,14 @@ namespace Lichtsteuerung {
 															break;
 														}
 													case "Master": {
-															int melementld = Convert.ToInt32(instanzen.Attributes.GetNamedItem("Masterelement").Value);
-															int ids = Convert.ToInt32(instanzen.Attributes.GetNamedItem("id").Value);
+															int melementId = Convert.ToInt32(instanzen.Attributes.GetNamedItem("Masterelement").Value);
+															int id = Convert.ToInt32(instanzen.Attributes.GetNamedItem("id").Value);
 															// Entries whose master element is no longer in the
 															// tree are left out without a message.
-															Masterelement mel = (Masterelement)getElement(melementld, "Masterelement");
+															Masterelement mel = (Masterelement)getElement(melementId, "Masterelement");
 															if (mel != null) {
 																aktivinstanz = new DMXInstanz(dmx, fvariablen.pVariablen.Controls,
-																	mel, aktivablauf.pbAblauf.Controls, fablauf.linstanzpos, null, ids);
+																	mel, aktivablauf.pbAblauf.Controls, fablauf.linstanzpos, null, id);
 																aktivinstanz.setAttributes(instanzen);
 																aktivinstanz.ContextMenuStrip = fablauf.contextMenuInstanz;
 																aktivablauf.pbAblauf.Controls.Add(aktivinstanz);
@@ -1386,7 +1386,7 @@ namespace Lichtsteuerung {
 		/// The menu text selects the interface. Every other text is taken as a COM port name, and
 		/// that port is opened right away.
 		/// </summary>
-		private void COM3ToolStripMenuItemClick(object sender, EventArgs e) {
+		private void SchnittstelleClick(object sender, EventArgs e) {
 			if (((ToolStripMenuItem)sender).Text == "DMX Dummy") {
 				dmx.setKonf("dummy");
 			} else if (((ToolStripMenuItem)sender).Text == "uDMX") {
@@ -1477,11 +1477,11 @@ namespace Lichtsteuerung {
 			contextMenuStrip1.Close();
 			String menu = e.ClickedItem.Text;
 			TreeNode node = null;
-			DMXObject temp = null;
+			DMXObject auswahl = null;
 			// A cast from TreeNode to DMXObject fails for the plain root nodes. In that case the
-			// node goes into node and temp stays null.
+			// node goes into node and auswahl stays null.
 			try {
-				temp = (DMXObject)tvElements.SelectedNode;
+				auswahl = (DMXObject)tvElements.SelectedNode;
 			} catch (Exception) {
 				node = tvElements.SelectedNode;
 			}
@@ -1489,14 +1489,14 @@ namespace Lichtsteuerung {
 			switch (menu) {
 				case "Gruppe ändern": {
 
-						konfig = new GruppenKonfig(temp, tvElements.Nodes[0]);
+						konfig = new GruppenKonfig(auswahl, tvElements.Nodes[0]);
 						konfig.ShowDialog(this);
 						konfigChanged = true;
 						break;
 					}
 				case "Mastergruppe ändern": {
 						
-						konfig = new MastergruppenKonfig((Mastergruppe)temp, tvElements.Nodes[0]);
+						konfig = new MastergruppenKonfig((Mastergruppe)auswahl, tvElements.Nodes[0]);
 						konfig.ShowDialog(this);
 						konfigChanged = true;
 						break;
@@ -1529,16 +1529,16 @@ namespace Lichtsteuerung {
 					}
 				case "neues Masterelement": {
 						Masterelement mast = new Masterelement("neues Element",null,idcounter++,this);
-						temp.Nodes.Add(mast);
+						auswahl.Nodes.Add(mast);
 						mast.Text = "neues Element";
-						mast.mastergruppe = (Mastergruppe)temp;
+						mast.mastergruppe = (Mastergruppe)auswahl;
 						MasterelementKonfig mkonfig = new MasterelementKonfig(mast, tvElements.Nodes[0]);
 						mkonfig.ShowDialog(this);
 						konfigChanged = true;
 						break;
 					}
 				case "Masterelement ändern": {
-						konfig = new MasterelementKonfig((Masterelement)temp, tvElements.Nodes[0]);
+						konfig = new MasterelementKonfig((Masterelement)auswahl, tvElements.Nodes[0]);
 						konfig.ShowDialog(this);
 						konfigChanged = true;
 						updateDMXDefault();
@@ -1549,11 +1549,11 @@ namespace Lichtsteuerung {
 						break;
 					}
 				case "Gerät speichern": {
-						((DMXGruppe)temp).saveGeraet();
+						((DMXGruppe)auswahl).saveGeraet();
 						break;
 					}
 				case "Kanal ändern": {
-						konfig = new ElementKonfig((DMXElement)temp, tvElements.Nodes[0]);
+						konfig = new ElementKonfig((DMXElement)auswahl, tvElements.Nodes[0]);
 						konfig.ShowDialog(this);
 						konfigChanged = true;
 						updateDMXDefault();
@@ -1562,8 +1562,8 @@ namespace Lichtsteuerung {
 					}
 				case "neuer Kanal": {
 						DMXElement element = new DMXElement("neuer Kanal", fdirekt.tabControl1, dmx, idcounter++, this);
-						temp.Nodes.Add(element);
-						element.dmxGruppe = (DMXGruppe)temp;
+						auswahl.Nodes.Add(element);
+						element.dmxGruppe = (DMXGruppe)auswahl;
 						// Assigns relativ its own value; nothing changes.
 						element.relativ = element.relativ ? true : false;
 						konfig = new ElementKonfig(element, tvElements.Nodes[0]);
@@ -1580,36 +1580,36 @@ namespace Lichtsteuerung {
 				case "Kopieren": {
 						kanalKopie = null;
 						gruppeKopie = null;
-						if (temp.GetType().ToString() == "Lichtsteuerung.DMXElement") {
-							kanalKopie = ((DMXElement)temp);
-						} else if (temp.GetType().ToString() == "Lichtsteuerung.DMXGruppe") {
-							gruppeKopie = ((DMXGruppe)temp);
+						if (auswahl.GetType().ToString() == "Lichtsteuerung.DMXElement") {
+							kanalKopie = ((DMXElement)auswahl);
+						} else if (auswahl.GetType().ToString() == "Lichtsteuerung.DMXGruppe") {
+							gruppeKopie = ((DMXGruppe)auswahl);
 						}
 						break;
 					}
 				case "Einfügen": {
 						// "Einfügen" adds the same node object that was copied, not a clone.
-						if (temp.GetType().ToString() == "Lichtsteuerung.DMXGruppe" & kanalKopie != null) {
-							temp.Nodes.Add(kanalKopie);
-						} else if (temp.GetType().ToString() == "System.Windows.Forms.TreeNode" & gruppeKopie != null) {
-							temp.Nodes.Add(gruppeKopie);
+						if (auswahl.GetType().ToString() == "Lichtsteuerung.DMXGruppe" & kanalKopie != null) {
+							auswahl.Nodes.Add(kanalKopie);
+						} else if (auswahl.GetType().ToString() == "System.Windows.Forms.TreeNode" & gruppeKopie != null) {
+							auswahl.Nodes.Add(gruppeKopie);
 						}
 						konfigChanged = true;
 						break;
 					}
 				case "nach oben": {
-						if (temp == null || temp.Parent == null) { return; }
+						if (auswahl == null || auswahl.Parent == null) { return; }
 						List<TreeNode> nodelist = new List<TreeNode>();
-						TreeNode parent = temp.Parent;
+						TreeNode parent = auswahl.Parent;
 						// The first node cannot move up, so the method stops.
-						if (parent.Nodes[0] == (Object)temp) {
+						if (parent.Nodes[0] == auswahl) {
 							return;
 						}
 						for (int i = 0; i < parent.Nodes.Count; i++) {
-							// Rebuilds the child list with temp placed in front of the node it
-							// used to follow. Example: A,B,C with temp = C gives A,C,B.
-							if (parent.Nodes.Count > (i + 1) && parent.Nodes[(i + 1)] == (Object)temp) { nodelist.Add(temp); }
-							if (parent.Nodes[i] != (Object)temp) { nodelist.Add(parent.Nodes[i]); }
+							// Rebuilds the child list with auswahl placed in front of the node it
+							// used to follow. Example: A,B,C with auswahl = C gives A,C,B.
+							if (parent.Nodes.Count > (i + 1) && parent.Nodes[(i + 1)] == auswahl) { nodelist.Add(auswahl); }
+							if (parent.Nodes[i] != auswahl) { nodelist.Add(parent.Nodes[i]); }
 						}
 						// Removing and re-adding the nodes is the reordering step, since the loop
 						// above only builds the new order.
@@ -1617,28 +1617,28 @@ namespace Lichtsteuerung {
 						foreach (TreeNode i in nodelist) {
 							parent.Nodes.Add(i);
 						}
-						tvElements.SelectedNode = temp;
+						tvElements.SelectedNode = auswahl;
 						konfigChanged = true;
 						break;
 					}
 				case "nach unten": {
-						if (temp == null || temp.Parent == null) { return; }
+						if (auswahl == null || auswahl.Parent == null) { return; }
 						List<TreeNode> nodelist = new List<TreeNode>();
-						TreeNode parent = temp.Parent;
-						if (parent.Nodes[parent.Nodes.Count - 1] == (Object)temp) {
+						TreeNode parent = auswahl.Parent;
+						if (parent.Nodes[parent.Nodes.Count - 1] == auswahl) {
 							return;
 						}
-						// Mirror of "nach oben": temp is placed right after the node that followed
-						// it. Example: A,B,C with temp = A gives B,A,C.
+						// Mirror of "nach oben": auswahl is placed right after the node that followed
+						// it. Example: A,B,C with auswahl = A gives B,A,C.
 						for (int i = 0; i < parent.Nodes.Count; i++) {
-							if (parent.Nodes[i] != (Object)temp) { nodelist.Add(parent.Nodes[i]); }
-							if ((i - 1) >= 0 && parent.Nodes[(i - 1)] == (Object)temp) { nodelist.Add(temp); }
+							if (parent.Nodes[i] != auswahl) { nodelist.Add(parent.Nodes[i]); }
+							if ((i - 1) >= 0 && parent.Nodes[(i - 1)] == auswahl) { nodelist.Add(auswahl); }
 						}
 						parent.Nodes.Clear();
 						foreach (TreeNode i in nodelist) {
 							parent.Nodes.Add(i);
 						}
-						tvElements.SelectedNode = temp;
+						tvElements.SelectedNode = auswahl;
 						konfigChanged = true;
 						break;
 					}
@@ -1660,10 +1660,10 @@ namespace Lichtsteuerung {
 			dmxdefault.Clear();
 			foreach (TreeNode elemente in tvElements.Nodes) {
 				foreach (TreeNode gruppe in elemente.Nodes) {
-					foreach (TreeNode gruppe2 in gruppe.Nodes) {
-						IEnumerable<DMXBefehl> ld = ((DMXObject)gruppe2).getDefaultCommand();
-						foreach (DMXBefehl ob in ld) {
-							dmxdefault.Add(ob);
+					foreach (TreeNode einzel in gruppe.Nodes) {
+						IEnumerable<DMXBefehl> befehle = ((DMXObject)einzel).getDefaultCommand();
+						foreach (DMXBefehl befehl in befehle) {
+							dmxdefault.Add(befehl);
 						}
 					}
 				}
@@ -1948,10 +1948,10 @@ namespace Lichtsteuerung {
 			int kanal = 2;
 			int kanalPlus = 2;
 			// Switches channel 2 between 0 and 255 on every click.
-			if (global == 0) global = 255; else global = 0;
+			if (testwert == 0) testwert = 255; else testwert = 0;
 			List<DMXBefehl> daten = new List<DMXBefehl>();
 			for (int i = kanal; i <= kanalPlus; i++) {
-				daten.Add(new DMXBefehl(new int[1] { i }, global, Type.Befehlsart.normal));
+				daten.Add(new DMXBefehl(new int[1] { i }, testwert, Type.Befehlsart.normal));
 			}
 			dmx.SendData(daten);
 		}
@@ -2002,24 +2002,24 @@ namespace Lichtsteuerung {
 				DMXVariable variable;
 				// The "Retry" answer is used as "for all": it sets a flag, so the remaining
 				// variables are created, or overwritten, without asking again.
-				bool nichtrausname = false;
-				bool nichtueberschreib = false;
+				bool alleAnlegen = false;
+				bool alleUeberschreiben = false;
 				bool neuanlegen = false;
 				bool ueberschreiben = false;
 				foreach (XmlNode datenbestand in rootNode) {
 					if (datenbestand.Name == "Variablen") {
 						foreach (XmlNode konfnode in datenbestand) {
 							int id = Convert.ToInt32(konfnode.Attributes.GetNamedItem("DMXElement").Value);
-							DMXVariable variable2 = new DMXVariable(konfnode.InnerText.Replace("_", " "),
+							DMXVariable importierteVariable = new DMXVariable(konfnode.InnerText.Replace("_", " "),
 								(DMXElement)getElement(id, "DMXElement"), dmx, fvariablen.pVariablen.Controls, this);
-							variable2.setAttributes(konfnode);
+							importierteVariable.setAttributes(konfnode);
 
 							//suche ob die Variable bereits existiert
 							variable = null;
 							// An existing variable is matched by its display text only.
-							foreach (DMXVariable newvariable in fvariablen.pVariablen.Controls) {
-								if (variable2.Text == newvariable.Text) {
-									variable = newvariable;
+							foreach (DMXVariable vorhandeneVariable in fvariablen.pVariablen.Controls) {
+								if (importierteVariable.Text == vorhandeneVariable.Text) {
+									variable = vorhandeneVariable;
 									break;
 								}
 							}
@@ -2027,7 +2027,7 @@ namespace Lichtsteuerung {
 							neuanlegen = false;
 							ueberschreiben = false;
 							if (variable == null) {//wenn neu angelegt werden muß
-								if (!nichtrausname) {//den Merker noch nicht gesetzt hat - fragen
+								if (!alleAnlegen) {//den Merker noch nicht gesetzt hat - fragen
 									Variablenanlage vana = new Variablenanlage();
 									vana.richTextBox1.Text = "Die Variable existiert imaktuellen Projekt nicht. Soll die Variable angelegt werden?";
 									switch (vana.ShowDialog(this)) {
@@ -2036,17 +2036,17 @@ namespace Lichtsteuerung {
 												break;
 											}
 										case DialogResult.Retry: {
-												nichtrausname = true;
+												alleAnlegen = true;
 												break;
 										}
 										case DialogResult.No: { break; }
 									}
 								}
-								if (nichtrausname || neuanlegen) {
-									fvariablen.pVariablen.Controls.Add(variable2);
+								if (alleAnlegen || neuanlegen) {
+									fvariablen.pVariablen.Controls.Add(importierteVariable);
 								}
 							} else {//wird überschrieben
-									if (!nichtueberschreib) {
+									if (!alleUeberschreiben) {
 									Variablenanlage vana = new Variablenanlage();
 									vana.richTextBox1.Text = "Die Variable existiert. \r\nSoll der Wert überschrieben werden?";
 									switch (vana.ShowDialog(this)) {
@@ -2055,15 +2055,15 @@ namespace Lichtsteuerung {
 												break;
 											}
 										case DialogResult.Retry: {
-												nichtueberschreib = true;
+												alleUeberschreiben = true;
 												break;
 											}
 										case DialogResult.No: { break; }
 									}
 								}
-								if (nichtueberschreib || ueberschreiben) {
-									variable.Wert = variable2.Wert;
-									variable.Wert2 = variable2.Wert2;
+								if (alleUeberschreiben || ueberschreiben) {
+									variable.Wert = importierteVariable.Wert;
+									variable.Wert2 = importierteVariable.Wert2;
 								}
 							}
 						}
@@ -2134,7 +2134,7 @@ namespace Lichtsteuerung {
 		}
 
 		private void dLLCheckToolStripMenuItem_Click(object sender, EventArgs e) {
-			AssemblyName assemblyName2 = System.Reflection.AssemblyName.GetAssemblyName("uDMX.dll");
+			AssemblyName assemblyName = System.Reflection.AssemblyName.GetAssemblyName("uDMX.dll");
 
 		}
 
