@@ -91,8 +91,8 @@ namespace Lichtsteuerung
 					cbVerzoegerung.Visible = false;
 					if (instanz.element.gui!="Spiegel")
 					{	
-						cbVorgangstyp.Items.Remove((object)"Kreis");
-						cbVorgangstyp.Items.Remove((object)"Acht");
+						cbVorgangstyp.Items.Remove("Kreis");
+						cbVorgangstyp.Items.Remove("Acht");
 					}
 				}
 				else if (instanz.master!=null)
@@ -213,8 +213,8 @@ namespace Lichtsteuerung
 					//Texte
 					this.Text="Instanzkonfiguration: " + instanz.master.mastergruppe.Text+ "-" + instanz.master.Text;
 					
-					cbVorgangstyp.Items.Add((object)"Master");
-					cbVorgangstyp.Items.Add((object)"Verzögert" );
+					cbVorgangstyp.Items.Add("Master");
+					cbVorgangstyp.Items.Add("Verzögert" );
 					//Farben
 					foreach (Farbenitem c in instanz.farbenliste) 
 					{
@@ -246,8 +246,8 @@ namespace Lichtsteuerung
 					}
 					if (instanz.master.gui!="Spiegel")
 					{	
-						cbVorgangstyp.Items.Remove((object)"Kreis");
-						cbVorgangstyp.Items.Remove((object)"Acht");
+						cbVorgangstyp.Items.Remove("Kreis");
+						cbVorgangstyp.Items.Remove("Acht");
 					}
 				}
 			
@@ -785,7 +785,7 @@ namespace Lichtsteuerung
 					// Pairs are filled from both ends. Four channels give 0, 200, 200, 0. With
 					// five, mitte is 3 and the middle channel is written twice with the same
 					// value.
-					mitte = (int)Math.Ceiling((double)((decimal)nudListe.Count / 2));
+					mitte = (int)Math.Ceiling(nudListe.Count / 2d);
 					for (int i = 0; i < mitte; i++)
 					{
 						nudListe[i].Value = Math.Min(winkel, nudListe[i].Maximum);
@@ -794,7 +794,7 @@ namespace Lichtsteuerung
 					}
 					break;
 				case "mitte - aussen":
-					mitte = (int)Math.Ceiling((double)((decimal)nudListe.Count / 2));
+					mitte = (int)Math.Ceiling(nudListe.Count / 2d);
 					// The reverse of the pattern above: four channels give 200, 0, 0, 200.
 					winkel = step * (mitte - 1);
 					for (int i = 0; i < mitte; i++)
