@@ -117,8 +117,7 @@ namespace Lichtsteuerung
 						nud1.Minimum =0;
 						nud1.Maximum=10000;
 						nud1.Value =0;
-						int Tag = 0;
-						Tag = kanalzahl;
+						int Tag = kanalzahl;
 						nud1.Tag=Tag;
 						NumericUpDown nud2 = new NumericUpDown();
 						nud2.Tag = Tag;
