@@ -647,17 +647,17 @@ namespace Lichtsteuerung
 			//Test der Farbresultate direkt am DMXInterface
 			
 			int i=0;
-			int durcheinander =0;
+			int durchlaeufe =0;
 			List<DMXBefehl> dmxb = new List<DMXBefehl>();
 			// Stops once the table has wrapped to its first row four times.
-			while (durcheinander<4)
+			while (durchlaeufe<4)
 			{
 				
 				// RowCount-1 skips the blank new-row. With only that row, every pass counts as a
 				// wrap.
 				if (i==dgvAblauf.RowCount-1 ||dgvAblauf.RowCount-1==0)
 				{
-					durcheinander++;
+					durchlaeufe++;
 					i=0;
 				}
 				foreach (DMXElement kanal in instanz.master.kanaele)
