@@ -396,8 +396,7 @@ namespace Lichtsteuerung
             {
                 return;
             }
-            var posalt = 0;
-            posalt = this.pos;
+            var posalt = this.pos;
             if (ablauf != null && this.mci.enthalten(ablauf.MusikVideodatei))
             {
                 // With media present, the media position is the clock, in 100 ms steps; 4530 ms
