@@ -573,15 +573,15 @@ namespace Lichtsteuerung
 
                 // Updates main.endeBefehle so each channel keeps one entry, the last command found
                 // for it in step order; BStopClick sends this list.
-                foreach (var DMXBefehle in ablauf.dmxwerte)
+                foreach (var befehle in ablauf.dmxwerte)
                 {
-                    if (DMXBefehle != null)
+                    if (befehle != null)
                     {
-                        foreach (var DMXBefehl in DMXBefehle)
+                        foreach (var befehl in befehle)
                         {
                             foreach (var ende in this.main.endeBefehle)
                             {
-                                if (System.Linq.Enumerable.SequenceEqual(ende.kanal, DMXBefehl.kanal))
+                                if (System.Linq.Enumerable.SequenceEqual(ende.kanal, befehl.kanal))
                                 {
                                     // Removing inside the foreach is allowed only because break
                                     // leaves the loop at once.
@@ -589,7 +589,7 @@ namespace Lichtsteuerung
                                     break;
                                 }
                             }
-                            this.main.endeBefehle.Add(DMXBefehl);
+                            this.main.endeBefehle.Add(befehl);
                         }
                     }
                 }
