@@ -795,9 +795,9 @@ namespace Lichtsteuerung
             }
 
             // Every control on pbAblauf must be a DMXInstanz, or this cast throws.
-            foreach (DMXInstanz DMXelement in ablauf.pbAblauf.Controls)
+            foreach (DMXInstanz instanz in ablauf.pbAblauf.Controls)
             {
-                DMXelement.setDMXCommands(ablauf.dmxwerte);
+                instanz.setDMXCommands(ablauf.dmxwerte);
             }
         }
 
