@@ -91,8 +91,8 @@ namespace Lichtsteuerung
 					cbVerzoegerung.Visible = false;
 					if (instanz.element.gui!="Spiegel")
 					{	
-						cbVorgangstyp.Items.Remove((object)"Kreis");
-						cbVorgangstyp.Items.Remove((object)"Acht");
+						cbVorgangstyp.Items.Remove("Kreis");
+						cbVorgangstyp.Items.Remove("Acht");
 					}
 				}
 				else if (instanz.master!=null)
@@ -117,8 +117,7 @@ namespace Lichtsteuerung
 						nud1.Minimum =0;
 						nud1.Maximum=10000;
 						nud1.Value =0;
-						int Tag = 0;
-						Tag = kanalzahl;
+						int Tag = kanalzahl;
 						nud1.Tag=Tag;
 						NumericUpDown nud2 = new NumericUpDown();
 						nud2.Tag = Tag;
@@ -213,8 +212,8 @@ namespace Lichtsteuerung
 					//Texte
 					this.Text="Instanzkonfiguration: " + instanz.master.mastergruppe.Text+ "-" + instanz.master.Text;
 					
-					cbVorgangstyp.Items.Add((object)"Master");
-					cbVorgangstyp.Items.Add((object)"Verzögert" );
+					cbVorgangstyp.Items.Add("Master");
+					cbVorgangstyp.Items.Add("Verzögert" );
 					//Farben
 					foreach (Farbenitem c in instanz.farbenliste) 
 					{
@@ -246,8 +245,8 @@ namespace Lichtsteuerung
 					}
 					if (instanz.master.gui!="Spiegel")
 					{	
-						cbVorgangstyp.Items.Remove((object)"Kreis");
-						cbVorgangstyp.Items.Remove((object)"Acht");
+						cbVorgangstyp.Items.Remove("Kreis");
+						cbVorgangstyp.Items.Remove("Acht");
 					}
 				}
 			
@@ -648,17 +647,17 @@ namespace Lichtsteuerung
 			//Test der Farbresultate direkt am DMXInterface
 			
 			int i=0;
-			int durcheinander =0;
+			int durchlaeufe =0;
 			List<DMXBefehl> dmxb = new List<DMXBefehl>();
 			// Stops once the table has wrapped to its first row four times.
-			while (durcheinander<4)
+			while (durchlaeufe<4)
 			{
 				
 				// RowCount-1 skips the blank new-row. With only that row, every pass counts as a
 				// wrap.
 				if (i==dgvAblauf.RowCount-1 ||dgvAblauf.RowCount-1==0)
 				{
-					durcheinander++;
+					durchlaeufe++;
 					i=0;
 				}
 				foreach (DMXElement kanal in instanz.master.kanaele)
@@ -785,7 +784,7 @@ namespace Lichtsteuerung
 					// Pairs are filled from both ends. Four channels give 0, 200, 200, 0. With
 					// five, mitte is 3 and the middle channel is written twice with the same
 					// value.
-					mitte = (int)Math.Ceiling((double)((decimal)nudListe.Count / 2));
+					mitte = (int)Math.Ceiling(nudListe.Count / 2d);
 					for (int i = 0; i < mitte; i++)
 					{
 						nudListe[i].Value = Math.Min(winkel, nudListe[i].Maximum);
@@ -794,7 +793,7 @@ namespace Lichtsteuerung
 					}
 					break;
 				case "mitte - aussen":
-					mitte = (int)Math.Ceiling((double)((decimal)nudListe.Count / 2));
+					mitte = (int)Math.Ceiling(nudListe.Count / 2d);
 					// The reverse of the pattern above: four channels give 200, 0, 0, 200.
 					winkel = step * (mitte - 1);
 					for (int i = 0; i < mitte; i++)
