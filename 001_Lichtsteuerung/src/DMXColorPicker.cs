@@ -187,7 +187,7 @@ namespace Lichtsteuerung
             int b;
             Color c = new Color();
             c = Color.Black;
-            Graphics g1 = e.Graphics;
+            Graphics grafik = e.Graphics;
 
             double dist;
             double angle=0;
@@ -219,19 +219,19 @@ namespace Lichtsteuerung
                     c = Color.FromArgb(r, g, b);
                     // 5x5 rectangles overlap their neighbours and so leave no gaps between the
                     // one-pixel steps.
-                    using (SolidBrush pinsel = new SolidBrush(c)) g1.FillRectangle(pinsel, Convert.ToInt16(x), Convert.ToInt16(pbFarben.Width - y), 5, 5);
+                    using (SolidBrush pinsel = new SolidBrush(c)) grafik.FillRectangle(pinsel, Convert.ToInt16(x), Convert.ToInt16(pbFarben.Width - y), 5, 5);
 
                     HsvToRgb(180 - angle, dist / (pbFarben.Width / 2), trackBar4.Value / 25.0, out r, out g, out b);
                     c = Color.FromArgb(r, g, b);
-                    using (SolidBrush pinsel = new SolidBrush(c)) g1.FillRectangle(pinsel, Convert.ToInt16(pbFarben.Width - x), Convert.ToInt16(pbFarben.Width - y), 5, 5);
+                    using (SolidBrush pinsel = new SolidBrush(c)) grafik.FillRectangle(pinsel, Convert.ToInt16(pbFarben.Width - x), Convert.ToInt16(pbFarben.Width - y), 5, 5);
 
                     HsvToRgb(360 - angle, dist / (pbFarben.Width / 2), trackBar4.Value / 25.0, out r, out g, out b);
                     c = Color.FromArgb(r, g, b);
-                    using (SolidBrush pinsel = new SolidBrush(c)) g1.FillRectangle(pinsel, Convert.ToInt16(x), Convert.ToInt16(y), 5, 5);
+                    using (SolidBrush pinsel = new SolidBrush(c)) grafik.FillRectangle(pinsel, Convert.ToInt16(x), Convert.ToInt16(y), 5, 5);
 
                     HsvToRgb(180 + angle, dist / (pbFarben.Width / 2), trackBar4.Value / 25.0, out r, out g, out b);
                     c = Color.FromArgb(r, g, b);
-                    using (SolidBrush pinsel = new SolidBrush(c)) g1.FillRectangle(pinsel, Convert.ToInt16(pbFarben.Width - x), Convert.ToInt16(y), 5, 5);
+                    using (SolidBrush pinsel = new SolidBrush(c)) grafik.FillRectangle(pinsel, Convert.ToInt16(pbFarben.Width - x), Convert.ToInt16(y), 5, 5);
                 }
             }
             
