@@ -185,8 +185,7 @@ namespace Lichtsteuerung
             int r;
             int g;
             int b;
-            Color c = new Color();
-            c = Color.Black;
+            Color c = Color.Black;
             Graphics grafik = e.Graphics;
 
             double dist;
