@@ -160,8 +160,8 @@ namespace Lichtsteuerung
             this.setwerte = true;
 
             comboBox.Items.Clear();
-            DMXWert buffer = null; // speichert den ersten DMX-Wert
-            DMXWert buffer2 = null;     // speichert den DMX-Wert an dem der instanzwert liegt
+            DMXWert ersterWert = null; // speichert den ersten DMX-Wert
+            DMXWert gewaehlterWert = null;     // speichert den DMX-Wert an dem der instanzwert liegt
             if (instanz.element != null)
             {
                 if (instanz.element.dropdownwerte.Count == 0)
@@ -174,13 +174,13 @@ namespace Lichtsteuerung
                 foreach (DMXWert dw in instanz.element.dropdownwerte)
                 {
                     
-                    if (buffer == null)
+                    if (ersterWert == null)
                     {
-                        buffer = dw;
+                        ersterWert = dw;
                     }
                     if (instanzwerte.wert >= dw.von && instanzwerte.wert <= dw.bis)
                     {
-                        buffer2 = dw;
+                        gewaehlterWert = dw;
                     }
                     comboBox.Items.Add(dw);
                 }
@@ -194,27 +194,27 @@ namespace Lichtsteuerung
                 }
                 foreach (DMXWert dw in instanz.master.dropdownwerte)
                 {
-                    if (buffer == null)
+                    if (ersterWert == null)
                     {
-                        buffer = dw;
+                        ersterWert = dw;
                     }
                     if (instanzwerte.wert >= dw.von && instanzwerte.wert <= dw.bis)
                     {
-                        buffer2 = dw;
+                        gewaehlterWert = dw;
                     }
                     comboBox.Items.Add(dw);
                 }
             }
-            if (buffer2 == null)
+            if (gewaehlterWert == null)
             {
-                buffer2 = buffer;
+                gewaehlterWert = ersterWert;
             }
-            comboBox.SelectedItem = buffer2;
+            comboBox.SelectedItem = gewaehlterWert;
             // A range of a single value needs no slider.
-            if (buffer2.von != buffer2.bis)
+            if (gewaehlterWert.von != gewaehlterWert.bis)
             {
-                trackBar.SetRange(buffer2.von, buffer2.bis);
-                trackBar.Value = buffer2.von;
+                trackBar.SetRange(gewaehlterWert.von, gewaehlterWert.bis);
+                trackBar.Value = gewaehlterWert.von;
                 trackBar.Visible = true;
                 textBox.Visible = true;
             }
