@@ -126,9 +126,7 @@ namespace Lichtsteuerung
         public IUserControl copy(Instanzwerte iw, DMXInstanz instanz)
         {
             
-            DMXSlider dmxa = new DMXSlider(iw, instanz, label.Text, movable, element, main);
-            
-            return dmxa;
+            return new DMXSlider(iw, instanz, label.Text, movable, element, main);
         }
 
         private void textBox_TextChanged(object sender, EventArgs e)
