@@ -210,8 +210,7 @@ namespace Lichtsteuerung
 
         public IUserControl copy(Instanzwerte iw, DMXInstanz instanz)
         {
-            DMXSliderPicture e = new DMXSliderPicture(iw, instanz, label.Text, movable, element, main);
-            return e;
+            return new DMXSliderPicture(iw, instanz, label.Text, movable, element, main);
         }
     }
 }
