@@ -197,8 +197,8 @@ namespace Lichtsteuerung
             int x, y;
             if (!int.TryParse(tbx.Text, out x) || !int.TryParse(tby.Text, out y)) return;
 
-            instanzwerte.wert = (int)x;
-            instanzwerte.wert2 = (int)y;
+            instanzwerte.wert = x;
+            instanzwerte.wert2 = y;
         }
   
         /// <summary>
