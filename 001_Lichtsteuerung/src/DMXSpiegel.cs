@@ -321,9 +321,8 @@ namespace Lichtsteuerung
                 if (ist16bit)
                 {
                     List<DMXBefehl> list = new List<DMXBefehl>();
-                    foreach (DMXElement element in instanz.master.kanaele)
+                    foreach (DMXElement kanal in instanz.master.kanaele)
                     {
-                        DMXElement kanal = (DMXElement)element;
                         // All group channels are sent when vorgangsTyp is null; otherwise only the
                         // flagged ones.
                         if (instanz.vorgangsTyp == null || instanz.aktiveKanaele[iterator].wert) 
@@ -338,9 +337,8 @@ namespace Lichtsteuerung
                 else
                 {
                     List<DMXBefehl> list = new List<DMXBefehl>();
-                    foreach (DMXElement element in instanz.master.kanaele)
+                    foreach (DMXElement kanal in instanz.master.kanaele)
                     {
-                        DMXElement kanal = (DMXElement)element;
                         // An empty aktiveKanaele (a control placed at start, built before the
                         // master's channels were filled in) means every group channel.
                         if (instanz.aktiveKanaele.Count == 0 || instanz.aktiveKanaele[iterator].wert)
