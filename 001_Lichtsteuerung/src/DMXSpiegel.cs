@@ -262,10 +262,7 @@ namespace Lichtsteuerung
         public IUserControl copy(Instanzwerte iw, DMXInstanz instanz)
         {
 
-            DMXSpiegel dmxa = new DMXSpiegel(iw, instanz, label.Text, movable, element, main);
-
-
-            return dmxa;
+            return new DMXSpiegel(iw, instanz, label.Text, movable, element, main);
         }
 
         /// <summary>
