@@ -46,8 +46,8 @@ namespace Lichtsteuerung
         {
 
             // The delete entry assumes the parent is a Panel; any other parent throws.
-            Panel res = (Panel)this.Parent;
-            res.Controls.Remove(this);
+            Panel panel = (Panel)this.Parent;
+            panel.Controls.Remove(this);
         }
 
         private void ButtonClick(Object sender, EventArgs e)
