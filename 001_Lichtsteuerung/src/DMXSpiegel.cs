@@ -197,8 +197,8 @@ namespace Lichtsteuerung
             int x, y;
             if (!int.TryParse(tbx.Text, out x) || !int.TryParse(tby.Text, out y)) return;
 
-            instanzwerte.wert = (int)x;
-            instanzwerte.wert2 = (int)y;
+            instanzwerte.wert = x;
+            instanzwerte.wert2 = y;
         }
   
         /// <summary>
@@ -262,10 +262,7 @@ namespace Lichtsteuerung
         public IUserControl copy(Instanzwerte iw, DMXInstanz instanz)
         {
 
-            DMXSpiegel dmxa = new DMXSpiegel(iw, instanz, label.Text, movable, element, main);
-
-
-            return dmxa;
+            return new DMXSpiegel(iw, instanz, label.Text, movable, element, main);
         }
 
         /// <summary>
@@ -321,9 +318,8 @@ namespace Lichtsteuerung
                 if (ist16bit)
                 {
                     List<DMXBefehl> list = new List<DMXBefehl>();
-                    foreach (DMXElement element in instanz.master.kanaele)
+                    foreach (DMXElement kanal in instanz.master.kanaele)
                     {
-                        DMXElement kanal = (DMXElement)element;
                         // All group channels are sent when vorgangsTyp is null; otherwise only the
                         // flagged ones.
                         if (instanz.vorgangsTyp == null || instanz.aktiveKanaele[iterator].wert) 
@@ -338,9 +334,8 @@ namespace Lichtsteuerung
                 else
                 {
                     List<DMXBefehl> list = new List<DMXBefehl>();
-                    foreach (DMXElement element in instanz.master.kanaele)
+                    foreach (DMXElement kanal in instanz.master.kanaele)
                     {
-                        DMXElement kanal = (DMXElement)element;
                         // An empty aktiveKanaele (a control placed at start, built before the
                         // master's channels were filled in) means every group channel.
                         if (instanz.aktiveKanaele.Count == 0 || instanz.aktiveKanaele[iterator].wert)
