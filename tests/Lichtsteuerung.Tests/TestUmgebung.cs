@@ -146,6 +146,11 @@ namespace Lichtsteuerung.Tests
             main.Close();
             main.Dispose();
             Application.DoEvents();
+            // Fonts of closed windows are freed here, while the UI thread waits: libgdiplus frees a
+            // font's family without a lock, and a finalizer doing so while the UI thread makes a
+            // font has aborted the test process ("double free" in GdipDeleteFont).
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
     }
 }
