@@ -109,11 +109,6 @@ namespace Lichtsteuerung
         private int pos = 1;
 
         /// <summary>
-        ///     Zählt wie viele Ticks in einem Ablauf vergangen sind.
-        /// </summary>
-        private int playCount = 0;
-
-        /// <summary>
         ///     Letzte Systemzeit wo ein Tick gerechnet wurde.
         /// </summary>
         private long ticks = 0;
@@ -471,9 +466,8 @@ namespace Lichtsteuerung
                     timer1.Enabled = false;
                     return;
                 }
-                // playCount counts ticks, not steps; the timer stops once pos, the step reached,
-                // passes the array length, so the last steps are still sent.
-                this.playCount++;
+                // The timer stops once pos, the step reached, passes the array length, so the
+                // last steps are still sent.
                 if (ablauf.dmxwerte != null && this.pos > ablauf.dmxwerte.Length)
                 {
                     timer1.Enabled = false;
@@ -609,7 +603,6 @@ namespace Lichtsteuerung
                 // The clock start is set after Play so media and commands start together; pos 0
                 // makes the first tick send from step 0.
                 this.ticks = DateTime.Now.Ticks;
-                this.playCount = 0;
                 this.pos = 0;
                 this.playsound2 = false;
                 timer1.Enabled = true;
@@ -687,7 +680,6 @@ namespace Lichtsteuerung
             }
             // In the branch without media, TimerTick adds this elapsed time to timelinestart.
             this.ticks = DateTime.Now.Ticks;
-            this.playCount = 0;
             timer1.Enabled = true;
             if (ablauf != null)
             {
