@@ -40,7 +40,8 @@ namespace Lichtsteuerung
             }
             catch (Exception)
             {
-                // An empty, non-numeric or negative universe adds no node.
+                // An empty, non-numeric or negative universe adds no node and keeps no socket.
+                client.Close();
                 MessageBox.Show("Die Eingabe kann nicht in eine Zahl umgewandelt werden.");
                 return;
             }
