@@ -788,7 +788,7 @@ namespace Lichtsteuerung
 					for (int i = 0; i < mitte; i++)
 					{
 						nudListe[i].Value = Math.Min(winkel, nudListe[i].Maximum);
-						nudListe[(nudListe.Count - i) - 1].Value = Math.Min(winkel, nudListe[i].Maximum);
+						nudListe[(nudListe.Count - i) - 1].Value = Math.Min(winkel, nudListe[(nudListe.Count - i) - 1].Maximum);
 						winkel += step;
 					}
 					break;
@@ -799,7 +799,7 @@ namespace Lichtsteuerung
 					for (int i = 0; i < mitte; i++)
 					{
 						nudListe[i].Value = Math.Min(winkel, nudListe[i].Maximum);
-						nudListe[(nudListe.Count - i) - 1].Value = Math.Min(winkel, nudListe[i].Maximum);
+						nudListe[(nudListe.Count - i) - 1].Value = Math.Min(winkel, nudListe[(nudListe.Count - i) - 1].Maximum);
 						winkel -= step;
 					}
 					break;
